@@ -1,0 +1,766 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Xml;
+using System.Xml.XPath;
+using System.Xml.Xsl.Runtime;
+
+[GeneratedCode("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
+public static partial class phonology_export_view_CV_chart_2b_features {
+	static Type[] ebTypes;
+	static XPathNavigator SyncToNavigator(XPathNavigator navigatorThis, XPathNavigator navigatorThere) {
+		if(navigatorThis != null && navigatorThis.MoveTo(navigatorThere))
+			return navigatorThis;
+		return navigatorThere.Clone();
+	}
+	static void Execute(XmlQueryRuntime runtime) {
+		ek(runtime);
+		Root(runtime);
+	}
+	static void Root(XmlQueryRuntime runtime) {
+		XmlQueryOutput output = runtime.Output;
+		output.WriteStartRoot();
+		eb(runtime, runtime.ExternalContext.DefaultDataSource);
+		output.WriteEndRoot();
+		return;
+	}
+	static void dn(XmlQueryRuntime runtime, XPathNavigator current) {
+		if(!(!runtime.Output.StartCopy(current))) {
+			UnionIterator union = default(UnionIterator);
+			union.Create(runtime);
+			AttributeIterator attributes = default(AttributeIterator);
+			attributes.Create(current);
+			ContentIterator content = default(ContentIterator);
+			XPathNavigator next = attributes.MoveNext() ? attributes.Current : null;
+			while(true) {
+				SetIteratorResult result = union.MoveNext(next);
+				if(result == SetIteratorResult.NoMoreNodes)
+					break;
+				switch(result) {
+				case SetIteratorResult.InitRightIterator:
+					content.Create(current);
+					next = content.MoveNext() ? content.Current : null;
+					break;
+				case SetIteratorResult.NeedLeftNode:
+					next = attributes.MoveNext() ? attributes.Current : null;
+					break;
+				case SetIteratorResult.NeedRightNode:
+					next = content.MoveNext() ? content.Current : null;
+					break;
+				default:
+					eb(runtime, union.Current);
+					next = null;
+					break;
+				}
+			}
+			runtime.Output.EndCopy(current);
+		}
+	}
+	static void dp(XmlQueryRuntime runtime, XPathNavigator current) {
+		if(!(!runtime.Output.StartCopy(current))) {
+			XmlQueryNodeSequence cvTables = null;
+			XPathNavigator parent = null;
+			XPathNavigator table = null;
+			ElementContentIterator siblingTables = default(ElementContentIterator);
+			UnionIterator union = default(UnionIterator);
+			union.Create(runtime);
+			AttributeIterator attributes = default(AttributeIterator);
+			attributes.Create(current);
+			ContentIterator content = default(ContentIterator);
+			XPathNavigator next = attributes.MoveNext() ? attributes.Current : null;
+			while(true) {
+				SetIteratorResult result = union.MoveNext(next);
+				if(result == SetIteratorResult.NoMoreNodes)
+					break;
+				switch(result) {
+				case SetIteratorResult.InitRightIterator:
+					content.Create(current);
+					next = content.MoveNext() ? content.Current : null;
+					break;
+				case SetIteratorResult.NeedLeftNode:
+					next = attributes.MoveNext() ? attributes.Current : null;
+					break;
+				case SetIteratorResult.NeedRightNode:
+					next = content.MoveNext() ? content.Current : null;
+					break;
+				default: {
+					XPathNavigator item = union.Current;
+					cvTables = XmlQueryNodeSequence.CreateOrReuse(cvTables);
+					parent = SyncToNavigator(parent, current);
+					if(parent.MoveToParent()) {
+						siblingTables.Create(parent, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1));
+						while(siblingTables.MoveNext()) {
+							table = SyncToNavigator(table, siblingTables.Current);
+							if(XsltFunctions.StartsWith(table.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? table.Value : "", "CV chart")) {
+								cvTables.AddClone(siblingTables.Current);
+							}
+						}
+					}
+					ec(runtime, item, cvTables);
+					next = null;
+					break;
+				}
+				}
+			}
+			runtime.Output.EndCopy(current);
+		}
+	}
+	static void dq(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
+		if(!(!runtime.Output.StartCopy(current))) {
+			UnionIterator union = default(UnionIterator);
+			union.Create(runtime);
+			AttributeIterator attributes = default(AttributeIterator);
+			attributes.Create(current);
+			ContentIterator content = default(ContentIterator);
+			XPathNavigator next = attributes.MoveNext() ? attributes.Current : null;
+			while(true) {
+				SetIteratorResult result = union.MoveNext(next);
+				if(result == SetIteratorResult.NoMoreNodes)
+					break;
+				switch(result) {
+				case SetIteratorResult.InitRightIterator:
+					content.Create(current);
+					next = content.MoveNext() ? content.Current : null;
+					break;
+				case SetIteratorResult.NeedLeftNode:
+					next = attributes.MoveNext() ? attributes.Current : null;
+					break;
+				case SetIteratorResult.NeedRightNode:
+					next = content.MoveNext() ? content.Current : null;
+					break;
+				default:
+					ee(runtime, union.Current, tableCV);
+					next = null;
+					break;
+				}
+			}
+			runtime.Output.EndCopy(current);
+		}
+	}
+	static void du(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor, string positionKeyFormat) {
+		if(!(!runtime.Output.StartCopy(current))) {
+			UnionIterator union = default(UnionIterator);
+			union.Create(runtime);
+			AttributeIterator attributes = default(AttributeIterator);
+			attributes.Create(current);
+			ContentIterator content = default(ContentIterator);
+			XPathNavigator next = attributes.MoveNext() ? attributes.Current : null;
+			while(true) {
+				SetIteratorResult result = union.MoveNext(next);
+				if(result == SetIteratorResult.NoMoreNodes)
+					break;
+				switch(result) {
+				case SetIteratorResult.InitRightIterator:
+					content.Create(current);
+					next = content.MoveNext() ? content.Current : null;
+					break;
+				case SetIteratorResult.NeedLeftNode:
+					next = attributes.MoveNext() ? attributes.Current : null;
+					break;
+				case SetIteratorResult.NeedRightNode:
+					next = content.MoveNext() ? content.Current : null;
+					break;
+				default:
+					eh(runtime, union.Current, ancestor, positionKeyFormat);
+					next = null;
+					break;
+				}
+			}
+			runtime.Output.EndCopy(current);
+		}
+	}
+	static void dz(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> positionKeyPlus) {
+		XmlQueryOutput output = runtime.Output;
+		if(output.StartCopy(current)) {
+			output.WriteStartAttributeLocalName("title");
+			output.WriteStringUnchecked(XsltConvert.ToString(positionKeyPlus));
+			output.WriteEndAttribute();
+			ContentIterator content = default(ContentIterator);
+			content.Create(current);
+			while(content.MoveNext()) {
+				eb(runtime, content.Current);
+			}
+			output.EndCopy(current);
+		}
+	}
+	static void ea(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> positionKeyMinus) {
+		XmlQueryOutput output = runtime.Output;
+		if(output.StartCopy(current)) {
+			output.WriteStartAttributeLocalName("title");
+			output.WriteStringUnchecked(XsltConvert.ToString(positionKeyMinus));
+			output.WriteEndAttribute();
+			ContentIterator content = default(ContentIterator);
+			content.Create(current);
+			while(content.MoveNext()) {
+				eb(runtime, content.Current);
+			}
+			output.EndCopy(current);
+		}
+	}
+	static void eb(XmlQueryRuntime runtime, XPathNavigator current) {
+		XmlQueryOutput output = runtime.Output;
+		XPathNavigator ancestorTable = null;
+		XPathNavigator table = null;
+		int match = -1;
+		if(current.NodeType == XPathNodeType.Element) {
+			if(runtime.IsQNameEqual(current, 4, 1)) {
+				if(string.Equals(current.Value, "–") || string.Equals(current.Value, "-")) {
+					AncestorIterator minusAncestors = default(AncestorIterator);
+					minusAncestors.Create(current, runtime.GetTypeFilter(XPathNodeType.All), false);
+					while(minusAncestors.MoveNext()) {
+						if(minusAncestors.Current.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(minusAncestors.Current, 0, 1)) {
+							ancestorTable = SyncToNavigator(ancestorTable, minusAncestors.Current);
+							if(XsltFunctions.StartsWith(ancestorTable.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? ancestorTable.Value : "", "distinctive features")) {
+								match = 5;
+								break;
+							}
+						}
+					}
+				}
+				if(match == -1 && string.Equals(current.Value, "+")) {
+					AncestorIterator plusAncestors = default(AncestorIterator);
+					plusAncestors.Create(current, runtime.GetTypeFilter(XPathNodeType.All), false);
+					while(plusAncestors.MoveNext()) {
+						if(plusAncestors.Current.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(plusAncestors.Current, 0, 1)) {
+							ancestorTable = SyncToNavigator(ancestorTable, plusAncestors.Current);
+							if(XsltFunctions.StartsWith(ancestorTable.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? ancestorTable.Value : "", "distinctive features")) {
+								match = 4;
+								break;
+							}
+						}
+					}
+				}
+			} else if(runtime.IsQNameEqual(current, 0, 1)) {
+				table = SyncToNavigator(table, current);
+				if(XsltFunctions.StartsWith(table.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? table.Value : "", "distinctive features")) {
+					match = 3;
+				} else {
+					table = SyncToNavigator(table, current);
+					if(table.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(table.Value, "descriptive features")) {
+						match = 2;
+					}
+				}
+			}
+		} else if(current.NodeType == XPathNodeType.Attribute) {
+			match = 1;
+		}
+		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
+		case 0:
+		case 1:
+			dn(runtime, current);
+			break;
+		case 2:
+			dp(runtime, current);
+			break;
+		case 3:
+			dt(runtime, current);
+			break;
+		case 4:
+			XmlQueryItemSequence positionKeyPlus = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
+			dz(runtime, current, positionKeyPlus);
+			break;
+		case 5:
+			XmlQueryItemSequence positionKeyMinus = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
+			ea(runtime, current, positionKeyMinus);
+			break;
+		default:
+			if(((1 << (int)current.NodeType) & 508) == 0) {
+				ContentIterator content = default(ContentIterator);
+				content.Create(current);
+				while(content.MoveNext()) {
+					eb(runtime, content.Current);
+				}
+			} else if(((1 << (int)current.NodeType) & 395) == 0) {
+				output.WriteString(current.Value);
+			}
+			break;
+		}
+	}
+	static void ec(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> tableCV) {
+		XmlQueryOutput output = runtime.Output;
+		XPathNavigator body = null;
+		XPathNavigator table = null;
+		XPathNavigator classOwner = null;
+		int match = -1;
+		if(current.NodeType == XPathNodeType.Element) {
+			if(runtime.IsQNameEqual(current, 8, 1)) {
+				body = SyncToNavigator(body, current);
+				if(body.MoveToParent() && body.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(body, 9, 1)) {
+					classOwner = SyncToNavigator(classOwner, body);
+					if(classOwner.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(classOwner.Value, "tone")) {
+						table = SyncToNavigator(table, body);
+						if(table.MoveToParent() && table.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(table, 0, 1)) {
+							classOwner = SyncToNavigator(classOwner, table);
+							if(classOwner.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(classOwner.Value, "descriptive features")) {
+								match = 3;
+							}
+						}
+					}
+				}
+				if(match == -1) {
+					body = SyncToNavigator(body, current);
+					if(body.MoveToParent() && body.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(body, 9, 1)) {
+						table = SyncToNavigator(table, body);
+						if(table.MoveToParent() && table.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(table, 0, 1)) {
+							classOwner = SyncToNavigator(classOwner, table);
+							if(classOwner.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(classOwner.Value, "descriptive features")) {
+								match = 2;
+							}
+						}
+					}
+				}
+			}
+		} else if(current.NodeType == XPathNodeType.Attribute) {
+			match = 1;
+		}
+		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
+		case 0:
+		case 1:
+			dq(runtime, current, XmlILStorageConverter.NavigatorsToItems(tableCV));
+			break;
+		case 2:
+			dr(runtime, current, XmlILStorageConverter.NavigatorsToItems(tableCV));
+			break;
+		case 3:
+			ds(runtime, current, XmlILStorageConverter.NavigatorsToItems(tableCV));
+			break;
+		default:
+			if(((1 << (int)current.NodeType) & 508) == 0) {
+				ContentIterator content = default(ContentIterator);
+				content.Create(current);
+				while(content.MoveNext()) {
+					ed(runtime, content.Current);
+				}
+			} else if(((1 << (int)current.NodeType) & 395) == 0) {
+				output.WriteString(current.Value);
+			}
+			break;
+		}
+	}
+	static void ed(XmlQueryRuntime runtime, XPathNavigator current) {
+		XmlQueryOutput output = runtime.Output;
+		XPathNavigator body = null;
+		XPathNavigator table = null;
+		XPathNavigator classOwner = null;
+		int match = -1;
+		if(current.NodeType == XPathNodeType.Element) {
+			if(runtime.IsQNameEqual(current, 8, 1)) {
+				body = SyncToNavigator(body, current);
+				if(body.MoveToParent() && body.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(body, 9, 1)) {
+					classOwner = SyncToNavigator(classOwner, body);
+					if(classOwner.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(classOwner.Value, "tone")) {
+						table = SyncToNavigator(table, body);
+						if(table.MoveToParent() && table.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(table, 0, 1)) {
+							classOwner = SyncToNavigator(classOwner, table);
+							if(classOwner.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(classOwner.Value, "descriptive features")) {
+								match = 3;
+							}
+						}
+					}
+				}
+				if(match == -1) {
+					body = SyncToNavigator(body, current);
+					if(body.MoveToParent() && body.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(body, 9, 1)) {
+						table = SyncToNavigator(table, body);
+						if(table.MoveToParent() && table.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(table, 0, 1)) {
+							classOwner = SyncToNavigator(classOwner, table);
+							if(classOwner.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(classOwner.Value, "descriptive features")) {
+								match = 2;
+							}
+						}
+					}
+				}
+			}
+		} else if(current.NodeType == XPathNodeType.Attribute) {
+			match = 1;
+		}
+		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
+		case 0:
+		case 1:
+			XmlQueryItemSequence copyTableCV = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
+			dq(runtime, current, copyTableCV);
+			break;
+		case 2:
+			XmlQueryItemSequence rowTableCV = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
+			dr(runtime, current, rowTableCV);
+			break;
+		case 3:
+			XmlQueryItemSequence toneTableCV = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
+			ds(runtime, current, toneTableCV);
+			break;
+		default:
+			if(((1 << (int)current.NodeType) & 508) == 0) {
+				ContentIterator content = default(ContentIterator);
+				content.Create(current);
+				while(content.MoveNext()) {
+					ed(runtime, content.Current);
+				}
+			} else if(((1 << (int)current.NodeType) & 395) == 0) {
+				output.WriteString(current.Value);
+			}
+			break;
+		}
+	}
+	static void ee(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
+		XmlQueryOutput output = runtime.Output;
+		XPathNavigator body = null;
+		XPathNavigator table = null;
+		XPathNavigator classOwner = null;
+		int match = -1;
+		if(current.NodeType == XPathNodeType.Element) {
+			if(runtime.IsQNameEqual(current, 8, 1)) {
+				body = SyncToNavigator(body, current);
+				if(body.MoveToParent() && body.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(body, 9, 1)) {
+					classOwner = SyncToNavigator(classOwner, body);
+					if(classOwner.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(classOwner.Value, "tone")) {
+						table = SyncToNavigator(table, body);
+						if(table.MoveToParent() && table.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(table, 0, 1)) {
+							classOwner = SyncToNavigator(classOwner, table);
+							if(classOwner.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(classOwner.Value, "descriptive features")) {
+								match = 3;
+							}
+						}
+					}
+				}
+				if(match == -1) {
+					body = SyncToNavigator(body, current);
+					if(body.MoveToParent() && body.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(body, 9, 1)) {
+						table = SyncToNavigator(table, body);
+						if(table.MoveToParent() && table.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(table, 0, 1)) {
+							classOwner = SyncToNavigator(classOwner, table);
+							if(classOwner.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(classOwner.Value, "descriptive features")) {
+								match = 2;
+							}
+						}
+					}
+				}
+			}
+		} else if(current.NodeType == XPathNodeType.Attribute) {
+			match = 1;
+		}
+		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
+		case 0:
+		case 1:
+			dq(runtime, current, tableCV);
+			break;
+		case 2:
+			dr(runtime, current, tableCV);
+			break;
+		case 3:
+			ds(runtime, current, tableCV);
+			break;
+		default:
+			if(((1 << (int)current.NodeType) & 508) == 0) {
+				ContentIterator content = default(ContentIterator);
+				content.Create(current);
+				while(content.MoveNext()) {
+					ed(runtime, content.Current);
+				}
+			} else if(((1 << (int)current.NodeType) & 395) == 0) {
+				output.WriteString(current.Value);
+			}
+			break;
+		}
+	}
+	static void ef(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> ancestor, string positionKeyFormat) {
+		XmlQueryOutput output = runtime.Output;
+		XPathNavigator row = null;
+		XPathNavigator body = null;
+		XPathNavigator table = null;
+		int match = -1;
+		if(current.NodeType == XPathNodeType.Element) {
+			if(runtime.IsQNameEqual(current, 8, 1)) {
+				row = SyncToNavigator(row, current);
+				if(row.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(row.Value, "bivalent")) {
+					body = SyncToNavigator(body, current);
+					if(body.MoveToParent() && body.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(body, 9, 1)) {
+						table = SyncToNavigator(table, body);
+						if(table.MoveToParent() && table.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(table, 0, 1)) {
+							if(XsltFunctions.StartsWith(table.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? table.Value : "", "distinctive features")) {
+								match = 3;
+							}
+						}
+					}
+				}
+				if(match == -1) {
+					row = SyncToNavigator(row, current);
+					if(row.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(row.Value, "univalent")) {
+						body = SyncToNavigator(body, current);
+						if(body.MoveToParent() && body.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(body, 9, 1)) {
+							table = SyncToNavigator(table, body);
+							if(table.MoveToParent() && table.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(table, 0, 1)) {
+								if(XsltFunctions.StartsWith(table.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? table.Value : "", "distinctive features")) {
+									match = 2;
+								}
+							}
+						}
+					}
+				}
+			}
+		} else if(current.NodeType == XPathNodeType.Attribute) {
+			match = 1;
+		}
+		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
+		case 0:
+		case 1:
+			du(runtime, current, XmlILStorageConverter.NavigatorsToItems(ancestor), positionKeyFormat);
+			break;
+		case 2:
+			dv(runtime, current, XmlILStorageConverter.NavigatorsToItems(ancestor));
+			break;
+		case 3:
+			dw(runtime, current, XmlILStorageConverter.NavigatorsToItems(ancestor), positionKeyFormat);
+			break;
+		default:
+			if(((1 << (int)current.NodeType) & 508) == 0) {
+				ContentIterator content = default(ContentIterator);
+				content.Create(current);
+				while(content.MoveNext()) {
+					eg(runtime, content.Current);
+				}
+			} else if(((1 << (int)current.NodeType) & 395) == 0) {
+				output.WriteString(current.Value);
+			}
+			break;
+		}
+	}
+	static void eg(XmlQueryRuntime runtime, XPathNavigator current) {
+		XmlQueryOutput output = runtime.Output;
+		XPathNavigator row = null;
+		XPathNavigator body = null;
+		XPathNavigator table = null;
+		int match = -1;
+		if(current.NodeType == XPathNodeType.Element) {
+			if(runtime.IsQNameEqual(current, 8, 1)) {
+				row = SyncToNavigator(row, current);
+				if(row.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(row.Value, "bivalent")) {
+					body = SyncToNavigator(body, current);
+					if(body.MoveToParent() && body.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(body, 9, 1)) {
+						table = SyncToNavigator(table, body);
+						if(table.MoveToParent() && table.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(table, 0, 1)) {
+							if(XsltFunctions.StartsWith(table.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? table.Value : "", "distinctive features")) {
+								match = 3;
+							}
+						}
+					}
+				}
+				if(match == -1) {
+					row = SyncToNavigator(row, current);
+					if(row.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(row.Value, "univalent")) {
+						body = SyncToNavigator(body, current);
+						if(body.MoveToParent() && body.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(body, 9, 1)) {
+							table = SyncToNavigator(table, body);
+							if(table.MoveToParent() && table.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(table, 0, 1)) {
+								if(XsltFunctions.StartsWith(table.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? table.Value : "", "distinctive features")) {
+									match = 2;
+								}
+							}
+						}
+					}
+				}
+			}
+		} else if(current.NodeType == XPathNodeType.Attribute) {
+			match = 1;
+		}
+		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
+		case 0:
+		case 1:
+			XmlQueryItemSequence copyAncestor = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
+			du(runtime, current, copyAncestor, "");
+			break;
+		case 2:
+			XmlQueryItemSequence univalentAncestor = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
+			dv(runtime, current, univalentAncestor);
+			break;
+		case 3:
+			XmlQueryItemSequence bivalentAncestor = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
+			dw(runtime, current, bivalentAncestor, "");
+			break;
+		default:
+			if(((1 << (int)current.NodeType) & 508) == 0) {
+				ContentIterator content = default(ContentIterator);
+				content.Create(current);
+				while(content.MoveNext()) {
+					eg(runtime, content.Current);
+				}
+			} else if(((1 << (int)current.NodeType) & 395) == 0) {
+				output.WriteString(current.Value);
+			}
+			break;
+		}
+	}
+	static void eh(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor, string positionKeyFormat) {
+		XmlQueryOutput output = runtime.Output;
+		XPathNavigator row = null;
+		XPathNavigator body = null;
+		XPathNavigator table = null;
+		int match = -1;
+		if(current.NodeType == XPathNodeType.Element) {
+			if(runtime.IsQNameEqual(current, 8, 1)) {
+				row = SyncToNavigator(row, current);
+				if(row.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(row.Value, "bivalent")) {
+					body = SyncToNavigator(body, current);
+					if(body.MoveToParent() && body.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(body, 9, 1)) {
+						table = SyncToNavigator(table, body);
+						if(table.MoveToParent() && table.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(table, 0, 1)) {
+							if(XsltFunctions.StartsWith(table.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? table.Value : "", "distinctive features")) {
+								match = 3;
+							}
+						}
+					}
+				}
+				if(match == -1) {
+					row = SyncToNavigator(row, current);
+					if(row.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(row.Value, "univalent")) {
+						body = SyncToNavigator(body, current);
+						if(body.MoveToParent() && body.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(body, 9, 1)) {
+							table = SyncToNavigator(table, body);
+							if(table.MoveToParent() && table.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(table, 0, 1)) {
+								if(XsltFunctions.StartsWith(table.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? table.Value : "", "distinctive features")) {
+									match = 2;
+								}
+							}
+						}
+					}
+				}
+			}
+		} else if(current.NodeType == XPathNodeType.Attribute) {
+			match = 1;
+		}
+		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
+		case 0:
+		case 1:
+			du(runtime, current, ancestor, positionKeyFormat);
+			break;
+		case 2:
+			dv(runtime, current, ancestor);
+			break;
+		case 3:
+			dw(runtime, current, ancestor, positionKeyFormat);
+			break;
+		default:
+			if(((1 << (int)current.NodeType) & 508) == 0) {
+				ContentIterator content = default(ContentIterator);
+				content.Create(current);
+				while(content.MoveNext()) {
+					eg(runtime, content.Current);
+				}
+			} else if(((1 << (int)current.NodeType) & 395) == 0) {
+				output.WriteString(current.Value);
+			}
+			break;
+		}
+	}
+	static void ei(XmlQueryRuntime runtime, XPathNavigator current) {
+		XmlQueryOutput output = runtime.Output;
+		if(((1 << (int)current.NodeType) & 508) == 0) {
+			ContentIterator content = default(ContentIterator);
+			content.Create(current);
+			while(content.MoveNext()) {
+				ei(runtime, content.Current);
+			}
+		} else if(((1 << (int)current.NodeType) & 395) == 0) {
+			output.WriteString(current.Value);
+		}
+	}
+	static void ej(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator positionKeyPlus, XPathNavigator positionKeyMinus) {
+		XmlQueryOutput output = runtime.Output;
+		XPathNavigator ancestorTable = null;
+		XPathNavigator table = null;
+		int match = -1;
+		if(current.NodeType == XPathNodeType.Element) {
+			if(runtime.IsQNameEqual(current, 4, 1)) {
+				if(string.Equals(current.Value, "–") || string.Equals(current.Value, "-")) {
+					AncestorIterator minusAncestors = default(AncestorIterator);
+					minusAncestors.Create(current, runtime.GetTypeFilter(XPathNodeType.All), false);
+					while(minusAncestors.MoveNext()) {
+						if(minusAncestors.Current.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(minusAncestors.Current, 0, 1)) {
+							ancestorTable = SyncToNavigator(ancestorTable, minusAncestors.Current);
+							if(XsltFunctions.StartsWith(ancestorTable.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? ancestorTable.Value : "", "distinctive features")) {
+								match = 5;
+								break;
+							}
+						}
+					}
+				}
+				if(match == -1 && string.Equals(current.Value, "+")) {
+					AncestorIterator plusAncestors = default(AncestorIterator);
+					plusAncestors.Create(current, runtime.GetTypeFilter(XPathNodeType.All), false);
+					while(plusAncestors.MoveNext()) {
+						if(plusAncestors.Current.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(plusAncestors.Current, 0, 1)) {
+							ancestorTable = SyncToNavigator(ancestorTable, plusAncestors.Current);
+							if(XsltFunctions.StartsWith(ancestorTable.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? ancestorTable.Value : "", "distinctive features")) {
+								match = 4;
+								break;
+							}
+						}
+					}
+				}
+			} else if(runtime.IsQNameEqual(current, 0, 1)) {
+				table = SyncToNavigator(table, current);
+				if(XsltFunctions.StartsWith(table.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) ? table.Value : "", "distinctive features")) {
+					match = 3;
+				} else {
+					table = SyncToNavigator(table, current);
+					if(table.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(table.Value, "descriptive features")) {
+						match = 2;
+					}
+				}
+			}
+		} else if(current.NodeType == XPathNodeType.Attribute) {
+			match = 1;
+		}
+		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
+		case 0:
+		case 1:
+			dn(runtime, current);
+			break;
+		case 2:
+			dp(runtime, current);
+			break;
+		case 3:
+			dt(runtime, current);
+			break;
+		case 4:
+			XmlQueryNodeSequence plusSequence = XmlQueryNodeSequence.CreateOrReuse(null, positionKeyPlus);
+			dz(runtime, current, plusSequence);
+			break;
+		case 5:
+			XmlQueryNodeSequence minusSequence = XmlQueryNodeSequence.CreateOrReuse(null, positionKeyMinus);
+			ea(runtime, current, minusSequence);
+			break;
+		default:
+			if(((1 << (int)current.NodeType) & 508) == 0) {
+				ContentIterator content = default(ContentIterator);
+				content.Create(current);
+				while(content.MoveNext()) {
+					eb(runtime, content.Current);
+				}
+			} else if(((1 << (int)current.NodeType) & 395) == 0) {
+				output.WriteString(current.Value);
+			}
+			break;
+		}
+	}
+	static int Init(XmlQueryRuntime runtime) {
+		return runtime.XsltFunctions.RegisterDecimalFormat(new XmlQualifiedName("", ""), "Infinity", "NaN", ".,%‰0#;-");
+	}
+	static int ek(XmlQueryRuntime runtime) {
+		if(!runtime.IsGlobalComputed(0)) {
+			runtime.SetGlobalValue(0, Init(runtime));
+		}
+		return (int)runtime.GetGlobalValue(0);
+	}
+
+	static object staticData = new byte[] {
+		0, 233, 253, 0, 0, 1, 0, 1, 2, 13, 10, 0, 1, 2, 32, 32, 0, 0, 0, 1, 0, 0, 0, 0, 0, 1, 1, 8,
+		116, 101, 120, 116, 47, 120, 109, 108, 0, 0, 0, 1, 1, 0, 0, 0, 0, 10, 0, 0, 0, 5,
+		116, 97, 98, 108, 101, 28, 104, 116, 116, 112, 58, 47, 47, 119, 119, 119, 46, 119, 51, 46,
+		111, 114, 103, 47, 49, 57, 57, 57, 47, 120, 104, 116, 109, 108, 5, 99, 108, 97, 115, 115,
+		0, 2, 116, 100, 2, 117, 108, 2, 108, 105, 4, 115, 112, 97, 110, 2, 116, 114, 5, 116,
+		98, 111, 100, 121, 0, 0, 0, 0, 4, 0, 0, 0, 5, 1, 0, 1, 7, 1, 4, 1, 1, 0, 0, 0, 0, 12,
+		1, 0, 0, 0, 0, 1, 0, 0, 0, 42, 123, 117, 114, 110, 58, 115, 99, 104, 101, 109, 97, 115,
+		45, 109, 105, 99, 114, 111, 115, 111, 102, 116, 45, 99, 111, 109, 58, 120, 115, 108, 116,
+		45, 100, 101, 98, 117, 103, 125, 105, 110, 105, 116, 0, 0, 0, 0
+	};
+}
