@@ -52,6 +52,28 @@ public static partial class phonology_export_view_to_CSS {
     na(n);
   }
 
+  // The CSS rules, one per $formatting//tr[parent::tbody] (plainest reading): td 1 is the class
+  // selector, td 2 the font-family, td 3 the font-size in points through format-number(td[3], '.00').
+  static void na(XmlQueryRuntime n) {
+    XmlQueryOutput t = n.Output;
+    IList<XPathNavigator> f = formatting(n);
+    DescendantIterator g = default(DescendantIterator);
+    ParentIterator p = default(ParentIterator);
+    ElementContentIterator c = default(ElementContentIterator);
+    for (int i = 0; i < f.Count; i++) {
+      g.Create(f[i], n.GetNameFilter(4), false);
+      while (g.MoveNext()) {
+        p.Create(g.Current, n.GetNameFilter(5));
+        if (!p.MoveNext()) continue;
+        string[] d = { "", "", "" };
+        int j = 0;
+        c.Create(g.Current, n.GetAtomizedName(10), n.GetAtomizedName(1));
+        while (j < d.Length && c.MoveNext()) d[j++] = c.Current.Value;
+        t.WriteString("." + d[0] + " { font-family: \"" + d[1] + "\"; font-size: " + n.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(d[2]), DecimalFormatter(n)) + "pt; }\n");
+      }
+    }
+  }
+
   static void ApplyTemplates(XmlQueryRuntime n, XPathNavigator r) {
     XmlQueryOutput t = n.Output;
     if (r.NodeType == XPathNodeType.Root) {
@@ -98,6 +120,46 @@ public static partial class phonology_export_view_to_CSS {
       w.SetGlobalValue(u, h);
     }
     return (IList<XPathNavigator>)n.GetGlobalValue(0);
+  }
+
+  static IList<XPathNavigator> details(XmlQueryRuntime n) {
+    return ClassGlobal(n, 1, metadata(n), 1, "details");
+  }
+
+  static IList<XPathNavigator> projectName(XmlQueryRuntime n) {
+    return ClassGlobal(n, 2, details(n), 2, "projectName");
+  }
+
+  static IList<XPathNavigator> languageName(XmlQueryRuntime n) {
+    return ClassGlobal(n, 3, details(n), 2, "languageName");
+  }
+
+  static IList<XPathNavigator> languageCode(XmlQueryRuntime n) {
+    return ClassGlobal(n, 4, details(n), 2, "languageCode");
+  }
+
+  static IList<XPathNavigator> formatting(XmlQueryRuntime n) {
+    return ClassGlobal(n, 5, metadata(n), 3, "formatting");
+  }
+
+  // Global k = $s//e[@class=v], e being the element of name filter f.
+  static IList<XPathNavigator> ClassGlobal(XmlQueryRuntime n, int k, IList<XPathNavigator> s, int f, string v) {
+    if (!n.IsGlobalComputed(k)) {
+      XmlQueryNodeSequence h = XmlQueryNodeSequence.CreateOrReuse(null);
+      DescendantIterator g = default(DescendantIterator);
+      XPathNavigator q = null;
+      for (int i = 0; i < s.Count; i++) {
+        g.Create(s[i], n.GetNameFilter(f), false);
+        while (g.MoveNext()) {
+          q = SyncToNavigator(q, g.Current);
+          if (q.MoveToAttribute(n.GetAtomizedName(5), n.GetAtomizedName(3)) && String.Equals(q.Value, v)) {
+            h.AddClone(g.Current);
+          }
+        }
+      }
+      n.SetGlobalValue(k, h);
+    }
+    return (IList<XPathNavigator>)n.GetGlobalValue(k);
   }
 
   static double DecimalFormatter(XmlQueryRuntime n) {
