@@ -180,6 +180,61 @@ public static partial class phonology_project_inventory_3b_description
         NonEmptyToBoolean(ra7, ra4.DocOrderDistinct(seq));
     }
 
+    static void abe(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> features, string p4) {
+        // p4 is never given a value by a caller (its default is ''), so it is left unused.
+        XmlQueryNodeSequence seq = default;
+        ElementContentIterator iter = new ElementContentIterator();
+        XmlQueryOutput q0 = runtime.Output;
+        XmlQueryRuntime ra4 = runtime;
+        XmlQueryRuntime ra7 = runtime;
+        seq = XmlQueryNodeSequence.CreateOrReuse(seq);
+        XmlQueryNodeSequence nestedSeq0 = seq;
+        int subIter0 = -1;
+        IList<XPathNavigator> typedSeq0 = XsltConvert.EnsureNodeSet(features);
+        while (++subIter0 < typedSeq0.Count) {
+            XPathNavigator param0 = typedSeq0[subIter0];
+            int ctr0 = 0;
+            for (iter.Create(param0, /*feature*/runtime.GetAtomizedName(5), runtime.GetAtomizedName(1)); iter.MoveNext(); ) {
+                if (String.Equals(iter.Current.Value, node.Value)) {
+                    ctr0++;
+                    if (ctr0 > 1) {
+                        break;
+                    }
+                    else if (ctr0 == 1) {
+                        nestedSeq0.AddClone(iter.Current);
+                        nestedSeq0 = seq;
+                    }
+                }
+            }
+        }
+        NonEmptyToBoolean(ra7, ra4.DocOrderDistinct(seq));
+    }
+
+    static void abh(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> features) {
+        ElementContentIterator iter = new ElementContentIterator();
+        XPathNavigator nav2 = null, nav1 = null, nav0 = null;
+        XmlQueryOutput q0 = runtime.Output;
+        int cnt0 = 0;
+        int subIter0 = -1;
+        IList<XPathNavigator> typedSeq0 = XsltConvert.EnsureNodeSet(features);
+        while (++subIter0 < typedSeq0.Count) {
+            XPathNavigator param0 = typedSeq0[subIter0];
+            for (iter.Create(param0, /*feature*/runtime.GetAtomizedName(5), runtime.GetAtomizedName(1)); iter.MoveNext(); ) {
+                nav1 = SyncToNavigator(nav1, iter.Current);
+                if (nav1.MoveToAttribute(/*category*/runtime.GetAtomizedName(7), runtime.GetAtomizedName(1))) {
+                    nav0 = SyncToNavigator(nav0, node);
+                    if (nav0.MoveToAttribute(/*category*/runtime.GetAtomizedName(7), runtime.GetAtomizedName(1))) {
+                        if (String.Equals(nav1.Value, nav0.Value)) {
+                            cnt0++;
+                        }
+                    }
+                }
+            }
+        }
+        nav2 = SyncToNavigator(nav2, node);
+        q0.WriteString((nav2.MoveToAttribute(/*count*/runtime.GetAtomizedName(8), runtime.GetAtomizedName(1)) && (double)cnt0 == XsltConvert.ToDouble(nav2.Value)) ? "true" : "false");
+    }
+
     static void NonEmptyToBoolean(XmlQueryRuntime runtime, IList<XPathNavigator> feature) {
         XmlQueryOutput q0 = runtime.Output;
         q0.WriteString(feature.Count != 0 ? "true" : "false");
