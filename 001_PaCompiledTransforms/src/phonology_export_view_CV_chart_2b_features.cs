@@ -19,9 +19,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 	}
 	static void Root(XmlQueryRuntime runtime) {
 		XmlQueryOutput output = runtime.Output;
-		output.WriteStartRoot();
 		eb(runtime, runtime.ExternalContext.DefaultDataSource);
-		output.WriteEndRoot();
 		return;
 	}
 	static void dn(XmlQueryRuntime runtime, XPathNavigator current) {
@@ -137,6 +135,82 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			runtime.Output.EndCopy(current);
 		}
 	}
+	static void dr(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
+		// Plainest reading: a row is kept when one of its segments (td/ul/li) is a segment of the CV chart ($tableCV//span).
+		IList<XPathNavigator> tables = XsltConvert.EnsureNodeSet(tableCV);
+		ElementContentIterator cells = default(ElementContentIterator);
+		ElementContentIterator lists = default(ElementContentIterator);
+		ElementContentIterator items = default(ElementContentIterator);
+		DescendantIterator spans = default(DescendantIterator);
+		cells.Create(current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
+		while(cells.MoveNext()) {
+			lists.Create(cells.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1));
+			while(lists.MoveNext()) {
+				items.Create(lists.Current, runtime.GetAtomizedName(6), runtime.GetAtomizedName(1));
+				while(items.MoveNext()) {
+					for(int i = 0; i < tables.Count; i++) {
+						spans.Create(tables[i], runtime.GetNameFilter(2), false);
+						while(spans.MoveNext()) {
+							if(string.Equals(items.Current.Value, spans.Current.Value)) {
+								dq(runtime, current, tableCV);
+								return;
+							}
+						}
+					}
+				}
+			}
+		}
+	}
+	static void ds(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
+		// Plainest reading: tones are not segments of the CV chart, so a tone row is copied as it is.
+		dq(runtime, current, tableCV);
+	}
+	static void dt(XmlQueryRuntime runtime, XPathNavigator current) {
+		if(!(!runtime.Output.StartCopy(current))) {
+			// Plainest reading: $ancestor is the table itself.
+			XmlQueryNodeSequence ancestor = XmlQueryNodeSequence.CreateOrReuse(null, current.Clone());
+			// Plainest reading: the picture is a run of '0' as long as the digit count of the number of rows (tbody/tr).
+			double rowCount = 0;
+			ElementContentIterator bodies = default(ElementContentIterator);
+			ElementContentIterator rows = default(ElementContentIterator);
+			bodies.Create(current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(1));
+			while(bodies.MoveNext()) {
+				rows.Create(bodies.Current, runtime.GetAtomizedName(8), runtime.GetAtomizedName(1));
+				while(rows.MoveNext()) {
+					rowCount++;
+				}
+			}
+			string positionKeyFormat = new string('0', XsltConvert.ToString(rowCount).Length);
+			UnionIterator union = default(UnionIterator);
+			union.Create(runtime);
+			AttributeIterator attributes = default(AttributeIterator);
+			attributes.Create(current);
+			ContentIterator content = default(ContentIterator);
+			XPathNavigator next = attributes.MoveNext() ? attributes.Current : null;
+			while(true) {
+				SetIteratorResult result = union.MoveNext(next);
+				if(result == SetIteratorResult.NoMoreNodes)
+					break;
+				switch(result) {
+				case SetIteratorResult.InitRightIterator:
+					content.Create(current);
+					next = content.MoveNext() ? content.Current : null;
+					break;
+				case SetIteratorResult.NeedLeftNode:
+					next = attributes.MoveNext() ? attributes.Current : null;
+					break;
+				case SetIteratorResult.NeedRightNode:
+					next = content.MoveNext() ? content.Current : null;
+					break;
+				default:
+					ef(runtime, union.Current, ancestor, positionKeyFormat);
+					next = null;
+					break;
+				}
+			}
+			runtime.Output.EndCopy(current);
+		}
+	}
 	static void du(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor, string positionKeyFormat) {
 		if(!(!runtime.Output.StartCopy(current))) {
 			UnionIterator union = default(UnionIterator);
@@ -167,6 +241,72 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 				}
 			}
 			runtime.Output.EndCopy(current);
+		}
+	}
+	static void dv(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor) {
+		// Plainest reading: a univalent row has no picture, so its position is written plainly (picture "0").
+		dw(runtime, current, ancestor, "0");
+	}
+	static void dw(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor, string positionKeyFormat) {
+		XmlQueryOutput output = runtime.Output;
+		// Plainest reading: a key is the row's position among $ancestor/tbody/tr, the sign and the feature name (the first td).
+		double position = 0;
+		IList<XPathNavigator> tables = XsltConvert.EnsureNodeSet(ancestor);
+		ElementContentIterator bodies = default(ElementContentIterator);
+		ElementContentIterator rows = default(ElementContentIterator);
+		for(int i = 0; i < tables.Count; i++) {
+			bodies.Create(tables[i], runtime.GetAtomizedName(9), runtime.GetAtomizedName(1));
+			while(bodies.MoveNext()) {
+				rows.Create(bodies.Current, runtime.GetAtomizedName(8), runtime.GetAtomizedName(1));
+				while(rows.MoveNext()) {
+					if(rows.Current.ComparePosition(current) != XmlNodeOrder.After)
+						position++;
+				}
+			}
+		}
+		string positionKey = runtime.XsltFunctions.FormatNumberDynamic(position, positionKeyFormat, new XmlQualifiedName("", ""), "");
+		ElementContentIterator cells = default(ElementContentIterator);
+		runtime.StartRtfConstruction(current.BaseURI, out output);
+		output.WriteString(positionKey + "+");
+		cells.Create(current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
+		if(cells.MoveNext())
+			ei(runtime, cells.Current);
+		XPathNavigator positionKeyPlus = runtime.EndRtfConstruction(out output);
+		runtime.StartRtfConstruction(current.BaseURI, out output);
+		output.WriteString(positionKey + "-");
+		cells.Create(current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
+		if(cells.MoveNext())
+			ei(runtime, cells.Current);
+		XPathNavigator positionKeyMinus = runtime.EndRtfConstruction(out output);
+		if(output.StartCopy(current)) {
+			UnionIterator union = default(UnionIterator);
+			union.Create(runtime);
+			AttributeIterator attributes = default(AttributeIterator);
+			attributes.Create(current);
+			ContentIterator content = default(ContentIterator);
+			XPathNavigator next = attributes.MoveNext() ? attributes.Current : null;
+			while(true) {
+				SetIteratorResult result = union.MoveNext(next);
+				if(result == SetIteratorResult.NoMoreNodes)
+					break;
+				switch(result) {
+				case SetIteratorResult.InitRightIterator:
+					content.Create(current);
+					next = content.MoveNext() ? content.Current : null;
+					break;
+				case SetIteratorResult.NeedLeftNode:
+					next = attributes.MoveNext() ? attributes.Current : null;
+					break;
+				case SetIteratorResult.NeedRightNode:
+					next = content.MoveNext() ? content.Current : null;
+					break;
+				default:
+					ej(runtime, union.Current, positionKeyPlus, positionKeyMinus);
+					next = null;
+					break;
+				}
+			}
+			output.EndCopy(current);
 		}
 	}
 	static void dz(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> positionKeyPlus) {
