@@ -3,7 +3,6 @@ using System.Xml.Schema;
 using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class phonology_export_view_to_Word_2003_XML
 {
     private static void oq(XmlQueryRuntime n) {

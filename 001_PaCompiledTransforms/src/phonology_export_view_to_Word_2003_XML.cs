@@ -14,6 +14,28 @@ using System.Xml.Schema;
 [GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class phonology_export_view_to_Word_2003_XML
 {
+    static Type[] ebTypes;
+
+    static XPathNavigator SyncToNavigator(XPathNavigator navigatorThis, XPathNavigator navigatorThere)
+    {
+        if (navigatorThis != null && navigatorThis.MoveTo(navigatorThere))
+            return navigatorThis;
+        return navigatorThere.Clone();
+    }
+
+    static void Execute(XmlQueryRuntime runtime)
+    {
+        Root(runtime);
+    }
+
+    static void Root(XmlQueryRuntime runtime)
+    {
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartRoot();
+        ox(runtime, runtime.ExternalContext.DefaultDataSource);
+        output.WriteEndRoot();
+    }
+
     private static void ProcessRun(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> classNodes)
     {
         XmlQueryItemSequence styleArgument = default(XmlQueryItemSequence);
@@ -480,4 +502,415 @@ public static partial class phonology_export_view_to_Word_2003_XML
         }
         output.WriteEndElement();
     }
+
+    // Global parameters. Their names are not in the code; plainest: the C# names.
+    private static IList<XPathItem> sectPr_type(XmlQueryRuntime runtime)
+    {
+        if (!runtime.IsGlobalComputed(0))
+        {
+            object parameter = runtime.ExternalContext.GetParameter("sectPr_type", "");
+            // Plainest default: '', so ol writes no w:type.
+            runtime.SetGlobalValue(0, parameter != null ? runtime.ChangeTypeXsltResult(0, parameter) : XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
+        }
+        return (IList<XPathItem>)runtime.GetGlobalValue(0);
+    }
+
+    private static IList<XPathItem> highlight_val(XmlQueryRuntime runtime)
+    {
+        if (!runtime.IsGlobalComputed(1))
+        {
+            object parameter = runtime.ExternalContext.GetParameter("highlight_val", "");
+            // Plainest default: Word's usual highlight colour.
+            runtime.SetGlobalValue(1, parameter != null ? runtime.ChangeTypeXsltResult(0, parameter) : XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("yellow", 1, runtime)));
+        }
+        return (IList<XPathItem>)runtime.GetGlobalValue(1);
+    }
+
+    // $metadata = //div[@id='metadata']
+    private static IList<XPathNavigator> metadata(XmlQueryRuntime runtime)
+    {
+        DescendantIterator divs = default(DescendantIterator);
+        XPathNavigator root = null, idAttribute = null;
+        if (!runtime.IsGlobalComputed(2))
+        {
+            XmlQueryNodeSequence result = XmlQueryNodeSequence.CreateOrReuse(null);
+            root = SyncToNavigator(root, runtime.ExternalContext.DefaultDataSource);
+            root.MoveToRoot();
+            divs.Create(root, runtime.GetNameFilter(0), false);
+            while (divs.MoveNext())
+            {
+                idAttribute = SyncToNavigator(idAttribute, divs.Current);
+                if (idAttribute.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(idAttribute.Value, "metadata"))
+                    result.AddClone(divs.Current);
+            }
+            runtime.SetGlobalValue(2, result);
+        }
+        return (IList<XPathNavigator>)runtime.GetGlobalValue(2);
+    }
+
+    // $nodes//X[@class=classValue], X being the elements of name filter `filter`: the step every other metadata global takes.
+    private static IList<XPathNavigator> ClassedDescendants(XmlQueryRuntime runtime, IList<XPathNavigator> nodes, int filter, string classValue)
+    {
+        DescendantIterator elements = default(DescendantIterator);
+        XPathNavigator classAttribute = null;
+        XmlQueryNodeSequence result = XmlQueryNodeSequence.CreateOrReuse(null);
+        for (int index = 0; index < nodes.Count; index++)
+        {
+            elements.Create(nodes[index], runtime.GetNameFilter(filter), false);
+            while (elements.MoveNext())
+            {
+                classAttribute = SyncToNavigator(classAttribute, elements.Current);
+                if (classAttribute.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(3)) && string.Equals(classAttribute.Value, classValue))
+                    result.AddClone(elements.Current);
+            }
+        }
+        return result;
+    }
+
+    // $details = $metadata//ul[@class='details']
+    private static IList<XPathNavigator> details(XmlQueryRuntime runtime)
+    {
+        if (!runtime.IsGlobalComputed(3))
+            runtime.SetGlobalValue(3, ClassedDescendants(runtime, metadata(runtime), 1, "details"));
+        return (IList<XPathNavigator>)runtime.GetGlobalValue(3);
+    }
+
+    // $formatting = $metadata//ul[@class='formatting'], the export options.
+    private static IList<XPathNavigator> formatting(XmlQueryRuntime runtime)
+    {
+        if (!runtime.IsGlobalComputed(4))
+            runtime.SetGlobalValue(4, ClassedDescendants(runtime, metadata(runtime), 1, "formatting"));
+        return (IList<XPathNavigator>)runtime.GetGlobalValue(4);
+    }
+
+    // $orientation: a tree holding the text of $formatting//li[@class='orientation'] ('Portrait' or 'Landscape').
+    private static XPathNavigator orientation(XmlQueryRuntime runtime)
+    {
+        if (!runtime.IsGlobalComputed(5))
+        {
+            IList<XPathNavigator> items = ClassedDescendants(runtime, formatting(runtime), 2, "orientation");
+            runtime.SetGlobalValue(5, runtime.TextRtfConstruction(items.Count == 0 ? "" : items[0].Value, @"file:///c:/BuildAgent/work/e9fb9c4ab10b3551/DistFiles/Processing/Transforms/phonology_export_view_to_Word_2003_XML.xsl"));
+        }
+        return (XPathNavigator)runtime.GetGlobalValue(5);
+    }
+
+    // $paperSize: a tree holding the text of $formatting//li[@class='paperSize'] ('Letter', 'A4' or 'Legal').
+    private static XPathNavigator paperSize(XmlQueryRuntime runtime)
+    {
+        if (!runtime.IsGlobalComputed(6))
+        {
+            IList<XPathNavigator> items = ClassedDescendants(runtime, formatting(runtime), 2, "paperSize");
+            runtime.SetGlobalValue(6, runtime.TextRtfConstruction(items.Count == 0 ? "" : items[0].Value, @"file:///c:/BuildAgent/work/e9fb9c4ab10b3551/DistFiles/Processing/Transforms/phonology_export_view_to_Word_2003_XML.xsl"));
+        }
+        return (XPathNavigator)runtime.GetGlobalValue(6);
+    }
+
+    // $fileName = $details//li[@class='fileName']
+    private static IList<XPathNavigator> fileName(XmlQueryRuntime runtime)
+    {
+        if (!runtime.IsGlobalComputed(7))
+            runtime.SetGlobalValue(7, ClassedDescendants(runtime, details(runtime), 2, "fileName"));
+        return (IList<XPathNavigator>)runtime.GetGlobalValue(7);
+    }
+
+    // $date = $details//li[@class='date']
+    private static IList<XPathNavigator> date(XmlQueryRuntime runtime)
+    {
+        if (!runtime.IsGlobalComputed(8))
+            runtime.SetGlobalValue(8, ClassedDescendants(runtime, details(runtime), 2, "date"));
+        return (IList<XPathNavigator>)runtime.GetGlobalValue(8);
+    }
+
+    // $time = $details//li[@class='time']
+    private static IList<XPathNavigator> time(XmlQueryRuntime runtime)
+    {
+        if (!runtime.IsGlobalComputed(9))
+            runtime.SetGlobalValue(9, ClassedDescendants(runtime, details(runtime), 2, "time"));
+        return (IList<XPathNavigator>)runtime.GetGlobalValue(9);
+    }
+
+    // $dateAndTime = $formatting//li[@class='dateAndTime'] ('true' shows the export date and time in the footer).
+    private static IList<XPathNavigator> dateAndTime(XmlQueryRuntime runtime)
+    {
+        if (!runtime.IsGlobalComputed(10))
+            runtime.SetGlobalValue(10, ClassedDescendants(runtime, formatting(runtime), 2, "dateAndTime"));
+        return (IList<XPathNavigator>)runtime.GetGlobalValue(10);
+    }
+
+    // The decimal formatter ProcessTable reads column percentages through. The picture is not in the code; plainest: '.00', as in the CSS class.
+    private static double oz(XmlQueryRuntime runtime)
+    {
+        if (!runtime.IsGlobalComputed(11))
+            runtime.SetGlobalValue(11, runtime.XsltFunctions.RegisterDecimalFormatter(".00", "Infinity", "NaN", ".,%‰0#;-"));
+        return (double)runtime.GetGlobalValue(11);
+    }
+
+    /// <summary>
+    /// Writes the character style id for a class: the class itself (op writes a character style
+    /// for every class a span carries).
+    /// </summary>
+    private static void nu(XmlQueryRuntime runtime, IList<XPathItem> classValue)
+    {
+        runtime.Output.WriteString(XsltConvert.ToString(classValue));
+    }
+
+    /// <summary>
+    /// Writes run text: a w:t holding the string value of the context node.
+    /// </summary>
+    private static void nf(XmlQueryRuntime runtime, XPathNavigator context)
+    {
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartElement("w", "t", "http://schemas.microsoft.com/office/word/2003/wordml");
+        output.WriteString(context.Value);
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// The default-mode templates. "/" writes the document: w:wordDocument, its w:styles, and
+    /// w:body with the content and, last, the section properties. Tables go to ProcessTable,
+    /// classed spans to ProcessPortionText, strong and em to the emphasis runs, rows and cells to
+    /// w:tr and w:tc, paragraphs and headings to w:p, text to run text. The head, the metadata
+    /// div, columns and whitespace write nothing; other elements pass their children on.
+    /// </summary>
+    private static void ox(XmlQueryRuntime runtime, XPathNavigator context)
+    {
+        XmlQueryOutput output = runtime.Output;
+        ContentIterator children = default(ContentIterator);
+        XPathNavigator attribute = null;
+        if (context.NodeType == XPathNodeType.Root)
+        {
+            output.WriteStartElement("w", "wordDocument", "http://schemas.microsoft.com/office/word/2003/wordml");
+            // Declared once here; the declarations every element below repeats are then dropped.
+            output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
+            output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
+            output.WriteNamespaceDeclaration("sl", "http://schemas.microsoft.com/schemaLibrary/2003/core");
+            output.WriteNamespaceDeclaration("aml", "http://schemas.microsoft.com/aml/2001/core");
+            output.WriteNamespaceDeclaration("wx", "http://schemas.microsoft.com/office/word/2003/auxHint");
+            output.WriteNamespaceDeclaration("o", "urn:schemas-microsoft-com:office:office");
+            output.WriteNamespaceDeclaration("dt", "uuid:C2F41010-65B3-11d1-A29F-00AA00C14882");
+            output.WriteStartElement("w", "styles", "http://schemas.microsoft.com/office/word/2003/wordml");
+            og(runtime);
+            output.WriteEndElement();
+            output.WriteStartElement("w", "body", "http://schemas.microsoft.com/office/word/2003/wordml");
+            children.Create(context);
+            while (children.MoveNext())
+                ox(runtime, children.Current);
+            // The section properties must be the body's last child.
+            oj(runtime, context);
+            output.WriteEndElement();
+            output.WriteEndElement();
+            return;
+        }
+        if (context.NodeType == XPathNodeType.Text)
+        {
+            nf(runtime, context);
+            return;
+        }
+        // Whitespace-only text, comments and processing instructions write nothing.
+        if (context.NodeType != XPathNodeType.Element)
+            return;
+        if (runtime.IsQNameEqual(context, 7, 1))
+        {
+            ProcessTable(runtime, context);
+            return;
+        }
+        if (runtime.IsQNameEqual(context, 16, 1))
+        {
+            attribute = SyncToNavigator(attribute, context);
+            if (attribute.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(3)))
+            {
+                ProcessPortionText(runtime, context);
+                return;
+            }
+        }
+        if (runtime.IsQNameEqual(context, 22, 1))
+        {
+            ProcessEmphasisText(runtime, context);
+            return;
+        }
+        if (runtime.IsQNameEqual(context, 23, 1))
+        {
+            ProcessEmphasisUnderlinedText(runtime, context);
+            return;
+        }
+        if (runtime.IsQNameEqual(context, 8, 1))
+        {
+            output.WriteStartElement("w", "tr", "http://schemas.microsoft.com/office/word/2003/wordml");
+            children.Create(context);
+            while (children.MoveNext())
+                ox(runtime, children.Current);
+            output.WriteEndElement();
+            return;
+        }
+        if (runtime.IsQNameEqual(context, 12, 1) || runtime.IsQNameEqual(context, 11, 1))
+        {
+            output.WriteStartElement("w", "tc", "http://schemas.microsoft.com/office/word/2003/wordml");
+            WriteParagraph(runtime, context, runtime.IsQNameEqual(context, 12, 1) ? "TableHeading" : "TableData");
+            output.WriteEndElement();
+            return;
+        }
+        if (runtime.IsQNameEqual(context, 18, 1))
+        {
+            WriteParagraph(runtime, context, "BodyText");
+            return;
+        }
+        if (runtime.IsQNameEqual(context, 19, 1))
+        {
+            WriteParagraph(runtime, context, "Heading3");
+            return;
+        }
+        if (runtime.IsQNameEqual(context, 20, 1))
+        {
+            WriteParagraph(runtime, context, "Heading4");
+            return;
+        }
+        if (runtime.IsQNameEqual(context, 9, 1) || runtime.IsQNameEqual(context, 14, 1) || runtime.IsQNameEqual(context, 17, 1))
+            return;
+        if (runtime.IsQNameEqual(context, 0, 1))
+        {
+            attribute = SyncToNavigator(attribute, context);
+            if (attribute.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3)) && string.Equals(attribute.Value, "metadata"))
+                return;
+        }
+        children.Create(context);
+        while (children.MoveNext())
+            ox(runtime, children.Current);
+    }
+
+    /// <summary>
+    /// Writes one w:p in the given paragraph style from the context's children. Text children get
+    /// a w:r of their own, since ox writes text as run content.
+    /// </summary>
+    private static void WriteParagraph(XmlQueryRuntime runtime, XPathNavigator context, string style)
+    {
+        XmlQueryOutput output = runtime.Output;
+        ContentIterator children = default(ContentIterator);
+        output.WriteStartElement("w", "p", "http://schemas.microsoft.com/office/word/2003/wordml");
+        output.WriteStartElement("w", "pPr", "http://schemas.microsoft.com/office/word/2003/wordml");
+        WriteValElement(output, "pStyle", style);
+        output.WriteEndElement();
+        children.Create(context);
+        while (children.MoveNext())
+        {
+            if (children.Current.NodeType == XPathNodeType.Text)
+            {
+                output.WriteStartElement("w", "r", "http://schemas.microsoft.com/office/word/2003/wordml");
+                nf(runtime, children.Current);
+                output.WriteEndElement();
+            }
+            else
+                ox(runtime, children.Current);
+        }
+        output.WriteEndElement();
+    }
+
+    // Writes <w:name w:val="val"/> and the like.
+    private static void WriteValElement(XmlQueryOutput output, string name, string val)
+    {
+        output.WriteStartElement("w", name, "http://schemas.microsoft.com/office/word/2003/wordml");
+        output.WriteStartAttribute("w", "val", "http://schemas.microsoft.com/office/word/2003/wordml");
+        output.WriteString(val);
+        output.WriteEndAttribute();
+        output.WriteEndElement();
+    }
+
+    // Opens a w:style with its type, id, display name and base style.
+    private static void WriteStyleStart(XmlQueryOutput output, string type, string id, string name, string basedOn)
+    {
+        output.WriteStartElement("w", "style", "http://schemas.microsoft.com/office/word/2003/wordml");
+        output.WriteStartAttribute("w", "type", "http://schemas.microsoft.com/office/word/2003/wordml");
+        output.WriteString(type);
+        output.WriteEndAttribute();
+        output.WriteStartAttribute("w", "styleId", "http://schemas.microsoft.com/office/word/2003/wordml");
+        output.WriteString(id);
+        output.WriteEndAttribute();
+        WriteValElement(output, "name", name);
+        WriteValElement(output, "basedOn", basedOn);
+    }
+
+    // The style chain: og, om, WriteBaseStyles, WriteNextStyles, oo, op, oq, os.
+    private static void om(XmlQueryRuntime runtime)
+    {
+        WriteBaseStyles(runtime);
+    }
+
+    private static void WriteNextStyles(XmlQueryRuntime runtime)
+    {
+        oo(runtime);
+    }
+
+    /// <summary>
+    /// Writes the styles the document uses that no other part defines: Emphasis, TableData,
+    /// TableChart (bordered, with ot's corner cell inside it) and one character style for each
+    /// class a span carries, then hands on to oq. Their contents are not in the code; each is the
+    /// plainest style of its kind.
+    /// </summary>
+    private static void op(XmlQueryRuntime runtime)
+    {
+        XmlQueryOutput output = runtime.Output;
+        DescendantIterator spans = default(DescendantIterator);
+        XPathNavigator root = null, classAttribute = null;
+        List<string> written = new List<string>();
+        WriteStyleStart(output, "character", "Emphasis", "Emphasis", "DefaultParagraphFont");
+        output.WriteStartElement("w", "rPr", "http://schemas.microsoft.com/office/word/2003/wordml");
+        output.WriteStartElement("w", "i", "http://schemas.microsoft.com/office/word/2003/wordml");
+        output.WriteEndElement();
+        output.WriteStartElement("w", "i-cs", "http://schemas.microsoft.com/office/word/2003/wordml");
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        WriteStyleStart(output, "paragraph", "TableData", "Table Data", "Normal");
+        output.WriteStartElement("w", "pPr", "http://schemas.microsoft.com/office/word/2003/wordml");
+        WriteValElement(output, "pStyle", "TableData");
+        output.WriteEndElement();
+        output.WriteEndElement();
+        WriteStyleStart(output, "table", "TableChart", "Table Chart", "TableNormal");
+        output.WriteStartElement("w", "tblPr", "http://schemas.microsoft.com/office/word/2003/wordml");
+        output.WriteStartElement("w", "tblBorders", "http://schemas.microsoft.com/office/word/2003/wordml");
+        foreach (string border in new string[] { "top", "left", "bottom", "right", "insideH", "insideV" })
+        {
+            output.WriteStartElement("w", border, "http://schemas.microsoft.com/office/word/2003/wordml");
+            output.WriteStartAttribute("w", "val", "http://schemas.microsoft.com/office/word/2003/wordml");
+            output.WriteString("single");
+            output.WriteEndAttribute();
+            output.WriteStartAttribute("w", "sz", "http://schemas.microsoft.com/office/word/2003/wordml");
+            output.WriteString("4");
+            output.WriteEndAttribute();
+            output.WriteEndElement();
+        }
+        output.WriteEndElement();
+        output.WriteEndElement();
+        ot(runtime);
+        output.WriteEndElement();
+        root = SyncToNavigator(root, runtime.ExternalContext.DefaultDataSource);
+        root.MoveToRoot();
+        spans.Create(root, runtime.GetNameFilter(3), false);
+        while (spans.MoveNext())
+        {
+            classAttribute = SyncToNavigator(classAttribute, spans.Current);
+            if (!classAttribute.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(3)))
+                continue;
+            // The id ProcessRun gives the run: the class without " highlighted"; "highlighted" alone gives none.
+            string style = classAttribute.Value.EndsWith(" highlighted", StringComparison.Ordinal) ? XsltFunctions.SubstringBefore(classAttribute.Value, " highlighted") : classAttribute.Value;
+            if (style.Length == 0 || string.Equals(style, "highlighted") || written.Contains(style))
+                continue;
+            written.Add(style);
+            WriteStyleStart(output, "character", style, style, "DefaultParagraphFont");
+            output.WriteEndElement();
+        }
+        oq(runtime);
+    }
+
+    static object staticData = new byte[] {
+        0,233,253,0,0,0,0,1,2,13,10,0,1,2,32,32,0,0,0,1,0,0,0,0,0,1,1,8,116,101,120,116,47,120,109,108,0,0,0,1,
+        1,0,0,0,0,24,0,0,0,3,100,105,118,28,104,116,116,112,58,47,47,119,119,119,46,119,51,46,111,114,103,47,49,57,57,57,47,120,104,116,
+        109,108,2,105,100,0,2,117,108,5,99,108,97,115,115,2,108,105,5,116,97,98,108,101,2,116,114,4,104,101,97,100,5,116,105,116,108,101,2,116,
+        100,2,116,104,5,119,105,100,116,104,3,99,111,108,5,115,116,121,108,101,4,115,112,97,110,8,99,111,108,103,114,111,117,112,1,112,2,104,51,2,
+        104,52,4,104,116,109,108,6,115,116,114,111,110,103,2,101,109,0,0,0,0,6,0,0,0,0,1,4,1,6,1,16,1,7,1,14,1,2,0,0,
+        0,2,0,0,1,0,7,0,12,1,0,0,0,0,12,0,0,0,11,115,101,99,116,80,114,95,116,121,112,101,13,104,105,103,104,108,105,103,104,116,
+        95,118,97,108,8,109,101,116,97,100,97,116,97,7,100,101,116,97,105,108,115,10,102,111,114,109,97,116,116,105,110,103,11,111,114,105,101,110,116,97,
+        116,105,111,110,9,112,97,112,101,114,83,105,122,101,8,102,105,108,101,78,97,109,101,4,100,97,116,101,4,116,105,109,101,11,100,97,116,101,65,110,
+        100,84,105,109,101,48,123,117,114,110,58,115,99,104,101,109,97,115,45,109,105,99,114,111,115,111,102,116,45,99,111,109,58,120,115,108,116,45,100,101,
+        98,117,103,125,102,111,114,109,97,116,116,101,114,48,0,0,0,0
+    };
 }

@@ -60,7 +60,7 @@ public static partial class phonology_export_view_to_Word_2003_XML {
         textOutput = output;
         // The search always starts from the root of r's document, not from the current context
         // node. So the title is the same wherever this section is written.
-        navigator = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(navigator, r);
+        navigator = SyncToNavigator(navigator, r);
         navigator.MoveToRoot();
         dataRoots.Create(navigator, n.GetAtomizedName(21), n.GetAtomizedName(1));
         // If nothing matches, the field's cached text is an empty w:t rather than a missing

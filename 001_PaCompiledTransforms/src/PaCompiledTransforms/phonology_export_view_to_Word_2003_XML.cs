@@ -1,10 +1,8 @@
 #pragma warning disable 1591
 
-namespace PaCompiledTransforms {
     using System.Xml.Schema;
     using System.Xml.Xsl;
     using System.Xml.Xsl.Runtime;
-    using System.Xml.Xsl.XPath;
     using System.Collections.Generic;
     
     
@@ -365,4 +363,3 @@ namespace PaCompiledTransforms {
             WriteNextStyles(runtime);
         }
     }
-}
