@@ -289,7 +289,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
         }
         if (string.Equals((orientation(n)).Value, "Landscape") && string.Equals((paperSize(n)).Value, "A4"))
         {
-            // Landscape A4 reuses the portrait A4 margin values in a different order and halves
+            // Landscape A4 reuses the portrait A4 margin values in a different order and lowers
             // the last two, from 1208 to 544.
             ok(n, r, 16840, 11907, "landscape", "9", 1264, 1208, 1264, 1208, 544, 544);
             return;

@@ -469,7 +469,15 @@ public static partial class phonology_export_view_to_Word_2003_XML
                         }
                         if (hasPercentStyle)
                         {
+                            // "width: NN%;" gives w:w from the percentage, as the @width branch does.
+                            XPathNavigator styleText = SyncToNavigator(null, columns.Current), styleParent = SyncToNavigator(null, columns.Current);
+                            string stylePercentText = XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(styleText.MoveToAttribute( runtime.GetAtomizedName(15), runtime.GetAtomizedName(3)) ? styleText.Value : "", "width: "), "%;");
+                            double styleFraction = XsltConvert.ToDouble( runtime.XsltFunctions.FormatNumberStatic( XsltConvert.ToDouble(stylePercentText), oz(runtime)))/100;
+                            bool styleParentHasWidth = styleParent.MoveToParent() && styleParent.MoveToAttribute( runtime.GetAtomizedName(13), runtime.GetAtomizedName(3));
                             output.WriteStartElement("w", "gridCol", "http://schemas.microsoft.com/office/word/2003/wordml");
+                            output.WriteStartAttributeUnchecked("w", "w", "http://schemas.microsoft.com/office/word/2003/wordml");
+                            output.WriteStringUnchecked( XsltConvert.ToString( XsltFunctions.Round(styleFraction*(styleParentHasWidth ? 11220 : 9576))));
+                            output.WriteEndAttributeUnchecked();
                             output.WriteEndElement();
                         }
                         else
