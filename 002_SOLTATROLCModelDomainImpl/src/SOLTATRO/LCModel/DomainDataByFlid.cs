@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SOLTATRO.LCModel.Core.KernelInterfaces;
+using SOLTATRO.LCModel.DomainImpl;
+
+namespace SOLTATRO.LCModel
+{
+	/// <summary>
+	/// Gets and sets the fields of any object by field id (flid), through each class's own field
+	/// access; setters go through the properties, so they record the change. A flid the class does
+	/// not have throws ArgumentException.
+	/// </summary>
+	public sealed class DomainDataByFlid
+	{
+		private readonly LcmCache m_cache;
+
+		internal DomainDataByFlid(LcmCache cache)
+		{
+			m_cache = cache;
+		}
+
+		public bool GetBoolean(ICmObject obj, int flid) => ((CmObject)obj).GetBool(flid);
+		public void SetBoolean(ICmObject obj, int flid, bool value) => ((CmObject)obj).SetValue(flid, value, typeof(bool), true);
+
+		public int GetInteger(ICmObject obj, int flid) => ((CmObject)obj).GetInteger(flid);
+		public void SetInteger(ICmObject obj, int flid, int value) => ((CmObject)obj).SetValue(flid, value, typeof(int), true);
+
+		public string GetUnicode(ICmObject obj, int flid) => ((CmObject)obj).GetUnicode(flid);
+		public void SetUnicode(ICmObject obj, int flid, string value) => ((CmObject)obj).SetValue(flid, value, typeof(string), true);
+
+		public ITsString GetString(ICmObject obj, int flid) => ((CmObject)obj).GetString(flid);
+		public void SetString(ICmObject obj, int flid, ITsString value) => ((CmObject)obj).SetValue(flid, value, typeof(ITsString), true);
+
+		public ITsMultiString GetMultiString(ICmObject obj, int flid) => ((CmObject)obj).GetMultiString(flid);
+
+		/// <summary>The hvo of the object in an atomic property; kNullHvo for none.</summary>
+		public int GetObject(ICmObject obj, int flid) => ((CmObject)obj).GetObject(flid);
+		public void SetObject(ICmObject obj, int flid, ICmObject value) => ((CmObject)obj).SetValue(flid, value, typeof(ICmObject), true);
+
+		// A vector that was never made reads as empty and is not made by reading it.
+		public int GetVectorSize(ICmObject obj, int flid) => ((CmObject)obj).GetVectorSize(flid);
+		public int GetVectorItem(ICmObject obj, int flid, int index) => ((CmObject)obj).GetVectorItem(flid, index);
+		public int GetObjectIndex(ICmObject obj, int flid, int hvo) => ((CmObject)obj).GetObjIndex(flid, hvo);
+		public IEnumerable<ICmObject> GetVector(ICmObject obj, int flid) => ((CmObject)obj).GetVector(flid);
+
+		/// <summary>Replaces numberToDelete items from start with thingsToAdd.</summary>
+		public void Replace(ICmObject obj, int flid, int start, int numberToDelete, IEnumerable<ICmObject> thingsToAdd)
+			=> ((CmObject)obj).Replace(flid, start, numberToDelete, thingsToAdd);
+
+		/// <summary>
+		/// Makes every object that refers to target refer to replacement instead.
+		/// </summary>
+		public void ReplaceReferences(ICmObject target, ICmObject replacement)
+		{
+			foreach (CmObject referrer in target.ReferringObjects)
+				referrer.ReplaceAReferenceCore(target, replacement);
+		}
+
+		/// <summary>
+		/// The objects obj refers to (not the ones it owns).
+		/// </summary>
+		public List<ICmObject> ReferencedObjects(ICmObject obj) => ((CmObject)obj).ReferencedObjects();
+	}
+}
