@@ -1,0 +1,157 @@
+using System.Linq;
+using SOLTATRO.LCModel.Core.Text;
+using Xunit;
+
+namespace SOLTATRO.LCModel.Tests
+{
+	public class UndoTests
+	{
+		private readonly LcmCache m_cache = LcmCache.CreateNewProject("en", "xyz");
+
+		private T Create<T>() where T : class => m_cache.ServiceLocator.GetInstance<T>();
+
+		private IPublication AddPublication()
+		{
+			var publication = Create<IPublicationFactory>().Create();
+			m_cache.LangProject.PublicationsOC.Add(publication);
+			return publication;
+		}
+
+		[Fact]
+		public void UnitOfValuesReferenceAndOwnedObjectIsUndoneAndRedone()
+		{
+			var publication = AddPublication();
+			publication.Name = "Old";
+			var division = Create<IPubDivisionFactory>().Create();
+			publication.DivisionsOS.Add(division);
+			var oldLayout = Create<IPubPageLayoutFactory>().Create();
+			division.PageLayoutOA = oldLayout;
+			oldLayout.Name = "Old layout";
+			var phonData = m_cache.LangProject.PhonologicalDataOA;
+			var oldClass = Create<IPhNaturalClassFactory>().Create();
+			var newClass = Create<IPhNaturalClassFactory>().Create();
+			phonData.NaturalClassesOS.Add(oldClass);
+			phonData.NaturalClassesOS.Add(newClass);
+			var context = Create<IPhSimpleContextNCFactory>().Create();
+			phonData.ContextsOS.Add(context);
+			context.FeatureStructureRA = oldClass;
+
+			m_cache.BeginUnitOfWork();
+			publication.Name = "New";
+			publication.IsLandscape = true;
+			publication.PageHeight = 11;
+			context.FeatureStructureRA = newClass;
+			var newLayout = Create<IPubPageLayoutFactory>().Create();
+			division.PageLayoutOA = newLayout;
+			m_cache.EndUnitOfWork();
+			Assert.False(oldLayout.IsValidObject);
+
+			m_cache.Undo();
+			Assert.Equal(new object[] { "Old", false, 0, oldClass, oldLayout, division, "Old layout", true, false },
+				new object[] { publication.Name, publication.IsLandscape, publication.PageHeight, context.FeatureStructureRA,
+					division.PageLayoutOA, oldLayout.Owner, oldLayout.Name, oldLayout.IsValidObject, newLayout.IsValidObject });
+			Assert.Equal(new ICmObject[] { context }, oldClass.ReferringObjects);
+			Assert.Empty(newClass.ReferringObjects);
+			Assert.True(m_cache.CanRedo);
+
+			m_cache.Redo();
+			Assert.Equal(new object[] { "New", true, 11, newClass, newLayout, division, false, true },
+				new object[] { publication.Name, publication.IsLandscape, publication.PageHeight, context.FeatureStructureRA,
+					division.PageLayoutOA, newLayout.Owner, oldLayout.IsValidObject, newLayout.IsValidObject });
+			Assert.Empty(oldClass.ReferringObjects);
+			Assert.Equal(new ICmObject[] { context }, newClass.ReferringObjects);
+			Assert.True(m_cache.CanUndo);
+			Assert.False(m_cache.CanRedo);
+		}
+
+		[Fact]
+		public void CreationIsUndone()
+		{
+			m_cache.BeginUnitOfWork();
+			var publication = AddPublication();
+			var division = Create<IPubDivisionFactory>().Create();
+			publication.DivisionsOS.Add(division);
+			m_cache.EndUnitOfWork();
+
+			m_cache.Undo();
+			Assert.Empty(m_cache.LangProject.PublicationsOC);
+			Assert.False(publication.IsValidObject);
+			Assert.False(division.IsValidObject);
+		}
+
+		[Fact]
+		public void DeletionIsUndoneWithOwnedObjectsAndReferences()
+		{
+			var glossItems = m_cache.LangProject.GlossItemsOC;
+			var deleted = Create<IMoGlossItemFactory>().Create();
+			var referrer = Create<IMoGlossItemFactory>().Create();
+			glossItems.Add(deleted);
+			glossItems.Add(referrer);
+			int ws = m_cache.WritingSystemFactory.UserWs;
+			deleted.Name.set_String(ws, TsStringUtils.MakeString("person", ws));
+			deleted.Type = 2;
+			var child = Create<IMoGlossItemFactory>().Create();
+			deleted.GlossItemsOS.Add(child);
+			child.TargetRA = referrer;
+			var fragment = Create<IFsFeatStrucFactory>().Create();
+			deleted.FeatStructFragOA = fragment;
+			var spec = Create<IFsClosedValueFactory>().Create();
+			fragment.FeatureSpecsOC.Add(spec);
+			referrer.TargetRA = deleted;
+
+			m_cache.BeginUnitOfWork();
+			deleted.Delete();
+			m_cache.EndUnitOfWork();
+			Assert.Null(referrer.TargetRA);
+
+			// brought back twice from the same record: nothing is doubled
+			m_cache.Undo();
+			m_cache.Redo();
+			Assert.False(deleted.IsValidObject || child.IsValidObject || fragment.IsValidObject || spec.IsValidObject);
+			m_cache.Undo();
+			Assert.Equal(new ICmObject[] { deleted, referrer }, glossItems);
+			Assert.True(deleted.IsValidObject && child.IsValidObject && fragment.IsValidObject && spec.IsValidObject);
+			Assert.Equal("person", deleted.Name.get_String(ws).Text);
+			Assert.Equal(2, deleted.Type);
+			Assert.Equal(new[] { child }, deleted.GlossItemsOS);
+			Assert.Same(fragment, deleted.FeatStructFragOA);
+			Assert.Equal(new[] { spec }, fragment.FeatureSpecsOC);
+			Assert.Same(deleted, child.Owner);
+			Assert.Same(deleted, referrer.TargetRA);
+			Assert.Equal(new ICmObject[] { referrer }, deleted.ReferringObjects);
+			Assert.Same(referrer, child.TargetRA);
+			Assert.Equal(new ICmObject[] { child }, referrer.ReferringObjects);
+
+			// the references are counted once: dropping them leaves no referrer behind
+			referrer.TargetRA = null;
+			child.TargetRA = null;
+			Assert.Empty(deleted.ReferringObjects);
+			Assert.Empty(referrer.ReferringObjects);
+		}
+
+		[Fact]
+		public void VectorChangeIsUndone()
+		{
+			var phonData = m_cache.LangProject.PhonologicalDataOA;
+			var constraints = Enumerable.Range(0, 3).Select(i => Create<IPhFeatureConstraintFactory>().Create()).ToArray();
+			foreach (var constraint in constraints)
+				phonData.FeatConstraintsOS.Add(constraint);
+			var context = Create<IPhSimpleContextNCFactory>().Create();
+			phonData.ContextsOS.Add(context);
+			context.PlusConstrRS.Add(constraints[0]);
+			context.PlusConstrRS.Add(constraints[1]);
+
+			m_cache.BeginUnitOfWork();
+			context.PlusConstrRS.Replace(0, 1, new ICmObject[] { constraints[2], constraints[1] });
+			m_cache.EndUnitOfWork();
+			Assert.Equal(new[] { constraints[2], constraints[1], constraints[1] }, context.PlusConstrRS);
+
+			m_cache.Undo();
+			Assert.Equal(new[] { constraints[0], constraints[1] }, context.PlusConstrRS);
+			Assert.Equal(new ICmObject[] { context }, constraints[0].ReferringObjects);
+			Assert.Empty(constraints[2].ReferringObjects);
+			context.PlusConstrRS.Remove(constraints[1]);
+			Assert.Empty(constraints[1].ReferringObjects);
+		}
+	}
+}
