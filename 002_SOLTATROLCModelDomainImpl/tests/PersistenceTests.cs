@@ -207,7 +207,7 @@ namespace SOLTATRO.LCModel.Tests
 				value.Guid, value.Owner.Guid, Text(cache, value.Name, "en"), Text(cache, value.Abbreviation, "fr"), Text(cache, value.Description, "fr"),
 				Text(cache, value.GlossAbbreviation, "en"), Text(cache, value.RightGlossSep, "en"), value.ShowInGloss, value.CatalogSourceId,
 				string.Join(" ", phon.AllPhonemes()), string.Join(" ", phon.AllNaturalClassAbbrs()), phon.EnvironmentsOS.Count, phon.PhonRuleFeatsOA.PossibilitiesOS.Count,
-				phon.ContextsOS.Count, phon.ContextsOS[2].GetType().GetInterfaces().Contains(typeof(IPhVariable)),
+				phon.ContextsOS.Count, phon.ContextsOS[2] is IPhVariable,
 				contextNC.FeatureStructureRA.Guid, Guids(contextNC.PlusConstrRS), contextNC.MinusConstrRS.Count, phon.FeatConstraintsOS.Single().FeatureRA.Guid,
 				contextSeg.FeatureStructureRA.Guid,
 				templateApp.TemplateRA.Guid, slotApp.Guid, slotApp.Owner.Guid, slotApp.SlotRA.Guid, slotApp.AffixFormRA.Guid, slotApp.AffixMsaRA,

@@ -35,9 +35,11 @@ namespace SOLTATRO.LCModel.Tests
 			var context = Create<IPhSimpleContextNCFactory>().Create();
 			phonData.ContextsOS.Add(context);
 			context.FeatureStructureRA = oldClass;
+			int ws = m_cache.WritingSystemFactory.UserWs;
 
 			m_cache.BeginUnitOfWork();
 			publication.Name = "New";
+			publication.Description = TsStringUtils.MakeString("new", ws);
 			publication.IsLandscape = true;
 			publication.PageHeight = 11;
 			context.FeatureStructureRA = newClass;
@@ -47,16 +49,16 @@ namespace SOLTATRO.LCModel.Tests
 			Assert.False(oldLayout.IsValidObject);
 
 			m_cache.Undo();
-			Assert.Equal(new object[] { "Old", false, 0, oldClass, oldLayout, division, "Old layout", true, false },
-				new object[] { publication.Name, publication.IsLandscape, publication.PageHeight, context.FeatureStructureRA,
+			Assert.Equal(new object[] { "Old", "", false, 0, oldClass, oldLayout, division, "Old layout", true, false },
+				new object[] { publication.Name, publication.Description.Text, publication.IsLandscape, publication.PageHeight, context.FeatureStructureRA,
 					division.PageLayoutOA, oldLayout.Owner, oldLayout.Name, oldLayout.IsValidObject, newLayout.IsValidObject });
 			Assert.Equal(new ICmObject[] { context }, oldClass.ReferringObjects);
 			Assert.Empty(newClass.ReferringObjects);
 			Assert.True(m_cache.CanRedo);
 
 			m_cache.Redo();
-			Assert.Equal(new object[] { "New", true, 11, newClass, newLayout, division, false, true },
-				new object[] { publication.Name, publication.IsLandscape, publication.PageHeight, context.FeatureStructureRA,
+			Assert.Equal(new object[] { "New", "new", true, 11, newClass, newLayout, division, false, true },
+				new object[] { publication.Name, publication.Description.Text, publication.IsLandscape, publication.PageHeight, context.FeatureStructureRA,
 					division.PageLayoutOA, newLayout.Owner, oldLayout.IsValidObject, newLayout.IsValidObject });
 			Assert.Empty(oldClass.ReferringObjects);
 			Assert.Equal(new ICmObject[] { context }, newClass.ReferringObjects);
