@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using SOLTATRO.LCModel.Core.KernelInterfaces;
 using SOLTATRO.LCModel.DomainImpl;
 
@@ -13,11 +11,8 @@ namespace SOLTATRO.LCModel
 	/// </summary>
 	public sealed class DomainDataByFlid
 	{
-		private readonly LcmCache m_cache;
-
-		internal DomainDataByFlid(LcmCache cache)
+		internal DomainDataByFlid()
 		{
-			m_cache = cache;
 		}
 
 		public bool GetBoolean(ICmObject obj, int flid) => ((CmObject)obj).GetBool(flid);
@@ -38,9 +33,12 @@ namespace SOLTATRO.LCModel
 		public int GetObject(ICmObject obj, int flid) => ((CmObject)obj).GetObject(flid);
 		public void SetObject(ICmObject obj, int flid, ICmObject value) => ((CmObject)obj).SetValue(flid, value, typeof(ICmObject), true);
 
-		// A vector that was never made reads as empty and is not made by reading it.
+		// A vector that was never made reads as empty (size 0, item kNullHvo, index -1, no items)
+		// and is not made by reading it.
 		public int GetVectorSize(ICmObject obj, int flid) => ((CmObject)obj).GetVectorSize(flid);
+		/// <summary>The hvo of the item at index.</summary>
 		public int GetVectorItem(ICmObject obj, int flid, int index) => ((CmObject)obj).GetVectorItem(flid, index);
+		/// <summary>The index of the object with this hvo; -1 when it is not there.</summary>
 		public int GetObjectIndex(ICmObject obj, int flid, int hvo) => ((CmObject)obj).GetObjIndex(flid, hvo);
 		public IEnumerable<ICmObject> GetVector(ICmObject obj, int flid) => ((CmObject)obj).GetVector(flid);
 

@@ -28,7 +28,7 @@ namespace SOLTATRO.LCModel
 		{
 			m_uowService = new UnitOfWorkService(this);
 			ServiceLocator = new LcmServiceLocator(this, m_uowService, analysisWss, vernacularWss);
-			DomainDataByFlid = new DomainDataByFlid(this);
+			DomainDataByFlid = new DomainDataByFlid();
 		}
 
 		#region Start
