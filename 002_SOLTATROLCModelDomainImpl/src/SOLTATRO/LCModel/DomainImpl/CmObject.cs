@@ -269,7 +269,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// </summary>
 		internal virtual void RemoveOwnee(int owningFlid, ICmObject removee)
 		{
-			var field = BaseFieldFor(owningFlid);
+			var field = BaseFieldFor(owningFlid, s_owningKinds);
 			if (field.Attribute.PropertyType == CellarPropertyType.OwningAtomic)
 			{
 				field.Field.SetValue(this, null);
@@ -462,58 +462,58 @@ namespace SOLTATRO.LCModel.DomainImpl
 
 		protected virtual bool GetBoolPropertyInternal(int flid)
 		{
-			return (bool)BaseFieldFor(flid).Field.GetValue(this);
+			return (bool)BaseFieldFor(flid, CellarPropertyType.Boolean).Field.GetValue(this);
 		}
 
 		protected virtual void SetPropertyInternal(int flid, bool newValue, bool useAccessor)
 		{
-			SetBaseValue(flid, newValue, useAccessor);
+			SetBaseValue(flid, newValue, useAccessor, CellarPropertyType.Boolean);
 		}
 
 		protected virtual int GetIntegerValueInternal(int flid)
 		{
-			return (int)BaseFieldFor(flid).Field.GetValue(this);
+			return (int)BaseFieldFor(flid, CellarPropertyType.Integer).Field.GetValue(this);
 		}
 
 		protected virtual void SetPropertyInternal(int flid, int newValue, bool useAccessor)
 		{
-			SetBaseValue(flid, newValue, useAccessor);
+			SetBaseValue(flid, newValue, useAccessor, CellarPropertyType.Integer);
 		}
 
 		protected virtual string GetStringPropertyInternal(int flid)
 		{
-			return (string)BaseFieldFor(flid).Field.GetValue(this);
+			return (string)BaseFieldFor(flid, CellarPropertyType.Unicode).Field.GetValue(this);
 		}
 
 		protected virtual void SetPropertyInternal(int flid, string newValue, bool useAccessor)
 		{
-			SetBaseValue(flid, newValue, useAccessor);
+			SetBaseValue(flid, newValue, useAccessor, CellarPropertyType.Unicode);
 		}
 
 		protected virtual ITsString GetITsStringPropertyInternal(int flid)
 		{
-			return (ITsString)BaseFieldFor(flid).Field.GetValue(this);
+			return (ITsString)BaseFieldFor(flid, CellarPropertyType.String).Field.GetValue(this);
 		}
 
 		protected virtual void SetPropertyInternal(int flid, ITsString newValue, bool useAccessor)
 		{
-			SetBaseValue(flid, newValue, useAccessor);
+			SetBaseValue(flid, newValue, useAccessor, CellarPropertyType.String);
 		}
 
 		protected virtual ITsMultiString GetITsMultiStringPropertyInternal(int flid)
 		{
-			return (ITsMultiString)BaseFieldFor(flid).Property.GetValue(this);
+			return (ITsMultiString)BaseFieldFor(flid, CellarPropertyType.MultiUnicode, CellarPropertyType.MultiString).Property.GetValue(this);
 		}
 
 		protected virtual int GetObjectPropertyInternal(int flid)
 		{
-			var value = BaseFieldFor(flid).Field.GetValue(this);
+			var value = BaseFieldFor(flid, s_atomicKinds).Field.GetValue(this);
 			return value == null ? LcmCache.kNullHvo : Resolve(value).Hvo;
 		}
 
 		protected virtual void SetPropertyInternal(int flid, ICmObject newValue, bool useAccessor)
 		{
-			SetBaseValue(flid, newValue, useAccessor);
+			SetBaseValue(flid, newValue, useAccessor, s_atomicKinds);
 		}
 
 		protected virtual int GetVectorSizeInternal(int flid)
@@ -540,17 +540,17 @@ namespace SOLTATRO.LCModel.DomainImpl
 
 		protected virtual void SetPropertyInternal(int flid, Guid[] newValue, bool useAccessor)
 		{
-			((ILcmVectorInternal)BaseFieldFor(flid).Property.GetValue(this)).ReplaceAll(newValue, useAccessor);
+			((ILcmVectorInternal)BaseFieldFor(flid, s_vectorKinds).Property.GetValue(this)).ReplaceAll(newValue, useAccessor);
 		}
 
 		protected virtual void ReplaceInternal(int flid, int start, int numberToDelete, IEnumerable<ICmObject> thingsToAdd)
 		{
-			((ILcmVectorBase)BaseFieldFor(flid).Property.GetValue(this)).Replace(start, numberToDelete, thingsToAdd);
+			((ILcmVectorBase)BaseFieldFor(flid, s_vectorKinds).Property.GetValue(this)).Replace(start, numberToDelete, thingsToAdd);
 		}
 
-		private void SetBaseValue(int flid, object newValue, bool useAccessor)
+		private void SetBaseValue(int flid, object newValue, bool useAccessor, params CellarPropertyType[] kinds)
 		{
-			var field = BaseFieldFor(flid);
+			var field = BaseFieldFor(flid, kinds);
 			if (useAccessor)
 				field.Property.SetValue(this, newValue);
 			else
@@ -560,7 +560,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		private ILcmVectorBase BaseVector(int flid)
 		{
 			lock (SyncRoot)
-				return (ILcmVectorBase)BaseFieldFor(flid).Field.GetValue(this);
+				return (ILcmVectorBase)BaseFieldFor(flid, s_vectorKinds).Field.GetValue(this);
 		}
 
 		// What DomainDataByFlid calls: the overrides above, by flid.
@@ -610,6 +610,10 @@ namespace SOLTATRO.LCModel.DomainImpl
 			internal string ElementName;
 		}
 
+		private static readonly CellarPropertyType[] s_atomicKinds = { CellarPropertyType.OwningAtomic, CellarPropertyType.ReferenceAtomic };
+		private static readonly CellarPropertyType[] s_vectorKinds = { CellarPropertyType.OwningCollection, CellarPropertyType.ReferenceCollection, CellarPropertyType.OwningSequence, CellarPropertyType.ReferenceSequence };
+		private static readonly CellarPropertyType[] s_owningKinds = { CellarPropertyType.OwningAtomic, CellarPropertyType.OwningCollection, CellarPropertyType.OwningSequence };
+
 		private static readonly Dictionary<Type, List<ModelField>> s_fields = new Dictionary<Type, List<ModelField>>();
 
 		internal List<ModelField> Fields()
@@ -657,9 +661,9 @@ namespace SOLTATRO.LCModel.DomainImpl
 			return Fields().FirstOrDefault(f => f.Attribute.Flid == flid);
 		}
 
-		private ModelField BaseFieldFor(int flid)
+		private ModelField BaseFieldFor(int flid, params CellarPropertyType[] kinds)
 		{
-			var field = BaseFields().FirstOrDefault(f => f.Attribute.Flid == flid);
+			var field = BaseFields().FirstOrDefault(f => f.Attribute.Flid == flid && kinds.Contains(f.Attribute.PropertyType));
 			if (field == null)
 				throw new ArgumentException(string.Format("{0} has no field {1} of this kind.", ClassName, flid), "flid");
 			return field;
