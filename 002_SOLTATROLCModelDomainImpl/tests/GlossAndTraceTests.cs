@@ -1,0 +1,295 @@
+using System.IO;
+using System.Linq;
+using SOLTATRO.LCModel.Core.Text;
+using Xunit;
+
+namespace SOLTATRO.LCModel.Tests
+{
+	/// <summary>
+	/// The jobs of MoGlossItem and of the derivation traces (MoInflTemplateApp, MoInflAffixSlotApp,
+	/// MoPhonolRuleApp), as a caller outside the assembly runs them.
+	/// </summary>
+	public class GlossAndTraceTests
+	{
+		private const string Composed = "caf\u00e9";
+		private const string Decomposed = "cafe\u0301";
+
+		private readonly LcmCache m_cache;
+		private readonly LcmServiceLocator m_services;
+		private readonly int m_en;
+		private readonly int m_fr;
+
+		public GlossAndTraceTests()
+		{
+			m_cache = LcmCache.CreateNewProject("en", "xyz");
+			m_services = m_cache.ServiceLocator;
+			var wss = m_services.WritingSystems;
+			wss.AnalysisWritingSystems.Add(wss.Get("fr"));
+			m_en = wss.Get("en").Handle;
+			m_fr = wss.Get("fr").Handle;
+		}
+
+		#region Helpers
+		private ILangProject Project => m_cache.LangProject;
+
+		private IMoGlossItem NewItem()
+		{
+			var item = m_services.GetInstance<IMoGlossItemFactory>().Create();
+			Project.GlossItemsOC.Add(item);
+			return item;
+		}
+
+		private IMoGlossItem NewChild(IMoGlossItem parent)
+		{
+			var child = m_services.GetInstance<IMoGlossItemFactory>().Create();
+			parent.GlossItemsOS.Add(child);
+			return child;
+		}
+
+		private IFsFeatStruc NewStructure() => m_services.GetInstance<IFsFeatStrucFactory>().Create();
+
+		private LcmCache SaveAndLoad()
+		{
+			var path = Path.GetTempFileName();
+			try
+			{
+				m_cache.Save(path);
+				return LcmCache.Load(path);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+		#endregion
+
+		#region MoGlossItem
+		[Fact]
+		public void GlossItemStringsAndValuesSurviveSaveAndLoad()
+		{
+			var item = NewItem();
+			item.Name.set_String(m_en, TsStringUtils.MakeString("gender", m_en));
+			item.Name.set_String(m_fr, TsStringUtils.MakeString("genre", m_fr));
+			item.Abbreviation.set_String(m_en, TsStringUtils.MakeString("gen", m_en));
+			item.Type = -3;
+			item.AfterSeparator = Composed;
+			item.ComplexNameSeparator = Composed;
+			item.EticID = Composed;
+			item.ComplexNameFirst = true;
+			item.Status = true;
+			Assert.Equal(Decomposed, item.AfterSeparator);
+			Assert.Equal(Decomposed, item.ComplexNameSeparator);
+			Assert.Equal(Decomposed, item.EticID);
+
+			var cache = SaveAndLoad();
+			var loaded = cache.LangProject.GlossItemsOC.Single();
+			var wss = cache.ServiceLocator.WritingSystems;
+			Assert.Equal("gender", loaded.Name.get_String(wss.Get("en").Handle).Text);
+			Assert.Equal("genre", loaded.Name.get_String(wss.Get("fr").Handle).Text);
+			Assert.Equal("gen", loaded.Abbreviation.get_String(wss.Get("en").Handle).Text);
+			Assert.Equal(-3, loaded.Type);
+			Assert.Equal(Decomposed, loaded.AfterSeparator);
+			Assert.Equal(Decomposed, loaded.ComplexNameSeparator);
+			Assert.Equal(Decomposed, loaded.EticID);
+			Assert.True(loaded.ComplexNameFirst);
+			Assert.True(loaded.Status);
+		}
+
+		[Fact]
+		public void FragmentOwnsAStructureAndReplacingDeletesTheOldOne()
+		{
+			var item = NewItem();
+			var first = NewStructure();
+			item.FeatStructFragOA = first;
+			Assert.Same(item, first.Owner);
+
+			var second = NewStructure();
+			item.FeatStructFragOA = second;
+			Assert.Same(item, second.Owner);
+			Assert.False(first.IsValidObject);
+
+			var loaded = SaveAndLoad().LangProject.GlossItemsOC.Single();
+			Assert.Equal(second.Guid, loaded.FeatStructFragOA.Guid);
+			Assert.Same(loaded, loaded.FeatStructFragOA.Owner);
+		}
+
+		[Fact]
+		public void ChildItemsAreOwnedInOrderMovedAndDeletedOnRemove()
+		{
+			var parent = NewItem();
+			var a = NewChild(parent);
+			var c = NewChild(parent);
+			var b = m_services.GetInstance<IMoGlossItemFactory>().Create();
+			parent.GlossItemsOS.Insert(1, b);
+			Assert.Equal(new[] { a, b, c }, parent.GlossItemsOS.ToArray());
+			Assert.Same(parent, b.Owner);
+
+			// Moving within the sequence, then to another item.
+			parent.GlossItemsOS.Insert(0, c);
+			Assert.Equal(new[] { c, a, b }, parent.GlossItemsOS.ToArray());
+			var other = NewItem();
+			other.GlossItemsOS.Add(a);
+			Assert.Equal(new[] { c, b }, parent.GlossItemsOS.ToArray());
+			Assert.Same(other, a.Owner);
+			Assert.True(a.IsValidObject);
+
+			parent.GlossItemsOS.Remove(c);
+			Assert.False(c.IsValidObject);
+			Assert.Equal(new[] { b }, parent.GlossItemsOS.ToArray());
+
+			var loaded = SaveAndLoad().LangProject.GlossItemsOC.Single(item => item.Guid == parent.Guid);
+			Assert.Equal(new[] { b.Guid }, loaded.GlossItemsOS.Select(item => item.Guid).ToArray());
+		}
+
+		[Fact]
+		public void TargetIsListedByItsTargetClearedOnDeletionAndMustBeLiveAndOwned()
+		{
+			var item = NewItem();
+			var target = NewItem();
+			item.TargetRA = target;
+			Assert.Equal(new ICmObject[] { item }, target.ReferringObjects.ToArray());
+
+			var deleted = NewItem();
+			deleted.Delete();
+			Assert.Throws<LcmObjectDeletedException>(() => item.TargetRA = deleted);
+			Assert.Throws<LcmObjectUninitializedException>(() => item.TargetRA = m_services.GetInstance<IMoGlossItemFactory>().Create());
+			Assert.Same(target, item.TargetRA);
+
+			var cache = SaveAndLoad();
+			var loaded = cache.LangProject.GlossItemsOC.Single(i => i.Guid == item.Guid);
+			Assert.Equal(target.Guid, loaded.TargetRA.Guid);
+			Assert.Equal(new ICmObject[] { loaded }, loaded.TargetRA.ReferringObjects.ToArray());
+
+			target.Delete();
+			Assert.Null(item.TargetRA);
+			Assert.True(item.IsValidObject);
+		}
+
+		[Fact]
+		public void DeletingAnItemDeletesChildrenAndFragmentAndDropsItsTarget()
+		{
+			var item = NewItem();
+			var child = NewChild(item);
+			var grandChild = NewChild(child);
+			item.FeatStructFragOA = NewStructure();
+			var fragment = item.FeatStructFragOA;
+			var target = NewItem();
+			item.TargetRA = target;
+			child.TargetRA = target;
+
+			item.Delete();
+
+			Assert.False(item.IsValidObject);
+			Assert.False(child.IsValidObject);
+			Assert.False(grandChild.IsValidObject);
+			Assert.False(fragment.IsValidObject);
+			Assert.True(target.IsValidObject);
+			Assert.Empty(target.ReferringObjects);
+			Assert.Equal(new[] { target }, Project.GlossItemsOC.ToArray());
+		}
+
+		[Fact]
+		public void DeletingATargetReferredToByTwoItemsClearsBoth()
+		{
+			var first = NewItem();
+			var second = NewItem();
+			var target = NewChild(NewItem());
+			first.TargetRA = target;
+			second.TargetRA = target;
+
+			target.Delete();
+
+			Assert.Null(first.TargetRA);
+			Assert.Null(second.TargetRA);
+			Assert.True(first.IsValidObject);
+			Assert.True(second.IsValidObject);
+		}
+		#endregion
+
+		#region Derivation traces
+		[Fact]
+		public void TemplateAppReferencesTemplateAndOwnsSlotAppsWithTheirReferences()
+		{
+			var template = m_services.GetInstance<IMoInflAffixTemplateFactory>().Create();
+			Project.AffixTemplatesOC.Add(template);
+			var slot = m_services.GetInstance<IMoInflAffixSlotFactory>().Create();
+			Project.AffixSlotsOC.Add(slot);
+			var form = m_services.GetInstance<IMoAffixFormFactory>().Create();
+			Project.AffixFormsOC.Add(form);
+			var msa = m_services.GetInstance<IMoInflAffMsaFactory>().Create();
+			Project.AffixMsasOC.Add(msa);
+			var templateApp = m_services.GetInstance<IMoInflTemplateAppFactory>().Create();
+			Project.InflTemplateAppsOC.Add(templateApp);
+			templateApp.TemplateRA = template;
+			var slotApp = m_services.GetInstance<IMoInflAffixSlotAppFactory>().Create();
+			var otherSlotApp = m_services.GetInstance<IMoInflAffixSlotAppFactory>().Create();
+			templateApp.SlotAppsOS.Add(slotApp);
+			templateApp.SlotAppsOS.Insert(0, otherSlotApp);
+			slotApp.SlotRA = slot;
+			slotApp.AffixFormRA = form;
+			slotApp.AffixMsaRA = msa;
+			otherSlotApp.SlotRA = slot;
+
+			Assert.Equal(new[] { otherSlotApp, slotApp }, templateApp.SlotAppsOS.ToArray());
+			Assert.Same(templateApp, slotApp.Owner);
+			Assert.Equal(new ICmObject[] { templateApp }, template.ReferringObjects.ToArray());
+			Assert.Equal(new ICmObject[] { slotApp, otherSlotApp }, slot.ReferringObjects.OrderBy(o => o.Hvo == slotApp.Hvo ? 0 : 1).ToArray());
+			Assert.Equal(new ICmObject[] { slotApp }, form.ReferringObjects.ToArray());
+			Assert.Equal(new ICmObject[] { slotApp }, msa.ReferringObjects.ToArray());
+
+			// Saved and loaded, the references come back with their incoming references.
+			var cache = SaveAndLoad();
+			var loaded = cache.LangProject.InflTemplateAppsOC.Single();
+			var loadedSlotApp = loaded.SlotAppsOS[1];
+			Assert.Equal(slotApp.Guid, loadedSlotApp.Guid);
+			Assert.Equal(new ICmObject[] { loaded }, loaded.TemplateRA.ReferringObjects.ToArray());
+			Assert.Equal(new ICmObject[] { loadedSlotApp }, loadedSlotApp.AffixFormRA.ReferringObjects.ToArray());
+			Assert.Equal(msa.Guid, loadedSlotApp.AffixMsaRA.Guid);
+
+			// Deleting a target clears the reference to it.
+			form.Delete();
+			Assert.Null(slotApp.AffixFormRA);
+			Assert.Same(slot, slotApp.SlotRA);
+
+			// Deleting the trace deletes its slot applications and drops their references.
+			templateApp.Delete();
+			Assert.False(slotApp.IsValidObject);
+			Assert.False(otherSlotApp.IsValidObject);
+			Assert.Empty(template.ReferringObjects);
+			Assert.Empty(slot.ReferringObjects);
+			Assert.Empty(msa.ReferringObjects);
+		}
+
+		[Fact]
+		public void RuleAppReferencesAnyObjectAndKeepsItsFlag()
+		{
+			var rule = m_services.GetInstance<IPhSegmentRuleFactory>().Create();
+			Project.PhonologicalDataOA.PhonRulesOS.Add(rule);
+			var ruleApp = m_services.GetInstance<IMoPhonolRuleAppFactory>().Create();
+			Project.PhonolRuleAppsOC.Add(ruleApp);
+			ruleApp.RuleRA = rule;
+			ruleApp.VacuousApp = true;
+			Assert.Equal(new ICmObject[] { ruleApp }, rule.ReferringObjects.ToArray());
+
+			var otherTarget = m_services.GetInstance<IMoGlossItemFactory>().Create();
+			Project.GlossItemsOC.Add(otherTarget);
+			ruleApp.RuleRA = otherTarget;
+			Assert.Empty(rule.ReferringObjects);
+			Assert.Equal(new ICmObject[] { ruleApp }, otherTarget.ReferringObjects.ToArray());
+
+			var loaded = SaveAndLoad().LangProject.PhonolRuleAppsOC.Single();
+			Assert.True(loaded.VacuousApp);
+			Assert.Equal(otherTarget.Guid, loaded.RuleRA.Guid);
+			Assert.Equal(new ICmObject[] { loaded }, loaded.RuleRA.ReferringObjects.ToArray());
+
+			otherTarget.Delete();
+			Assert.Null(ruleApp.RuleRA);
+			Assert.True(ruleApp.VacuousApp);
+
+			ruleApp.RuleRA = rule;
+			ruleApp.Delete();
+			Assert.Empty(rule.ReferringObjects);
+		}
+		#endregion
+	}
+}
