@@ -206,6 +206,7 @@ namespace SOLTATRO.LCModel.Tests
 		{
 			var agent = NewAgent();
 			agent.Name.set_String(m_fr, Str("Analyseur", m_fr));
+			Assert.Equal("", agent.ToString());
 			agent.Name.set_String(m_en, Str("Parser", m_en));
 			Assert.Equal("Parser", agent.ToString());
 		}

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using SOLTATRO.LCModel.Core.Text;
@@ -233,7 +234,7 @@ namespace SOLTATRO.LCModel.Tests
 			Assert.Equal(new[] { otherSlotApp, slotApp }, templateApp.SlotAppsOS.ToArray());
 			Assert.Same(templateApp, slotApp.Owner);
 			Assert.Equal(new ICmObject[] { templateApp }, template.ReferringObjects.ToArray());
-			Assert.Equal(new ICmObject[] { slotApp, otherSlotApp }, slot.ReferringObjects.OrderBy(o => o.Hvo == slotApp.Hvo ? 0 : 1).ToArray());
+			Assert.Equal(new HashSet<ICmObject> { slotApp, otherSlotApp }, new HashSet<ICmObject>(slot.ReferringObjects));
 			Assert.Equal(new ICmObject[] { slotApp }, form.ReferringObjects.ToArray());
 			Assert.Equal(new ICmObject[] { slotApp }, msa.ReferringObjects.ToArray());
 
