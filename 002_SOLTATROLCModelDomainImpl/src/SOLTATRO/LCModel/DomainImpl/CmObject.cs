@@ -754,21 +754,16 @@ namespace SOLTATRO.LCModel.DomainImpl
 	}
 
 	/// <summary>
-	/// Tells an owner which object leaves which of its properties.
+	/// Tells an owner that an object leaves one of its properties, and whether it is deleted.
 	/// </summary>
 	internal class RemoveObjectEventArgs : EventArgs
 	{
+		/// <remarks>The removee, flid and index are given by every caller; only ForDeletion is read.</remarks>
 		internal RemoveObjectEventArgs(ICmObject removee, int flid, int index, bool forDeletion)
 		{
-			ObjectRemoved = removee;
-			Flid = flid;
-			Index = index;
 			ForDeletion = forDeletion;
 		}
 
-		internal ICmObject ObjectRemoved { get; }
-		internal int Flid { get; }
-		internal int Index { get; }
 		internal bool ForDeletion { get; }
 	}
 }
