@@ -117,7 +117,6 @@ public class WordTests
 	{
 		XmlDocument document = Transform("Portrait", "Letter", "true",
 			"<p><span class='Phonetic highlighted'>a</span><span class='highlighted'>b</span><span class='Phonetic'>c</span></p>");
-		XmlNamespaceManager ns = Ns(document);
 		Assert.Equal("Phonetic yellow", Values(document, "//w:r[w:t='a']/w:rPr/*/@w:val"));
 		Assert.Equal("yellow", Values(document, "//w:r[w:t='b']/w:rPr/*/@w:val"));
 		Assert.Equal("Phonetic", Values(document, "//w:r[w:t='c']/w:rPr/*/@w:val"));

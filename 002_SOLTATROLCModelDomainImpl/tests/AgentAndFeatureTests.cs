@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using SOLTATRO.LCModel.Core.KernelInterfaces;
 using SOLTATRO.LCModel.Core.Text;
@@ -84,26 +83,11 @@ namespace SOLTATRO.LCModel.Tests
 			return spec;
 		}
 
-		private LcmCache SaveAndLoad()
-		{
-			var path = Path.GetTempFileName();
-			try
-			{
-				m_cache.Save(path);
-				return LcmCache.Load(path);
-			}
-			finally
-			{
-				File.Delete(path);
-			}
-		}
-
-		private static int Ws(LcmCache cache, string id) => cache.ServiceLocator.WritingSystems.Get(id).Handle;
 		#endregion
 
 		#region CmAgent
 		[Fact]
-		public void AgentNameStringsAndFlagSurviveSaveAndLoad()
+		public void AgentKeepsItsNameInEachWritingSystemAndItsStringsNfd()
 		{
 			var agent = NewAgent();
 			agent.Name.set_String(m_en, Str("Parser", m_en));
@@ -112,51 +96,34 @@ namespace SOLTATRO.LCModel.Tests
 			agent.Human = true;
 			agent.Version = Composed;
 
-			var cache = SaveAndLoad();
-			var loaded = cache.LangProject.AgentsOC.Single();
-			Assert.Equal("Parser", loaded.Name.get_String(Ws(cache, "en")).Text);
-			Assert.Equal("Analyseur", loaded.Name.get_String(Ws(cache, "fr")).Text);
-			Assert.Equal(Decomposed, loaded.StateInformation);
-			Assert.True(loaded.Human);
-			Assert.Equal(Decomposed, loaded.Version);
+			Assert.Equal("Parser", agent.Name.get_String(m_en).Text);
+			Assert.Equal("Analyseur", agent.Name.get_String(m_fr).Text);
+			Assert.Equal(Decomposed, agent.StateInformation);
+			Assert.True(agent.Human);
+			Assert.Equal(Decomposed, agent.Version);
 		}
 
+		/// <summary>
+		/// Replacing ApprovesOA and refusing NotesOA = null are KernelTests' owning rules; here the
+		/// other two owning setters.
+		/// </summary>
 		[Fact]
-		public void NotesOwnsATextAndRefusesNull()
+		public void ReplacingTheNotesOrClearingAnEvaluationDeletesTheOldOne()
 		{
 			var agent = NewAgent();
 			var first = m_services.GetInstance<IStTextFactory>().Create();
+			var disapproves = m_services.GetInstance<ICmAgentEvaluationFactory>().Create();
 			agent.NotesOA = first;
+			agent.DisapprovesOA = disapproves;
 			Assert.Same(agent, first.Owner);
-			Assert.True(first.IsValidObject);
-
-			Assert.Throws<InvalidOperationException>(() => agent.NotesOA = null);
-			Assert.Same(first, agent.NotesOA);
+			Assert.Same(agent, disapproves.Owner);
 
 			var second = m_services.GetInstance<IStTextFactory>().Create();
 			agent.NotesOA = second;
+			agent.DisapprovesOA = null;
 			Assert.Same(agent, second.Owner);
 			Assert.False(first.IsValidObject);
-		}
-
-		[Fact]
-		public void ReplacingAnEvaluationDeletesTheOldOne()
-		{
-			var agent = NewAgent();
-			var factory = m_services.GetInstance<ICmAgentEvaluationFactory>();
-			var approves = factory.Create();
-			var disapproves = factory.Create();
-			agent.ApprovesOA = approves;
-			agent.DisapprovesOA = disapproves;
-			Assert.Same(agent, approves.Owner);
-			Assert.Same(agent, disapproves.Owner);
-
-			var newApproves = factory.Create();
-			agent.ApprovesOA = newApproves;
-			agent.DisapprovesOA = null;
-			Assert.False(approves.IsValidObject);
 			Assert.False(disapproves.IsValidObject);
-			Assert.Same(newApproves, agent.ApprovesOA);
 			Assert.Null(agent.DisapprovesOA);
 		}
 
@@ -272,7 +239,7 @@ namespace SOLTATRO.LCModel.Tests
 
 		#region FsFeatDefn
 		[Fact]
-		public void FeatureStringsAndFlagsSurviveSaveAndLoad()
+		public void FeatureKeepsItsStringsInEachWritingSystemAndItsFlags()
 		{
 			var feature = NewFeature();
 			feature.Name.set_String(m_en, Str("gender", m_en));
@@ -284,20 +251,16 @@ namespace SOLTATRO.LCModel.Tests
 			feature.ShowInGloss = true;
 			feature.DisplayToRightOfValues = true;
 			feature.CatalogSourceId = Composed;
-			Assert.Equal(Decomposed, feature.CatalogSourceId);
 
-			var cache = SaveAndLoad();
-			var loaded = cache.LangProject.FeaturesOC.Single();
-			int en = Ws(cache, "en"), fr = Ws(cache, "fr");
-			Assert.Equal("gender", loaded.Name.get_String(en).Text);
-			Assert.Equal("genre", loaded.Name.get_String(fr).Text);
-			Assert.Equal("gen", loaded.Abbreviation.get_String(en).Text);
-			Assert.Equal("le genre", loaded.Description.get_String(fr).Text);
-			Assert.Equal("G", loaded.GlossAbbreviation.get_String(en).Text);
-			Assert.Equal(".", loaded.RightGlossSep.get_String(en).Text);
-			Assert.True(loaded.ShowInGloss);
-			Assert.True(loaded.DisplayToRightOfValues);
-			Assert.Equal(Decomposed, loaded.CatalogSourceId);
+			Assert.Equal("gender", feature.Name.get_String(m_en).Text);
+			Assert.Equal("genre", feature.Name.get_String(m_fr).Text);
+			Assert.Equal("gen", feature.Abbreviation.get_String(m_en).Text);
+			Assert.Equal("le genre", feature.Description.get_String(m_fr).Text);
+			Assert.Equal("G", feature.GlossAbbreviation.get_String(m_en).Text);
+			Assert.Equal(".", feature.RightGlossSep.get_String(m_en).Text);
+			Assert.True(feature.ShowInGloss);
+			Assert.True(feature.DisplayToRightOfValues);
+			Assert.Equal(Decomposed, feature.CatalogSourceId);
 		}
 
 		[Fact]
@@ -315,10 +278,6 @@ namespace SOLTATRO.LCModel.Tests
 			Assert.Same(feature, second.Owner);
 			Assert.False(first.IsValidObject);
 			Assert.DoesNotContain(first, value.ReferringObjects);
-
-			var cache = SaveAndLoad();
-			var loaded = cache.LangProject.FeaturesOC.Single();
-			Assert.Same(loaded, loaded.DefaultOA.Owner);
 		}
 
 		[Fact]

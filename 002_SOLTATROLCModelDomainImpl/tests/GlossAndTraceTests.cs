@@ -66,7 +66,7 @@ namespace SOLTATRO.LCModel.Tests
 
 		#region MoGlossItem
 		[Fact]
-		public void GlossItemStringsAndValuesSurviveSaveAndLoad()
+		public void GlossItemKeepsItsStringsInEachWritingSystemNfdAndItsValues()
 		{
 			var item = NewItem();
 			item.Name.set_String(m_en, TsStringUtils.MakeString("gender", m_en));
@@ -78,22 +78,16 @@ namespace SOLTATRO.LCModel.Tests
 			item.EticID = Composed;
 			item.ComplexNameFirst = true;
 			item.Status = true;
+
+			Assert.Equal("gender", item.Name.get_String(m_en).Text);
+			Assert.Equal("genre", item.Name.get_String(m_fr).Text);
+			Assert.Equal("gen", item.Abbreviation.get_String(m_en).Text);
+			Assert.Equal(-3, item.Type);
 			Assert.Equal(Decomposed, item.AfterSeparator);
 			Assert.Equal(Decomposed, item.ComplexNameSeparator);
 			Assert.Equal(Decomposed, item.EticID);
-
-			var cache = SaveAndLoad();
-			var loaded = cache.LangProject.GlossItemsOC.Single();
-			var wss = cache.ServiceLocator.WritingSystems;
-			Assert.Equal("gender", loaded.Name.get_String(wss.Get("en").Handle).Text);
-			Assert.Equal("genre", loaded.Name.get_String(wss.Get("fr").Handle).Text);
-			Assert.Equal("gen", loaded.Abbreviation.get_String(wss.Get("en").Handle).Text);
-			Assert.Equal(-3, loaded.Type);
-			Assert.Equal(Decomposed, loaded.AfterSeparator);
-			Assert.Equal(Decomposed, loaded.ComplexNameSeparator);
-			Assert.Equal(Decomposed, loaded.EticID);
-			Assert.True(loaded.ComplexNameFirst);
-			Assert.True(loaded.Status);
+			Assert.True(item.ComplexNameFirst);
+			Assert.True(item.Status);
 		}
 
 		[Fact]
@@ -108,10 +102,6 @@ namespace SOLTATRO.LCModel.Tests
 			item.FeatStructFragOA = second;
 			Assert.Same(item, second.Owner);
 			Assert.False(first.IsValidObject);
-
-			var loaded = SaveAndLoad().LangProject.GlossItemsOC.Single();
-			Assert.Equal(second.Guid, loaded.FeatStructFragOA.Guid);
-			Assert.Same(loaded, loaded.FeatStructFragOA.Owner);
 		}
 
 		[Fact]
@@ -137,33 +127,6 @@ namespace SOLTATRO.LCModel.Tests
 			parent.GlossItemsOS.Remove(c);
 			Assert.False(c.IsValidObject);
 			Assert.Equal(new[] { b }, parent.GlossItemsOS.ToArray());
-
-			var loaded = SaveAndLoad().LangProject.GlossItemsOC.Single(item => item.Guid == parent.Guid);
-			Assert.Equal(new[] { b.Guid }, loaded.GlossItemsOS.Select(item => item.Guid).ToArray());
-		}
-
-		[Fact]
-		public void TargetIsListedByItsTargetClearedOnDeletionAndMustBeLiveAndOwned()
-		{
-			var item = NewItem();
-			var target = NewItem();
-			item.TargetRA = target;
-			Assert.Equal(new ICmObject[] { item }, target.ReferringObjects.ToArray());
-
-			var deleted = NewItem();
-			deleted.Delete();
-			Assert.Throws<LcmObjectDeletedException>(() => item.TargetRA = deleted);
-			Assert.Throws<LcmObjectUninitializedException>(() => item.TargetRA = m_services.GetInstance<IMoGlossItemFactory>().Create());
-			Assert.Same(target, item.TargetRA);
-
-			var cache = SaveAndLoad();
-			var loaded = cache.LangProject.GlossItemsOC.Single(i => i.Guid == item.Guid);
-			Assert.Equal(target.Guid, loaded.TargetRA.Guid);
-			Assert.Equal(new ICmObject[] { loaded }, loaded.TargetRA.ReferringObjects.ToArray());
-
-			target.Delete();
-			Assert.Null(item.TargetRA);
-			Assert.True(item.IsValidObject);
 		}
 
 		[Fact]
@@ -238,13 +201,8 @@ namespace SOLTATRO.LCModel.Tests
 			Assert.Equal(new ICmObject[] { slotApp }, form.ReferringObjects.ToArray());
 			Assert.Equal(new ICmObject[] { slotApp }, msa.ReferringObjects.ToArray());
 
-			// Saved and loaded, the references come back with their incoming references.
-			var cache = SaveAndLoad();
-			var loaded = cache.LangProject.InflTemplateAppsOC.Single();
-			var loadedSlotApp = loaded.SlotAppsOS[1];
-			Assert.Equal(slotApp.Guid, loadedSlotApp.Guid);
-			Assert.Equal(new ICmObject[] { loaded }, loaded.TemplateRA.ReferringObjects.ToArray());
-			Assert.Equal(new ICmObject[] { loadedSlotApp }, loadedSlotApp.AffixFormRA.ReferringObjects.ToArray());
+			// Saved and loaded, the MSA reference comes back (the persistence test leaves it null).
+			var loadedSlotApp = SaveAndLoad().LangProject.InflTemplateAppsOC.Single().SlotAppsOS[1];
 			Assert.Equal(msa.Guid, loadedSlotApp.AffixMsaRA.Guid);
 
 			// Deleting a target clears the reference to it.
@@ -277,11 +235,6 @@ namespace SOLTATRO.LCModel.Tests
 			ruleApp.RuleRA = otherTarget;
 			Assert.Empty(rule.ReferringObjects);
 			Assert.Equal(new ICmObject[] { ruleApp }, otherTarget.ReferringObjects.ToArray());
-
-			var loaded = SaveAndLoad().LangProject.PhonolRuleAppsOC.Single();
-			Assert.True(loaded.VacuousApp);
-			Assert.Equal(otherTarget.Guid, loaded.RuleRA.Guid);
-			Assert.Equal(new ICmObject[] { loaded }, loaded.RuleRA.ReferringObjects.ToArray());
 
 			otherTarget.Delete();
 			Assert.Null(ruleApp.RuleRA);

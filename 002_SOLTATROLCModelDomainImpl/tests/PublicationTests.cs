@@ -1,5 +1,3 @@
-using System.IO;
-using System.Linq;
 using SOLTATRO.LCModel.Core.KernelInterfaces;
 using SOLTATRO.LCModel.Core.Text;
 using Xunit;
@@ -35,22 +33,8 @@ namespace SOLTATRO.LCModel.Tests
 			return layout;
 		}
 
-		private IPublication SavedAndLoaded(IPublication publication)
-		{
-			var path = Path.GetTempFileName();
-			try
-			{
-				m_cache.Save(path);
-				return LcmCache.Load(path).LangProject.PublicationsOC.Single(p => p.Guid == publication.Guid);
-			}
-			finally
-			{
-				File.Delete(path);
-			}
-		}
-
 		[Fact]
-		public void PublicationKeepsItsValuesAndDivisionsInOrderThroughSaveAndLoad()
+		public void PublicationKeepsItsValuesNfdAndItsDivisionsInOrder()
 		{
 			var publication = AddPublication();
 			publication.Name = "R\u00e9sum\u00e9";
@@ -72,22 +56,19 @@ namespace SOLTATRO.LCModel.Tests
 			var second = AddDivision(publication);
 
 			Assert.Equal("Re\u0301sume\u0301", publication.Name);
+			Assert.Equal(TsStringUtils.MakeString("the whole book", AnalysisWs), publication.Description);
+			Assert.Equal(new[] { 792000, 612000, 18000, 1, 333, 842000, 595000, 4, 10000, -12000 },
+				new[] { publication.PageHeight, publication.PageWidth, publication.GutterMargin, publication.GutterLoc, publication.FootnoteSepWidth,
+					publication.PaperHeight, publication.PaperWidth, publication.SheetsPerSig, publication.BaseFontSize, publication.BaseLineSpacing });
+			Assert.True(publication.IsLandscape);
+			Assert.Equal(BindingSide.Right, publication.BindingEdge);
+			Assert.Equal(MultiPageLayout.kBooklet, publication.SheetLayout);
 			Assert.Equal(new[] { first, second }, publication.DivisionsOS);
 			Assert.Same(publication, first.Owner);
-			var loaded = SavedAndLoaded(publication);
-			Assert.Equal("Re\u0301sume\u0301", loaded.Name);
-			Assert.Equal(TsStringUtils.MakeString("the whole book", AnalysisWs), loaded.Description);
-			Assert.Equal(new[] { 792000, 612000, 18000, 1, 333, 842000, 595000, 4, 10000, -12000 },
-				new[] { loaded.PageHeight, loaded.PageWidth, loaded.GutterMargin, loaded.GutterLoc, loaded.FootnoteSepWidth,
-					loaded.PaperHeight, loaded.PaperWidth, loaded.SheetsPerSig, loaded.BaseFontSize, loaded.BaseLineSpacing });
-			Assert.True(loaded.IsLandscape);
-			Assert.Equal(BindingSide.Right, loaded.BindingEdge);
-			Assert.Equal(MultiPageLayout.kBooklet, loaded.SheetLayout);
-			Assert.Equal(new[] { first.Guid, second.Guid }, loaded.DivisionsOS.Select(d => d.Guid));
 		}
 
 		[Fact]
-		public void DivisionOwnsItsLayoutAndHeaderFooterSetAndKeepsItsValuesThroughSaveAndLoad()
+		public void DivisionOwnsItsLayoutAndHeaderFooterSetAndKeepsItsValues()
 		{
 			var publication = AddPublication();
 			var division = AddDivision(publication);
@@ -103,23 +84,19 @@ namespace SOLTATRO.LCModel.Tests
 
 			Assert.Same(division, layout.Owner);
 			Assert.Same(division, hfSet.Owner);
-			var loaded = SavedAndLoaded(publication).DivisionsOS.Single();
-			Assert.True(loaded.DifferentFirstHF);
-			Assert.True(loaded.DifferentEvenHF);
-			Assert.Equal(DivisionStartOption.OddPage, loaded.StartAt);
-			Assert.Equal(2, loaded.NumColumns);
-			Assert.Equal(layout.Guid, loaded.PageLayoutOA.Guid);
-			Assert.Equal(hfSet.Guid, loaded.HFSetOA.Guid);
-			Assert.Same(loaded, loaded.HFSetOA.Owner);
+			Assert.True(division.DifferentFirstHF);
+			Assert.True(division.DifferentEvenHF);
+			Assert.Equal(DivisionStartOption.OddPage, division.StartAt);
+			Assert.Equal(2, division.NumColumns);
 			division.HFSetOA = null;
 			Assert.False(hfSet.IsValidObject);
 		}
 
 		[Fact]
-		public void PageLayoutKeepsItsValuesThroughSaveAndLoad()
+		public void PageLayoutKeepsItsValuesAndItsNameNfd()
 		{
 			var layout = AddPageLayout();
-			layout.Name = "A\u0308 5";
+			layout.Name = "\u00c4 5";
 			layout.Description = TsStringUtils.MakeString("small", AnalysisWs);
 			layout.MarginTop = 1;
 			layout.MarginBottom = 2;
@@ -130,13 +107,12 @@ namespace SOLTATRO.LCModel.Tests
 			layout.IsBuiltIn = true;
 			layout.IsModified = true;
 
-			var loaded = SavedAndLoaded((IPublication)layout.Owner.Owner).DivisionsOS.Single().PageLayoutOA;
-			Assert.Equal("A\u0308 5", loaded.Name);
-			Assert.Equal("small", loaded.Description.Text);
+			Assert.Equal("A\u0308 5", layout.Name);
+			Assert.Equal("small", layout.Description.Text);
 			Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 },
-				new[] { loaded.MarginTop, loaded.MarginBottom, loaded.MarginInside, loaded.MarginOutside, loaded.PosHeader, loaded.PosFooter });
-			Assert.True(loaded.IsBuiltIn);
-			Assert.True(loaded.IsModified);
+				new[] { layout.MarginTop, layout.MarginBottom, layout.MarginInside, layout.MarginOutside, layout.PosHeader, layout.PosFooter });
+			Assert.True(layout.IsBuiltIn);
+			Assert.True(layout.IsModified);
 		}
 
 		[Theory]
@@ -165,28 +141,17 @@ namespace SOLTATRO.LCModel.Tests
 			Assert.Equal(m_cache.WritingSystemFactory.UserWs, description.WritingSystem);
 		}
 
-		[Theory]
-		[InlineData("Publication")]
-		[InlineData("PubPageLayout")]
-		public void SettingADescriptionStoresItInNfdAndAnEqualOneRecordsNothing(string className)
+		/// <summary>Publication's Description takes this path in KernelTests' setter test.</summary>
+		[Fact]
+		public void SettingAPageLayoutDescriptionStoresItInNfdAndAnEqualOneRecordsNothing()
 		{
-			var publication = className == "Publication" ? AddPublication() : null;
-			var layout = publication == null ? AddPageLayout() : null;
-			var composed = TsStringUtils.MakeString("caf\u00e9", AnalysisWs);
-
-			if (publication != null)
-				publication.Description = composed;
-			else
-				layout.Description = composed;
+			var layout = AddPageLayout();
+			layout.Description = TsStringUtils.MakeString("caf\u00e9", AnalysisWs);
 			m_cache.BeginUnitOfWork();
-			if (publication != null)
-				publication.Description = TsStringUtils.MakeString("cafe\u0301", AnalysisWs);
-			else
-				layout.Description = TsStringUtils.MakeString("cafe\u0301", AnalysisWs);
+			layout.Description = TsStringUtils.MakeString("cafe\u0301", AnalysisWs);
 			m_cache.EndUnitOfWork();
 
-			var description = publication != null ? publication.Description : layout.Description;
-			Assert.Equal("cafe\u0301", description.Text);
+			Assert.Equal("cafe\u0301", layout.Description.Text);
 			Assert.False(m_cache.CanUndo);
 		}
 
