@@ -10,29 +10,9 @@ namespace SOLTATRO.LCModel.Tests
 	/// The jobs of CmAgent, FsSymFeatVal and FsFeatDefn (through FsClosedFeature), as a caller
 	/// outside the assembly runs them.
 	/// </summary>
-	public class AgentAndFeatureTests
+	public class AgentAndFeatureTests : TwoAnalysisWsProjectTests
 	{
-		private const string Composed = "caf\u00e9";
-		private const string Decomposed = "cafe\u0301";
-
-		private readonly LcmCache m_cache;
-		private readonly LcmServiceLocator m_services;
-		private readonly int m_en;
-		private readonly int m_fr;
-
-		public AgentAndFeatureTests()
-		{
-			m_cache = LcmCache.CreateNewProject("en", "xyz");
-			m_services = m_cache.ServiceLocator;
-			var wss = m_services.WritingSystems;
-			wss.AnalysisWritingSystems.Add(wss.Get("fr"));
-			m_en = wss.Get("en").Handle;
-			m_fr = wss.Get("fr").Handle;
-		}
-
 		#region Helpers
-		private ILangProject Project => m_cache.LangProject;
-
 		private static ITsString Str(string text, int ws) => TsStringUtils.MakeString(text, ws);
 
 		private ICmAgent NewAgent()
