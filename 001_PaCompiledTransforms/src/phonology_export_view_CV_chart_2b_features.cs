@@ -19,7 +19,9 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 	}
 	static void Root(XmlQueryRuntime runtime) {
 		XmlQueryOutput output = runtime.Output;
+		output.WriteStartRoot();
 		eb(runtime, runtime.ExternalContext.DefaultDataSource);
+		output.WriteEndRoot();
 		return;
 	}
 	static void dn(XmlQueryRuntime runtime, XPathNavigator current) {
@@ -136,7 +138,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		}
 	}
 	static void dr(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
-		// Plainest reading: a row is kept when one of its segments (td/ul/li) is a segment of the CV chart ($tableCV//span).
+		// A row is kept when one of its segments (td/ul/li) is a segment of the CV chart ($tableCV//span).
 		IList<XPathNavigator> tables = XsltConvert.EnsureNodeSet(tableCV);
 		ElementContentIterator cells = default(ElementContentIterator);
 		ElementContentIterator lists = default(ElementContentIterator);
@@ -162,14 +164,14 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		}
 	}
 	static void ds(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
-		// Plainest reading: tones are not segments of the CV chart, so a tone row is copied as it is.
+		// A tone row is copied as it is.
 		dq(runtime, current, tableCV);
 	}
 	static void dt(XmlQueryRuntime runtime, XPathNavigator current) {
 		if(!(!runtime.Output.StartCopy(current))) {
-			// Plainest reading: $ancestor is the table itself.
+			// $ancestor is the table itself.
 			XmlQueryNodeSequence ancestor = XmlQueryNodeSequence.CreateOrReuse(null, current.Clone());
-			// Plainest reading: the picture is a run of '0' as long as the digit count of the number of rows (tbody/tr).
+			// The picture is a run of '0' as long as the digit count of the number of rows (tbody/tr).
 			double rowCount = 0;
 			ElementContentIterator bodies = default(ElementContentIterator);
 			ElementContentIterator rows = default(ElementContentIterator);
@@ -244,12 +246,12 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		}
 	}
 	static void dv(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor) {
-		// Plainest reading: a univalent row has no picture, so its position is written plainly (picture "0").
+		// A univalent row has no picture: its position is written unpadded (picture "0").
 		dw(runtime, current, ancestor, "0");
 	}
 	static void dw(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor, string positionKeyFormat) {
 		XmlQueryOutput output = runtime.Output;
-		// Plainest reading: a key is the row's position among $ancestor/tbody/tr, the sign and the feature name (the first td).
+		// A key is the row's position among $ancestor/tbody/tr, the sign and the feature name (the first td).
 		double position = 0;
 		IList<XPathNavigator> tables = XsltConvert.EnsureNodeSet(ancestor);
 		ElementContentIterator bodies = default(ElementContentIterator);

@@ -52,7 +52,7 @@ public static partial class phonology_export_view_to_CSS {
     na(n);
   }
 
-  // The CSS rules, one per $formatting//tr[parent::tbody] (plainest reading): td 1 is the class
+  // The CSS rules, one per $formatting//tr[parent::tbody]: td 1 is the class
   // selector, td 2 the font-family, td 3 the font-size in points through format-number(td[3], '.00').
   static void na(XmlQueryRuntime n) {
     XmlQueryOutput t = n.Output;

@@ -511,13 +511,13 @@ public static partial class phonology_export_view_to_Word_2003_XML
         output.WriteEndElement();
     }
 
-    // Global parameters. Their names are not in the code; plainest: the C# names.
+    // Global parameters, each named as its method.
     private static IList<XPathItem> sectPr_type(XmlQueryRuntime runtime)
     {
         if (!runtime.IsGlobalComputed(0))
         {
             object parameter = runtime.ExternalContext.GetParameter("sectPr_type", "");
-            // Plainest default: '', so ol writes no w:type.
+            // Default: '', so ol writes no w:type.
             runtime.SetGlobalValue(0, parameter != null ? runtime.ChangeTypeXsltResult(0, parameter) : XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
         }
         return (IList<XPathItem>)runtime.GetGlobalValue(0);
@@ -528,7 +528,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
         if (!runtime.IsGlobalComputed(1))
         {
             object parameter = runtime.ExternalContext.GetParameter("highlight_val", "");
-            // Plainest default: Word's usual highlight colour.
+            // Default: Word's usual highlight colour.
             runtime.SetGlobalValue(1, parameter != null ? runtime.ChangeTypeXsltResult(0, parameter) : XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("yellow", 1, runtime)));
         }
         return (IList<XPathItem>)runtime.GetGlobalValue(1);
@@ -645,7 +645,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
         return (IList<XPathNavigator>)runtime.GetGlobalValue(10);
     }
 
-    // The decimal formatter ProcessTable reads column percentages through. The picture is not in the code; plainest: '.00', as in the CSS class.
+    // The decimal formatter ProcessTable reads column percentages through, with the picture '.00' as in the CSS class.
     private static double oz(XmlQueryRuntime runtime)
     {
         if (!runtime.IsGlobalComputed(11))
@@ -677,8 +677,8 @@ public static partial class phonology_export_view_to_Word_2003_XML
     /// The default-mode templates. "/" writes the document: w:wordDocument, its w:styles, and
     /// w:body with the content and, last, the section properties. Tables go to ProcessTable,
     /// classed spans to ProcessPortionText, strong and em to the emphasis runs, rows and cells to
-    /// w:tr and w:tc, paragraphs and headings to w:p, text to run text. The head, the metadata
-    /// div, columns and whitespace write nothing; other elements pass their children on.
+    /// w:tr and w:tc, paragraphs and headings to w:p, text to runs. The head, the metadata div and
+    /// columns write nothing; other elements pass their children on.
     /// </summary>
     private static void ox(XmlQueryRuntime runtime, XPathNavigator context)
     {
@@ -709,12 +709,28 @@ public static partial class phonology_export_view_to_Word_2003_XML
             output.WriteEndElement();
             return;
         }
-        if (context.NodeType == XPathNodeType.Text)
+        if (context.NodeType == XPathNodeType.Text || context.NodeType == XPathNodeType.Whitespace || context.NodeType == XPathNodeType.SignificantWhitespace)
         {
-            nf(runtime, context);
+            // Text in a classed span is run content; other text, and whitespace in a p, heading or
+            // cell, get a w:r of their own. Whitespace between block items writes nothing.
+            bool inRun = false, inParagraph = false;
+            attribute = SyncToNavigator(attribute, context);
+            while (!inRun && !inParagraph && attribute.MoveToParent())
+            {
+                inRun = runtime.IsQNameEqual(attribute, 16, 1) && attribute.Clone().MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(3));
+                inParagraph = runtime.IsQNameEqual(attribute, 11, 1) || runtime.IsQNameEqual(attribute, 12, 1) || runtime.IsQNameEqual(attribute, 18, 1) || runtime.IsQNameEqual(attribute, 19, 1) || runtime.IsQNameEqual(attribute, 20, 1);
+            }
+            if (inRun)
+                nf(runtime, context);
+            else if (inParagraph || context.NodeType == XPathNodeType.Text)
+            {
+                output.WriteStartElement("w", "r", "http://schemas.microsoft.com/office/word/2003/wordml");
+                nf(runtime, context);
+                output.WriteEndElement();
+            }
             return;
         }
-        // Whitespace-only text, comments and processing instructions write nothing.
+        // Comments and processing instructions write nothing.
         if (context.NodeType != XPathNodeType.Element)
             return;
         if (runtime.IsQNameEqual(context, 7, 1))
@@ -786,8 +802,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
     }
 
     /// <summary>
-    /// Writes one w:p in the given paragraph style from the context's children. Text children get
-    /// a w:r of their own, since ox writes text as run content.
+    /// Writes one w:p in the given paragraph style from the context's children.
     /// </summary>
     private static void WriteParagraph(XmlQueryRuntime runtime, XPathNavigator context, string style)
     {
@@ -799,16 +814,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
         output.WriteEndElement();
         children.Create(context);
         while (children.MoveNext())
-        {
-            if (children.Current.NodeType == XPathNodeType.Text)
-            {
-                output.WriteStartElement("w", "r", "http://schemas.microsoft.com/office/word/2003/wordml");
-                nf(runtime, children.Current);
-                output.WriteEndElement();
-            }
-            else
-                ox(runtime, children.Current);
-        }
+            ox(runtime, children.Current);
         output.WriteEndElement();
     }
 
@@ -850,8 +856,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
     /// <summary>
     /// Writes the styles the document uses that no other part defines: Emphasis, TableData,
     /// TableChart (bordered, with ot's corner cell inside it) and one character style for each
-    /// class a span carries, then hands on to oq. Their contents are not in the code; each is the
-    /// plainest style of its kind.
+    /// class a span carries, then hands on to oq.
     /// </summary>
     private static void op(XmlQueryRuntime runtime)
     {

@@ -181,7 +181,7 @@ public static partial class phonology_project_inventory_3b_description
     }
 
     static void abe(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> features, string p4) {
-        // p4 is never given a value by a caller (its default is ''), so it is left unused.
+        // p4 (default '') is left unused.
         XmlQueryNodeSequence seq = default;
         ElementContentIterator iter = new ElementContentIterator();
         XmlQueryOutput q0 = runtime.Output;

@@ -29,8 +29,8 @@ public class CssTests
 			"/* Project name: Demo */\r\n" +
 			"/* Language name: Demo Language */\r\n" +
 			"/* ISO 639-3 code: dmo */\r\n" +
-			".Phonetic { font-family: \"Doulos SIL\"; font-size: 12.00pt; }\r\n" +
-			".Gloss { font-family: \"Charis SIL\"; font-size: 10.50pt; }\r\n",
+			".Phonetic { font-family: \"Gentium\"; font-size: 12.00pt; }\r\n" +
+			".Gloss { font-family: \"Andika\"; font-size: 10.50pt; }\r\n",
 			Transform(Sample()));
 	}
 

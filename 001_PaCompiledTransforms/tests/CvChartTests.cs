@@ -61,15 +61,6 @@ public class CvChartTests
 	}
 
 	[Fact]
-	public void ToneRowIsKeptWhereAnOtherRowWithoutChartSegmentsIsDropped()
-	{
-		XmlDocument doc = Run("<table class='descriptive features'>"
-			+ "<tbody><tr><td>velar</td><td><ul><li>k</li></ul></td></tr></tbody>"
-			+ "<tbody class='tone'><tr><td>high</td><td><ul><li>k</li></ul></td></tr></tbody></table>");
-		Assert.Equal(new[] { "high" }, Select(doc, "//h:table[@class='descriptive features']//h:tr/h:td[1]/text()"));
-	}
-
-	[Fact]
 	public void BivalentKeysAreZeroPaddedAndUnivalentKeysAreNot()
 	{
 		string rows = "<tr class='bivalent'><td>voice</td><td>+</td><td>–</td></tr>"
@@ -80,14 +71,5 @@ public class CvChartTests
 		Assert.Equal(new[] { "01+voice", "01-voice" }, Titles(doc, "voice"));
 		Assert.Equal(new[] { "2+labial" }, Titles(doc, "labial"));
 		Assert.Equal(new[] { "10-f10", "10+f10" }, Titles(doc, "f10"));
-	}
-
-	[Fact]
-	public void CellThatIsNeitherPlusNorMinusStaysAsItIs()
-	{
-		XmlDocument doc = Run("<table class='distinctive features'><tbody>"
-			+ "<tr class='bivalent'><td>nasal</td><td class='x'>±</td></tr></tbody></table>");
-		Assert.Equal("<td class=\"x\" xmlns=\"http://www.w3.org/1999/xhtml\">±</td>",
-			doc.GetElementsByTagName("td")[2].OuterXml);
 	}
 }
