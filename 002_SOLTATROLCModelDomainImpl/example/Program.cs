@@ -2,8 +2,9 @@ using System;
 using SOLTATRO.LCModel;
 using SOLTATRO.LCModel.Core.Text;
 
-// The calling program's part: make a project with phonemes and natural classes, list them,
-// save the project to a file, load it into a new cache and list them again.
+// The calling program's part: make a project with phonemes and natural classes, rename one in
+// a unit of work and undo it, list them, save the project to a file, load it into a new cache
+// and list them again.
 static class Program
 {
 	static int Main(string[] args)
@@ -34,6 +35,12 @@ static class Program
 			phonData.NaturalClassesOS.Add(naturalClass);
 			naturalClass.Abbreviation.set_String(analWs, TsStringUtils.MakeString(abbreviation, analWs));
 		}
+		// A unit of work renames the first natural class; undoing it brings the old abbreviation back.
+		cache.BeginUnitOfWork();
+		phonData.NaturalClassesOS[0].Abbreviation.set_String(analWs, TsStringUtils.MakeString("Cons", analWs));
+		cache.EndUnitOfWork();
+		Console.WriteLine("renamed: " + string.Join(" ", phonData.AllNaturalClassAbbrs()));
+		cache.Undo();
 		Print(cache);
 		cache.Save(args[0]);
 		Console.WriteLine("saved to " + args[0] + " and loaded back:");

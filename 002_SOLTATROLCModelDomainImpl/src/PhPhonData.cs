@@ -68,7 +68,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 			// Step 1: Remove old NCs that are not in the virtual list
 			if (m_pml.PossibilitiesOS.Count > 0)
 			{
-				foreach (ICmPossibility p in m_pml.PossibilitiesOS.ToArray())
+				foreach (ICmPossibility p in m_pml.PossibilitiesOS)
 				{
 					var feat = p as IPhPhonRuleFeat;
 					if (feat.ItemRA == null) // nothing here: remove it

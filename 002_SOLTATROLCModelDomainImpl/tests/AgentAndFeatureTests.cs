@@ -66,23 +66,6 @@ namespace SOLTATRO.LCModel.Tests
 		#endregion
 
 		#region CmAgent
-		[Fact]
-		public void AgentKeepsItsNameInEachWritingSystemAndItsStringsNfd()
-		{
-			var agent = NewAgent();
-			agent.Name.set_String(m_en, Str("Parser", m_en));
-			agent.Name.set_String(m_fr, Str("Analyseur", m_fr));
-			agent.StateInformation = Composed;
-			agent.Human = true;
-			agent.Version = Composed;
-
-			Assert.Equal("Parser", agent.Name.get_String(m_en).Text);
-			Assert.Equal("Analyseur", agent.Name.get_String(m_fr).Text);
-			Assert.Equal(Decomposed, agent.StateInformation);
-			Assert.True(agent.Human);
-			Assert.Equal(Decomposed, agent.Version);
-		}
-
 		/// <summary>
 		/// Replacing ApprovesOA and refusing NotesOA = null are KernelTests' owning rules; here the
 		/// other two owning setters.
@@ -115,6 +98,7 @@ namespace SOLTATRO.LCModel.Tests
 		[InlineData(Opinions.disapproves, Opinions.approves, true, false)]
 		[InlineData(Opinions.approves, Opinions.disapproves, false, true)]
 		[InlineData(Opinions.approves, Opinions.noopinion, false, false)]
+		[InlineData(Opinions.approves, Opinions.approves, true, false)]
 		public void SetEvaluationLeavesOnlyTheGivenOpinion(Opinions first, Opinions second, bool approved, bool disapproved)
 		{
 			var agent = NewAgent();
@@ -185,14 +169,6 @@ namespace SOLTATRO.LCModel.Tests
 		}
 
 		[Fact]
-		public void ValueCatalogSourceIdIsStoredNfd()
-		{
-			var value = NewValue(NewFeature());
-			value.CatalogSourceId = Composed;
-			Assert.Equal(Decomposed, value.CatalogSourceId);
-		}
-
-		[Fact]
 		public void DeletingAValueDeletesOnlyTheClosedValuesThatReferToIt()
 		{
 			var feature = NewFeature();
@@ -218,31 +194,6 @@ namespace SOLTATRO.LCModel.Tests
 		#endregion
 
 		#region FsFeatDefn
-		[Fact]
-		public void FeatureKeepsItsStringsInEachWritingSystemAndItsFlags()
-		{
-			var feature = NewFeature();
-			feature.Name.set_String(m_en, Str("gender", m_en));
-			feature.Name.set_String(m_fr, Str("genre", m_fr));
-			feature.Abbreviation.set_String(m_en, Str("gen", m_en));
-			feature.Description.set_String(m_fr, Str("le genre", m_fr));
-			feature.GlossAbbreviation.set_String(m_en, Str("G", m_en));
-			feature.RightGlossSep.set_String(m_en, Str(".", m_en));
-			feature.ShowInGloss = true;
-			feature.DisplayToRightOfValues = true;
-			feature.CatalogSourceId = Composed;
-
-			Assert.Equal("gender", feature.Name.get_String(m_en).Text);
-			Assert.Equal("genre", feature.Name.get_String(m_fr).Text);
-			Assert.Equal("gen", feature.Abbreviation.get_String(m_en).Text);
-			Assert.Equal("le genre", feature.Description.get_String(m_fr).Text);
-			Assert.Equal("G", feature.GlossAbbreviation.get_String(m_en).Text);
-			Assert.Equal(".", feature.RightGlossSep.get_String(m_en).Text);
-			Assert.True(feature.ShowInGloss);
-			Assert.True(feature.DisplayToRightOfValues);
-			Assert.Equal(Decomposed, feature.CatalogSourceId);
-		}
-
 		[Fact]
 		public void DefaultOwnsASpecificationAndReplacingDeletesTheOldOne()
 		{

@@ -21,6 +21,7 @@ namespace SOLTATRO.LCModel.Tests
 		private const int kflidGlossFeatStructFrag = 5109008;
 		private const int kflidGlossItems = 5109009;
 		private const int kflidGlossTarget = 5109010;
+		private const int kflidPhonDataEnvironments = 5099002;
 
 		private readonly LcmCache m_cache = LcmCache.CreateNewProject("en", "xyz");
 
@@ -148,6 +149,35 @@ namespace SOLTATRO.LCModel.Tests
 			Assert.Same(newTarget, item.TargetRA);
 			Assert.Empty(oldTarget.ReferringObjects);
 			Assert.Equal(new ICmObject[] { item }, newTarget.ReferringObjects);
+		}
+
+		[Fact]
+		public void ReplaceInAnOwningSequenceMovesTheItemsPutBack()
+		{
+			var environments = m_cache.LangProject.PhonologicalDataOA.EnvironmentsOS;
+			var items = Enumerable.Range(0, 3).Select(i => Factory<IPhEnvironmentFactory>().Create()).ToArray();
+			foreach (var environment in items)
+				environments.Add(environment);
+
+			Data.Replace(m_cache.LangProject.PhonologicalDataOA, kflidPhonDataEnvironments, 0, 3, items.Reverse().ToArray());
+
+			Assert.Equal(items.Reverse(), environments);
+			Assert.All(items, environment => Assert.True(environment.IsValidObject));
+		}
+
+		[Fact]
+		public void ReplaceReferencesWithTheTargetItselfChangesNothing()
+		{
+			var constraint = Factory<IPhFeatureConstraintFactory>().Create();
+			m_cache.LangProject.PhonologicalDataOA.FeatConstraintsOS.Add(constraint);
+			var context = Factory<IPhSimpleContextNCFactory>().Create();
+			m_cache.LangProject.PhonologicalDataOA.ContextsOS.Add(context);
+			context.PlusConstrRS.Add(constraint);
+
+			Data.ReplaceReferences(constraint, constraint);
+
+			Assert.Equal(new[] { constraint }, context.PlusConstrRS);
+			Assert.Equal(new ICmObject[] { context }, constraint.ReferringObjects);
 		}
 
 		[Fact]

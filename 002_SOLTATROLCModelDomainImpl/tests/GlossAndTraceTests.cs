@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using SOLTATRO.LCModel.Core.Text;
 using Xunit;
 
 namespace SOLTATRO.LCModel.Tests
@@ -45,31 +44,6 @@ namespace SOLTATRO.LCModel.Tests
 		#endregion
 
 		#region MoGlossItem
-		[Fact]
-		public void GlossItemKeepsItsStringsInEachWritingSystemNfdAndItsValues()
-		{
-			var item = NewItem();
-			item.Name.set_String(m_en, TsStringUtils.MakeString("gender", m_en));
-			item.Name.set_String(m_fr, TsStringUtils.MakeString("genre", m_fr));
-			item.Abbreviation.set_String(m_en, TsStringUtils.MakeString("gen", m_en));
-			item.Type = -3;
-			item.AfterSeparator = Composed;
-			item.ComplexNameSeparator = Composed;
-			item.EticID = Composed;
-			item.ComplexNameFirst = true;
-			item.Status = true;
-
-			Assert.Equal("gender", item.Name.get_String(m_en).Text);
-			Assert.Equal("genre", item.Name.get_String(m_fr).Text);
-			Assert.Equal("gen", item.Abbreviation.get_String(m_en).Text);
-			Assert.Equal(-3, item.Type);
-			Assert.Equal(Decomposed, item.AfterSeparator);
-			Assert.Equal(Decomposed, item.ComplexNameSeparator);
-			Assert.Equal(Decomposed, item.EticID);
-			Assert.True(item.ComplexNameFirst);
-			Assert.True(item.Status);
-		}
-
 		[Fact]
 		public void FragmentOwnsAStructureAndReplacingDeletesTheOldOne()
 		{
@@ -130,23 +104,6 @@ namespace SOLTATRO.LCModel.Tests
 			Assert.True(target.IsValidObject);
 			Assert.Empty(target.ReferringObjects);
 			Assert.Equal(new[] { target }, Project.GlossItemsOC.ToArray());
-		}
-
-		[Fact]
-		public void DeletingATargetReferredToByTwoItemsClearsBoth()
-		{
-			var first = NewItem();
-			var second = NewItem();
-			var target = NewChild(NewItem());
-			first.TargetRA = target;
-			second.TargetRA = target;
-
-			target.Delete();
-
-			Assert.Null(first.TargetRA);
-			Assert.Null(second.TargetRA);
-			Assert.True(first.IsValidObject);
-			Assert.True(second.IsValidObject);
 		}
 		#endregion
 

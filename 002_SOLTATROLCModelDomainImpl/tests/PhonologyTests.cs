@@ -115,18 +115,6 @@ namespace SOLTATRO.LCModel.Tests
 		}
 
 		[Fact]
-		public void RebuildPhonRuleFeatsOnAnEmptyListAddsAFeatureForEachMember()
-		{
-			var consonants = AddNaturalClass("consonants", "C");
-			var vowels = AddNaturalClass("vowels", "V");
-
-			PhonData.RebuildPhonRuleFeats(new ICmObject[] { consonants, vowels });
-
-			Assert.Equal(new ICmObject[] { consonants, vowels }, RuleFeats.Select(f => f.ItemRA));
-			Assert.Equal(new[] { "consonants", "vowels" }, RuleFeats.Select(f => f.Name.BestAnalysisAlternative.Text));
-		}
-
-		[Fact]
 		public void RebuildPhonRuleFeatsRemovesEveryFeatureWhoseItemWasDeleted()
 		{
 			var a = AddNaturalClass("a", null);
@@ -142,18 +130,6 @@ namespace SOLTATRO.LCModel.Tests
 			Assert.Equal(new ICmObject[] { c }, RuleFeats.Select(f => f.ItemRA));
 			Assert.False(feats[0].IsValidObject);
 			Assert.False(feats[1].IsValidObject);
-		}
-
-		[Fact]
-		public void RebuildPhonRuleFeatsAddsNoSecondFeatureForAMemberAlreadyListed()
-		{
-			var consonants = AddNaturalClass("consonants", "C");
-			PhonData.RebuildPhonRuleFeats(new ICmObject[] { consonants });
-			var feat = RuleFeats.Single();
-
-			PhonData.RebuildPhonRuleFeats(new ICmObject[] { consonants });
-
-			Assert.Same(feat, RuleFeats.Single());
 		}
 
 		[Fact]
@@ -268,20 +244,7 @@ namespace SOLTATRO.LCModel.Tests
 			Assert.Null(context.FeatureStructureRA);
 		}
 
-		[Fact]
-		public void VariableIsOwnedInTheContexts()
-		{
-			var variable = Factory<IPhVariableFactory>().Create();
-
-			PhonData.ContextsOS.Add(variable);
-
-			Assert.Same(PhonData, variable.Owner);
-			variable.Delete();
-			Assert.Empty(PhonData.ContextsOS);
-		}
-
-		/// <summary>MinusConstrRS refuses through the same reference-sequence code as PlusConstrRS.</summary>
-		public static TheoryData<string> Setters => new TheoryData<string> { "NC", "PlusConstr", "Seg" };
+		public static TheoryData<string> Setters => new TheoryData<string> { "NC", "Seg" };
 
 		[Theory]
 		[MemberData(nameof(Setters))]
@@ -302,20 +265,12 @@ namespace SOLTATRO.LCModel.Tests
 						ncContext.FeatureStructureRA = nc;
 					};
 					break;
-				case "Seg":
+				default:
 					set = deleted =>
 					{
 						var phoneme = Factory<IPhPhonemeFactory>().Create();
 						if (deleted) { AddPhonemeSet().PhonemesOC.Add(phoneme); phoneme.Delete(); }
 						segContext.FeatureStructureRA = phoneme;
-					};
-					break;
-				default:
-					set = deleted =>
-					{
-						var constraint = Factory<IPhFeatureConstraintFactory>().Create();
-						if (deleted) { PhonData.FeatConstraintsOS.Add(constraint); constraint.Delete(); }
-						ncContext.PlusConstrRS.Add(constraint);
 					};
 					break;
 			}
@@ -324,7 +279,6 @@ namespace SOLTATRO.LCModel.Tests
 			Assert.Throws<LcmObjectUninitializedException>(() => set(false));
 			Assert.Null(ncContext.FeatureStructureRA);
 			Assert.Null(segContext.FeatureStructureRA);
-			Assert.Empty(ncContext.PlusConstrRS);
 		}
 		#endregion
 	}

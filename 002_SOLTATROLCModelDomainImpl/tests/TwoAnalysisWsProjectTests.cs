@@ -6,9 +6,6 @@ namespace SOLTATRO.LCModel.Tests
 	/// </summary>
 	public abstract class TwoAnalysisWsProjectTests
 	{
-		protected const string Composed = "caf\u00e9";
-		protected const string Decomposed = "cafe\u0301";
-
 		protected readonly LcmCache m_cache;
 		protected readonly LcmServiceLocator m_services;
 		protected readonly int m_en;

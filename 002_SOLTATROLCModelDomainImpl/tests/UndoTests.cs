@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using SOLTATRO.LCModel.Core.Text;
 using Xunit;
 
@@ -154,6 +156,61 @@ namespace SOLTATRO.LCModel.Tests
 			Assert.Empty(constraints[2].ReferringObjects);
 			context.PlusConstrRS.Remove(constraints[1]);
 			Assert.Empty(constraints[1].ReferringObjects);
+		}
+
+		[Fact]
+		public void MultiStringEditIsUndoneAndRedone()
+		{
+			var naturalClass = Create<IPhNaturalClassFactory>().Create();
+			m_cache.LangProject.PhonologicalDataOA.NaturalClassesOS.Add(naturalClass);
+			int ws = m_cache.ServiceLocator.WritingSystems.DefaultAnalysisWritingSystem.Handle;
+			naturalClass.Name.set_String(ws, TsStringUtils.MakeString("Consonants", ws));
+
+			m_cache.BeginUnitOfWork();
+			naturalClass.Name.set_String(ws, TsStringUtils.MakeString("Consonants", ws));
+			m_cache.EndUnitOfWork();
+			Assert.False(m_cache.CanUndo);
+
+			m_cache.BeginUnitOfWork();
+			naturalClass.Name.set_String(ws, TsStringUtils.MakeString("Cons", ws));
+			naturalClass.Abbreviation.set_String(ws, TsStringUtils.MakeString("C", ws));
+			m_cache.EndUnitOfWork();
+
+			m_cache.Undo();
+			Assert.Equal(new[] { "Consonants", "" }, new[] { naturalClass.Name.get_String(ws).Text, naturalClass.Abbreviation.get_String(ws).Text });
+			m_cache.Redo();
+			Assert.Equal(new[] { "Cons", "C" }, new[] { naturalClass.Name.get_String(ws).Text, naturalClass.Abbreviation.get_String(ws).Text });
+		}
+
+		/// <summary>
+		/// The feature's cascade deletes its default, whose deletion runs the cascade again.
+		/// </summary>
+		[Fact]
+		public void DeletingAFeatureWhoseDefaultIsOnItIsUndoneOnce()
+		{
+			var feature = Create<IFsClosedFeatureFactory>().Create();
+			m_cache.LangProject.FeaturesOC.Add(feature);
+			var spec = Create<IFsClosedValueFactory>().Create();
+			feature.DefaultOA = spec;
+			spec.FeatureRA = feature;
+
+			m_cache.BeginUnitOfWork();
+			feature.Delete();
+			m_cache.EndUnitOfWork();
+			m_cache.Undo();
+
+			Assert.True(spec.IsValidObject);
+			Assert.Same(spec, feature.DefaultOA);
+			var path = Path.GetTempFileName();
+			try
+			{
+				m_cache.Save(path);
+				Assert.Single(XDocument.Load(path).Root.Elements("rt"), rt => (string)rt.Attribute("guid") == spec.Guid.ToString());
+			}
+			finally
+			{
+				File.Delete(path);
+			}
 		}
 	}
 }

@@ -47,10 +47,13 @@ namespace SOLTATRO.LCModel
 			=> ((CmObject)obj).Replace(flid, start, numberToDelete, thingsToAdd);
 
 		/// <summary>
-		/// Makes every object that refers to target refer to replacement instead.
+		/// Makes every object that refers to target refer to replacement instead; target itself as
+		/// replacement changes nothing.
 		/// </summary>
 		public void ReplaceReferences(ICmObject target, ICmObject replacement)
 		{
+			if (target == replacement)
+				return;
 			foreach (CmObject referrer in target.ReferringObjects)
 				referrer.ReplaceAReferenceCore(target, replacement);
 		}

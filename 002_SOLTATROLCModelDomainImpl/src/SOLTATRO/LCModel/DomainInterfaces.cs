@@ -327,7 +327,6 @@ namespace SOLTATRO.LCModel
 	public interface IPhSimpleContextNCFactory { IPhSimpleContextNC Create(); }
 	public interface IPhSimpleContextSegFactory { IPhSimpleContextSeg Create(); }
 	public interface IPhVariableFactory { IPhVariable Create(); }
-	public interface ICmPossibilityListFactory { ICmPossibilityList Create(); }
 	public interface IPhPhonRuleFeatFactory { IPhPhonRuleFeat Create(); }
 	public interface IPublicationFactory { IPublication Create(); }
 	public interface IPubDivisionFactory { IPubDivision Create(); }

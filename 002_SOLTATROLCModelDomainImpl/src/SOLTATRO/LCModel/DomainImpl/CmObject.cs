@@ -29,6 +29,8 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <summary>One entry per referring field, so a referrer can be in it more than once.</summary>
 		private readonly List<ICmObject> m_incomingRefs = new List<ICmObject>();
 		private readonly object m_syncRoot = new object();
+		/// <summary>True while DeleteObject runs, so a side effect that deletes the object again does nothing.</summary>
+		private bool m_deleting;
 		#endregion
 
 		#region Construction and initialization
@@ -83,8 +85,6 @@ namespace SOLTATRO.LCModel.DomainImpl
 		public Guid Guid => m_guid;
 
 		public ICmObject Owner => m_owner;
-
-		internal int OwningFlid => m_owningFlid;
 
 		public bool IsValidObject => m_hvo > 0;
 
@@ -180,8 +180,9 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// </summary>
 		void ICmObjectInternal.DeleteObject()
 		{
-			if (!IsValidObject)
+			if (!IsValidObject || m_deleting)
 				return;
+			m_deleting = true;
 			var xml = ToXElement();
 			OnBeforeObjectDeleted();
 			var owner = (CmObject)m_owner;
@@ -198,6 +199,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 				m_incomingRefs.Clear();
 			UowService.RegisterObjectAsDeleted(this, xml);
 			MarkDeleted();
+			m_deleting = false;
 		}
 
 		internal void MarkDeleted()

@@ -29,7 +29,6 @@ namespace SOLTATRO.LCModel.DomainImpl
 	internal sealed class PhSimpleContextNCFactory : LcmFactory<IPhSimpleContextNC, PhSimpleContextNC>, IPhSimpleContextNCFactory { }
 	internal sealed class PhSimpleContextSegFactory : LcmFactory<IPhSimpleContextSeg, PhSimpleContextSeg>, IPhSimpleContextSegFactory { }
 	internal sealed class PhVariableFactory : LcmFactory<IPhVariable, PhVariable>, IPhVariableFactory { }
-	internal sealed class CmPossibilityListFactory : LcmFactory<ICmPossibilityList, CmPossibilityList>, ICmPossibilityListFactory { }
 	internal sealed class PhPhonRuleFeatFactory : LcmFactory<IPhPhonRuleFeat, PhPhonRuleFeat>, IPhPhonRuleFeatFactory { }
 	internal sealed class PublicationFactory : LcmFactory<IPublication, Publication>, IPublicationFactory { }
 	internal sealed class PubDivisionFactory : LcmFactory<IPubDivision, PubDivision>, IPubDivisionFactory { }

@@ -34,13 +34,21 @@ namespace SOLTATRO.LCModel.DomainImpl
 			}
 		}
 
+		/// <summary>
+		/// Sets the alternative and records its old and new string; an equal string records nothing.
+		/// </summary>
 		public void set_String(int ws, ITsString tss)
 		{
+			var oldValue = get_String(ws);
 			SetAlternative(ws, tss == null ? null : tss.Text.Normalize(NormalizationForm.FormD));
+			var newValue = get_String(ws);
+			if (newValue.Text != oldValue.Text)
+				m_owner.UowService.RegisterMultiStringModified(m_owner, m_flid, oldValue, newValue);
 		}
 
 		/// <summary>
-		/// Stores the text as it is (loading); null or empty removes the alternative.
+		/// Stores the text as it is (loading, undo and redo), with no record; null or empty removes the
+		/// alternative.
 		/// </summary>
 		internal void SetAlternative(int ws, string text)
 		{

@@ -76,9 +76,9 @@ namespace SOLTATRO.LCModel.DomainImpl
 		public Guid[] ToGuidArray() => Items.Cast<ICmObject>().Select(obj => obj.Guid).ToArray();
 
 		/// <summary>
-		/// Enumerates the live list: changing the vector while walking it throws.
+		/// Enumerates a copy of the items, so the vector can change while it is walked.
 		/// </summary>
-		public IEnumerator<T> GetEnumerator() => Items.Cast<T>().GetEnumerator();
+		public IEnumerator<T> GetEnumerator() => Items.Cast<T>().ToList().GetEnumerator();
 
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
@@ -91,12 +91,19 @@ namespace SOLTATRO.LCModel.DomainImpl
 
 		public abstract void Remove(T obj);
 
+		/// <summary>
+		/// An owned item that is among the new ones is moved, not removed (which would delete it).
+		/// </summary>
 		public void Replace(int start, int numberToDelete, IEnumerable<ICmObject> thingsToAdd)
 		{
+			var added = thingsToAdd.Cast<T>().ToArray();
 			foreach (var obj in Items.Skip(start).Take(numberToDelete).Cast<T>().ToArray())
-				Remove(obj);
+			{
+				if (Kind == ObjectPropertyType.Reference || !added.Contains(obj))
+					Remove(obj);
+			}
 			int index = start;
-			foreach (var obj in thingsToAdd.Cast<T>().ToArray())
+			foreach (var obj in added)
 				Insert(index++, obj);
 		}
 		#endregion
@@ -304,12 +311,21 @@ namespace SOLTATRO.LCModel.DomainImpl
 		}
 	}
 
+	/// <summary>
+	/// A set: adding an object it already holds changes nothing.
+	/// </summary>
 	internal class LcmReferenceCollection<T> : LcmReferenceSequence<T>, ILcmReferenceCollection<T>
 		where T : class, ICmObject
 	{
 		internal LcmReferenceCollection(IUnitOfWorkService uowService, IRepository<T> repository, ICmObject owner, int flid)
 			: base(uowService, repository, owner, flid)
 		{
+		}
+
+		public override void Insert(int index, T obj)
+		{
+			if (!Contains(obj))
+				base.Insert(index, obj);
 		}
 	}
 }

@@ -82,6 +82,8 @@ namespace SOLTATRO.LCModel.Infrastructure
 		void RegisterObjectAsModified<T>(ICmObject obj, int flid, T oldValue, T newValue);
 		/// <summary>A reference atomic property: the targets' incoming references change too.</summary>
 		void RegisterObjectAsModifiedRef(ICmObject obj, int flid, Guid oldValue, Guid newValue);
+		/// <summary>One alternative of a multi-string property; each string carries its writing system.</summary>
+		void RegisterMultiStringModified(ICmObject obj, int flid, ITsString oldValue, ITsString newValue);
 		void RegisterObjectAsCreated(ICmObject obj);
 		/// <summary>Records a deletion with the object's XML from before it, to bring it back.</summary>
 		void RegisterObjectAsDeleted(ICmObject obj, XElement xml);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using SOLTATRO.LCModel.Core.KernelInterfaces;
 using SOLTATRO.LCModel.DomainImpl;
 
 namespace SOLTATRO.LCModel.Infrastructure
@@ -12,7 +13,7 @@ namespace SOLTATRO.LCModel.Infrastructure
 	/// </summary>
 	internal class UnitOfWorkService : IUnitOfWorkService
 	{
-		private enum ChangeKind { Modified, ModifiedRef, Created, Deleted }
+		private enum ChangeKind { Modified, ModifiedRef, ModifiedMulti, Created, Deleted }
 
 		private sealed class Change
 		{
@@ -119,9 +120,16 @@ namespace SOLTATRO.LCModel.Infrastructure
 		/// <summary>
 		/// Writes value into the changed field without recording it; guids become their objects.
 		/// An owning atomic value gets its owner back; a reference moves the incoming references.
+		/// A multi-string value is the alternative of its writing system.
 		/// </summary>
 		private void Apply(Change change, object value, object replaced)
 		{
+			if (change.Kind == ChangeKind.ModifiedMulti)
+			{
+				var tss = (ITsString)value;
+				change.Object.GetMultiString(change.Flid).set_String(tss.WritingSystem, tss);
+				return;
+			}
 			if (change.Kind != ChangeKind.Modified && change.Kind != ChangeKind.ModifiedRef)
 				return;
 			if (change.ValueType != typeof(Guid))
@@ -163,6 +171,11 @@ namespace SOLTATRO.LCModel.Infrastructure
 		public void RegisterObjectAsModifiedRef(ICmObject obj, int flid, Guid oldValue, Guid newValue)
 		{
 			Record(new Change { Kind = ChangeKind.ModifiedRef, Object = (CmObject)obj, Flid = flid, ValueType = typeof(Guid), OldValue = oldValue, NewValue = newValue });
+		}
+
+		public void RegisterMultiStringModified(ICmObject obj, int flid, ITsString oldValue, ITsString newValue)
+		{
+			Record(new Change { Kind = ChangeKind.ModifiedMulti, Object = (CmObject)obj, Flid = flid, OldValue = oldValue, NewValue = newValue });
 		}
 
 		public void RegisterObjectAsCreated(ICmObject obj)
