@@ -698,23 +698,19 @@ namespace SOLTATRO.LCModel.DomainImpl
 		{
 			if (m_NotesOA != null)
 			{
-				// Ids are loaded here so that the owned object can take back its incoming
-				// reference.
+				// An owned object takes no incoming reference from its owner; its id is only resolved.
 				if (m_NotesOA is ICmObjectId)
 					m_NotesOA = ConvertIdToObject(m_NotesOA as ICmObjectId);
-				((ICmObjectInternal)m_NotesOA).AddIncomingRef(this);
 			}
 			if (m_ApprovesOA != null)
 			{
 				if (m_ApprovesOA is ICmObjectId)
 					m_ApprovesOA = ConvertIdToObject(m_ApprovesOA as ICmObjectId);
-				((ICmObjectInternal)m_ApprovesOA).AddIncomingRef(this);
 			}
 			if (m_DisapprovesOA != null)
 			{
 				if (m_DisapprovesOA is ICmObjectId)
 					m_DisapprovesOA = ConvertIdToObject(m_DisapprovesOA as ICmObjectId);
-				((ICmObjectInternal)m_DisapprovesOA).AddIncomingRef(this);
 			}
 			base.RestoreIncomingRefsOnOutgoingRefsInternal();
 		}

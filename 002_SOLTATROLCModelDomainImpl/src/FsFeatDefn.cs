@@ -586,11 +586,9 @@ namespace SOLTATRO.LCModel.DomainImpl
 		{
 			if (m_DefaultOA != null)
 			{
-				// The id has to be resolved before an incoming reference can be added to the
-				// object.
+				// An owned object takes no incoming reference from its owner; its id is only resolved.
 				if (m_DefaultOA is ICmObjectId)
 					m_DefaultOA = (IFsFeatureSpecification)ConvertIdToObject((ICmObjectId)m_DefaultOA);
-				((ICmObjectInternal)m_DefaultOA).AddIncomingRef(this);
 			}
 			base.RestoreIncomingRefsOnOutgoingRefsInternal();
 		}

@@ -34,13 +34,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <param name="sName">The full name</param>
 		public void SimpleInit(string sAbbrev, string sName)
 		{
-			// Every analysis writing system gets the abbreviation, but only the one with id "en"
-			// gets the name.
+			// Every analysis writing system gets the abbreviation and the name.
 			foreach (var ws in Services.WritingSystems.AnalysisWritingSystems)
 			{
 				Abbreviation.set_String(ws.Handle, TsStringUtils.MakeString(sAbbrev, ws.Handle));
-				if (ws.Id == "en")
-					Name.set_String(ws.Handle, TsStringUtils.MakeString(sName, ws.Handle));
+				Name.set_String(ws.Handle, TsStringUtils.MakeString(sName, ws.Handle));
 			}
 			// A freshly initialized value always shows in the gloss.
 			ShowInGloss = true;

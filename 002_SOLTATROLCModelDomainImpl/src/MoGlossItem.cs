@@ -704,7 +704,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 
 		/// <summary>
 		/// Ids are resolved to objects here so that the incoming-reference bookkeeping is applied
-		/// to live objects.
+		/// to live objects; the owned feature structure takes no incoming reference from its owner.
 		/// </summary>
 		protected override void RestoreIncomingRefsOnOutgoingRefsInternal()
 		{
@@ -712,7 +712,6 @@ namespace SOLTATRO.LCModel.DomainImpl
 			{
 				if (m_FeatStructFragOA is ICmObjectId)
 					m_FeatStructFragOA = (IFsFeatStruc)ConvertIdToObject((ICmObjectId)m_FeatStructFragOA);
-				((ICmObjectInternal)m_FeatStructFragOA).AddIncomingRef(this);
 			}
 			if (m_TargetRA != null)
 			{

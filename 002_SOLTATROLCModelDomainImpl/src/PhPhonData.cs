@@ -737,10 +737,9 @@ namespace SOLTATRO.LCModel.DomainImpl
 		{
 			if (m_PhonRuleFeatsOA != null)
 			{
-				// AddIncomingRef needs the object, so a still-unresolved id is converted first.
+				// An owned object takes no incoming reference from its owner; its id is only resolved.
 				if (m_PhonRuleFeatsOA is ICmObjectId)
 					m_PhonRuleFeatsOA = (ICmPossibilityList)ConvertIdToObject((ICmObjectId)m_PhonRuleFeatsOA);
-				((ICmObjectInternal)m_PhonRuleFeatsOA).AddIncomingRef(this);
 			}
 			base.RestoreIncomingRefsOnOutgoingRefsInternal();
 		}

@@ -579,18 +579,16 @@ namespace SOLTATRO.LCModel.DomainImpl
 		{
 			if (m_PageLayoutOA != null)
 			{
-				// Ids are resolved here because AddIncomingRef needs the real object.
+				// An owned object takes no incoming reference from its owner; its id is only resolved.
 				var converter = m_PageLayoutOA as ICmObjectId;
 				if (converter != null)
 					m_PageLayoutOA = (IPubPageLayout)ConvertIdToObject(converter);
-				((ICmObjectInternal)m_PageLayoutOA).AddIncomingRef(this);
 			}
 			if (m_HFSetOA != null)
 			{
 				var converter = m_HFSetOA as ICmObjectId;
 				if (converter != null)
 					m_HFSetOA = (IPubHFSet)ConvertIdToObject(converter);
-				((ICmObjectInternal)m_HFSetOA).AddIncomingRef(this);
 			}
 			base.RestoreIncomingRefsOnOutgoingRefsInternal();
 		}

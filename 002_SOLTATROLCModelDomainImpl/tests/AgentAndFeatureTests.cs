@@ -145,14 +145,14 @@ namespace SOLTATRO.LCModel.Tests
 
 		#region FsSymFeatVal
 		[Fact]
-		public void SimpleInitPutsTheAbbreviationEverywhereAndTheNameInEnglish()
+		public void SimpleInitPutsTheAbbreviationAndTheNameInEveryAnalysisWs()
 		{
 			var value = NewValue(NewFeature());
 			value.SimpleInit("m", "masculine");
 			Assert.Equal("m", value.Abbreviation.get_String(m_en).Text);
 			Assert.Equal("m", value.Abbreviation.get_String(m_fr).Text);
 			Assert.Equal("masculine", value.Name.get_String(m_en).Text);
-			Assert.Equal("", value.Name.get_String(m_fr).Text);
+			Assert.Equal("masculine", value.Name.get_String(m_fr).Text);
 			Assert.True(value.ShowInGloss);
 		}
 

@@ -125,12 +125,34 @@ namespace SOLTATRO.LCModel.Tests
 			Assert.Equal(new ICmObject[] { referrer }, deleted.ReferringObjects);
 			Assert.Same(referrer, child.TargetRA);
 			Assert.Equal(new ICmObject[] { child }, referrer.ReferringObjects);
+			Assert.Empty(fragment.ReferringObjects);
 
 			// the references are counted once: dropping them leaves no referrer behind
 			referrer.TargetRA = null;
 			child.TargetRA = null;
 			Assert.Empty(deleted.ReferringObjects);
 			Assert.Empty(referrer.ReferringObjects);
+		}
+
+		[Fact]
+		public void UndoneDeletionLeavesNoOwnerAmongTheReferrersOfWhatItOwns()
+		{
+			var division = Create<IPubDivisionFactory>().Create();
+			AddPublication().DivisionsOS.Add(division);
+			var layout = Create<IPubPageLayoutFactory>().Create();
+			division.PageLayoutOA = layout;
+			var agent = Create<ICmAgentFactory>().Create();
+			m_cache.LangProject.AgentsOC.Add(agent);
+			var approves = Create<ICmAgentEvaluationFactory>().Create();
+			agent.ApprovesOA = approves;
+
+			m_cache.BeginUnitOfWork();
+			division.Delete();
+			agent.Delete();
+			m_cache.EndUnitOfWork();
+			m_cache.Undo();
+			Assert.Empty(layout.ReferringObjects);
+			Assert.Empty(approves.ReferringObjects);
 		}
 
 		[Fact]
@@ -201,6 +223,7 @@ namespace SOLTATRO.LCModel.Tests
 
 			Assert.True(spec.IsValidObject);
 			Assert.Same(spec, feature.DefaultOA);
+			Assert.Empty(spec.ReferringObjects);
 			var path = Path.GetTempFileName();
 			try
 			{
