@@ -5,7 +5,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
 	/// section properties. The page-size, margin and column values arrive as parameters and are
 	/// written as given, with no range checks.
 	/// </summary>
-	private static void ol(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, double sectPr_cols_space, double sectPr_pgMar_gutter, double sectPr_pgMar_footer, double sectPr_pgMar_header, double sectPr_pgMar_left, double sectPr_pgMar_bottom, double sectPr_pgMar_right, double sectPr_pgMar_top, string sectPr_pgSz_code, string sectPr_pgSz_orient, double sectPr_pgSz_h, double sectPr_pgSz_w)
+	private static void WriteFooterAndPageLayout(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, double sectPr_cols_space, double sectPr_pgMar_gutter, double sectPr_pgMar_footer, double sectPr_pgMar_header, double sectPr_pgMar_left, double sectPr_pgMar_bottom, double sectPr_pgMar_right, double sectPr_pgMar_top, string sectPr_pgSz_code, string sectPr_pgSz_orient, double sectPr_pgSz_h, double sectPr_pgSz_w)
 	{
 		System.Xml.Xsl.Runtime.XmlQueryItemSequence emptyStringSequence = default(System.Xml.Xsl.Runtime.XmlQueryItemSequence);
 		System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;

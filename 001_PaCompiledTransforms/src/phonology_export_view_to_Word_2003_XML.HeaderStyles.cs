@@ -8,11 +8,11 @@ public static partial class phonology_export_view_to_Word_2003_XML
 {
     /// <summary>
     /// Writes four w:style elements (Header, PageNumber, SpaceSingle, Strong) to the runtime's
-    /// output, in that order, then passes control to op. The caller must have an open element that
-    /// can take w:style children when this runs, because every style here is written as a direct
-    /// child of whatever is currently open.
+    /// output, in that order, then passes control to WriteContentStyles. The caller must have an
+    /// open element that can take w:style children when this runs, because every style here is
+    /// written as a direct child of whatever is currently open.
     /// </summary>
-    private static void oo(XmlQueryRuntime n)
+    private static void WriteNextStyles(XmlQueryRuntime n)
     {
         XmlQueryOutput r = n.Output;
             // The outer start and end of each style use the checked writer calls, while everything
@@ -286,8 +286,9 @@ public static partial class phonology_export_view_to_Word_2003_XML
                 r.WriteEndElementUnchecked("w", "rPr", "http://schemas.microsoft.com/office/word/2003/wordml");
             }
             r.WriteEndElement();
-        // The next output step runs only after the last w:style is closed, so whatever op writes
-        // becomes a sibling of the styles and not part of the Strong style.
-        op(n);
+        // The next output step runs only after the last w:style is closed, so whatever
+        // WriteContentStyles writes becomes a sibling of the styles and not part of the Strong
+        // style.
+        WriteContentStyles(n);
     }
 }

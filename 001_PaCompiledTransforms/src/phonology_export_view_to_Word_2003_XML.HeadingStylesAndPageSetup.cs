@@ -7,9 +7,9 @@ public static partial class phonology_export_view_to_Word_2003_XML
     /// <summary>
     /// Writes the fixed style header of the Word 2003 XML document: the built-in style-name
     /// version, the latent-style settings, then the Normal, Heading3, Heading4 and
-    /// DefaultParagraphFont styles, in that order, before handing on to om.
+    /// DefaultParagraphFont styles, in that order, before handing on to WriteBaseStyles.
     /// </summary>
-    private static void og(XmlQueryRuntime n)
+    private static void WriteHeadingStyles(XmlQueryRuntime n)
     {
         XmlQueryOutput r = n.Output;
         // Each top-level element repeats the full set of namespace declarations so that it carries
@@ -252,58 +252,58 @@ public static partial class phonology_export_view_to_Word_2003_XML
         r.StartElementContentUnchecked();
         r.WriteEndElementUnchecked("w", "semiHidden", "http://schemas.microsoft.com/office/word/2003/wordml");
         r.WriteEndElement();
-        // om writes whatever comes after the style definitions, so it has to run only after the
-        // last style element has been closed.
-        om(n);
+        // WriteBaseStyles writes whatever comes after the style definitions, so it has to run only
+        // after the last style element has been closed.
+        WriteBaseStyles(n);
     }
     /// <summary>
-    /// Picks the page setup for the chosen orientation and paper size and passes it to ok, with
-    /// node r as the context.
+    /// Picks the page setup for the chosen orientation and paper size and passes it to
+    /// WriteSectionProperties, with node r as the context.
     /// </summary>
-    private static void oj(XmlQueryRuntime n, XPathNavigator r)
+    private static void WritePageSetup(XmlQueryRuntime n, XPathNavigator r)
     {
         XmlQueryOutput y = n.Output;
-        // Each branch returns straight after its ok call, so exactly one page setup is written for
-        // each call of this method.
+        // Each branch returns straight after its WriteSectionProperties call, so exactly one page
+        // setup is written for each call of this method.
         if (string.Equals((orientation(n)).Value, "Portrait") && string.Equals((paperSize(n)).Value, "A4"))
         {
             // The dimensions are in twips, where 1440 twips are one inch. For A4 the first two
             // values are 11907 by 16840, and the landscape A4 branch passes the same pair in the
             // other order.
-            ok(n, r, 11907, 16840, "", "9", 1928, 1264, 1928, 1264, 1208, 1208);
+            WriteSectionProperties(n, r, 11907, 16840, "", "9", 1928, 1264, 1928, 1264, 1208, 1208);
             return;
         }
         if (string.Equals((orientation(n)).Value, "Portrait") && string.Equals((paperSize(n)).Value, "Legal"))
         {
             // Legal is 12240 by 20160 twips, which is 8.5 by 14 inches. This branch gives one-inch
             // margins (1440) all round and 720 (half an inch) for the last two values.
-            ok(n, r, 12240, 20160, "", "5", 1440, 1440, 1440, 1440, 720, 720);
+            WriteSectionProperties(n, r, 12240, 20160, "", "5", 1440, 1440, 1440, 1440, 720, 720);
             return;
         }
         if (string.Equals((orientation(n)).Value, "Landscape") && string.Equals((paperSize(n)).Value, "Letter"))
         {
             // Landscape branches swap the first two values and pass "landscape" as the orientation
             // string. On Letter they also cut two of the margins from 1440 to 720.
-            ok(n, r, 15840, 12240, "landscape", "1", 1440, 720, 1440, 720, 720, 720);
+            WriteSectionProperties(n, r, 15840, 12240, "landscape", "1", 1440, 720, 1440, 720, 720, 720);
             return;
         }
         if (string.Equals((orientation(n)).Value, "Landscape") && string.Equals((paperSize(n)).Value, "A4"))
         {
             // Landscape A4 reuses the portrait A4 margin values in a different order and lowers
             // the last two, from 1208 to 544.
-            ok(n, r, 16840, 11907, "landscape", "9", 1264, 1208, 1264, 1208, 544, 544);
+            WriteSectionProperties(n, r, 16840, 11907, "landscape", "9", 1264, 1208, 1264, 1208, 544, 544);
             return;
         }
         if (string.Equals((orientation(n)).Value, "Landscape") && string.Equals((paperSize(n)).Value, "Legal"))
         {
             // Landscape Legal is 20160 by 12240, which is the portrait Legal size with the two
             // values swapped.
-            ok(n, r, 20160, 12240, "landscape", "5", 1440, 720, 1440, 720, 720, 720);
+            WriteSectionProperties(n, r, 20160, 12240, "landscape", "5", 1440, 720, 1440, 720, 720, 720);
             return;
         }
         // This is the fallback for every unmatched combination: 12240 by 15840 twips (8.5 by 11
         // inches) with an empty orientation string, the same sizes and margins the Portrait Letter
         // case would need.
-        ok(n, r, 12240, 15840, "", "1", 1440, 1440, 1440, 1440, 720, 720);
+        WriteSectionProperties(n, r, 12240, 15840, "", "1", 1440, 1440, 1440, 1440, 720, 720);
     }
 }

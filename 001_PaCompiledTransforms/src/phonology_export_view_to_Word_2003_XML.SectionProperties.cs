@@ -1,9 +1,10 @@
 public static partial class phonology_export_view_to_Word_2003_XML {
     /// <summary>
     /// Writes one w:sectPr: an odd-page header holding the title field, orientation-dependent tabs,
-    /// and a PAGE field. It then hands the page size and margins to ol before closing the section.
+    /// and a PAGE field. It then hands the page size and margins to WriteFooterAndPageLayout
+    /// before closing the section.
     /// </summary>
-    private static void ok(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator r, double sectPr_pgSz_w, double sectPr_pgSz_h, string sectPr_pgSz_orient, string sectPr_pgSz_code, double sectPr_pgMar_top, double sectPr_pgMar_right, double sectPr_pgMar_bottom, double sectPr_pgMar_left, double sectPr_pgMar_header, double sectPr_pgMar_footer) {
+    private static void WriteSectionProperties(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator r, double sectPr_pgSz_w, double sectPr_pgSz_h, string sectPr_pgSz_orient, string sectPr_pgSz_code, double sectPr_pgMar_top, double sectPr_pgMar_right, double sectPr_pgMar_bottom, double sectPr_pgMar_left, double sectPr_pgMar_header, double sectPr_pgMar_footer) {
         System.Xml.Xsl.Runtime.ElementContentIterator dataRoots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.XPath.XPathNavigator navigator = null;
         System.Xml.Xsl.Runtime.ElementContentIterator scripts = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -160,7 +161,7 @@ public static partial class phonology_export_view_to_Word_2003_XML {
         // The arguments go in the reverse of this method's parameter order (footer first, width
         // last), after two fixed leading values. Any reordering has to match the callee's
         // parameter list exactly, because the doubles would still compile if swapped.
-        ol(n, 720, 0, sectPr_pgMar_footer, sectPr_pgMar_header, sectPr_pgMar_left, sectPr_pgMar_bottom, sectPr_pgMar_right, sectPr_pgMar_top, sectPr_pgSz_code, sectPr_pgSz_orient, sectPr_pgSz_h, sectPr_pgSz_w);
+        WriteFooterAndPageLayout(n, 720, 0, sectPr_pgMar_footer, sectPr_pgMar_header, sectPr_pgMar_left, sectPr_pgMar_bottom, sectPr_pgMar_right, sectPr_pgMar_top, sectPr_pgSz_code, sectPr_pgSz_orient, sectPr_pgSz_h, sectPr_pgSz_w);
         // This closes the w:sectPr opened at the top, so whatever the call above writes ends up
         // inside the section.
         output.WriteEndElement();

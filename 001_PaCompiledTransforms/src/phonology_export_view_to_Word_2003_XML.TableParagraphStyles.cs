@@ -5,7 +5,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class phonology_export_view_to_Word_2003_XML
 {
-    private static void oq(XmlQueryRuntime n) {
+    private static void WriteTableParagraphStyles(XmlQueryRuntime n) {
         XmlQueryOutput r = n.Output;
         r.WriteStartElement("w", "style", "http://schemas.microsoft.com/office/word/2003/wordml");
         r.WriteNamespaceDeclarationUnchecked("v", "urn:schemas-microsoft-com:vml");
@@ -200,6 +200,6 @@ public static partial class phonology_export_view_to_Word_2003_XML
         r.WriteEndElementUnchecked("w", "sz", "http://schemas.microsoft.com/office/word/2003/wordml");
         r.WriteEndElementUnchecked("w", "rPr", "http://schemas.microsoft.com/office/word/2003/wordml");
         r.WriteEndElement();
-        os(n);
+        WriteTableStyles(n);
     }
 }

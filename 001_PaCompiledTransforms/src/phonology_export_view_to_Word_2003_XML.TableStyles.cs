@@ -10,7 +10,7 @@ public static partial class phonology_export_view_to_Word_2003_XML {
 	/// They share the same base paragraph, table and cell settings. Only Table List adds a firstRow
 	/// section that sets up its header row.
 	/// </summary>
-	private static void os(XmlQueryRuntime runtime) {
+	private static void WriteTableStyles(XmlQueryRuntime runtime) {
 		XmlQueryOutput output = runtime.Output;
 		output.WriteStartElement("w", "style", "http://schemas.microsoft.com/office/word/2003/wordml");
 		// These prefixes are declared again on each top-level element even where this element
@@ -346,7 +346,7 @@ public static partial class phonology_export_view_to_Word_2003_XML {
 	/// writing at that moment. In WordprocessingML a w:tblStylePr is only meaningful inside a table
 	/// w:style.
 	/// </summary>
-	private static void ot(XmlQueryRuntime runtime) {
+	private static void WriteCornerCellStyle(XmlQueryRuntime runtime) {
 		XmlQueryOutput output = runtime.Output;
 		output.WriteStartElement("w", "tblStylePr", "http://schemas.microsoft.com/office/word/2003/wordml");
 		// Same in-scope namespace set as the styles, so this element does not depend on the

@@ -32,7 +32,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
     {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartRoot();
-        ox(runtime, runtime.ExternalContext.DefaultDataSource);
+        ApplyTemplates(runtime, runtime.ExternalContext.DefaultDataSource);
         output.WriteEndRoot();
     }
 
@@ -59,7 +59,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
                 runtime.StartRtfConstruction(@"file:///c:/BuildAgent/work/e9fb9c4ab10b3551/DistFiles/Processing/Transforms/phonology_export_view_to_Word_2003_XML.xsl", out output);
                 
                 styleArgument = XmlQueryItemSequence.CreateOrReuse(styleArgument, XmlILStorageConverter.StringToAtomicValue( XsltFunctions.SubstringBefore(firstClass, " highlighted"),1, runtime));
-                nu(runtime, styleArgument);
+                WriteClassStyleId(runtime, styleArgument);
                 XPathNavigator styleName = runtime.EndRtfConstruction(out output);
                 output.WriteStartElement("w", "r", "http://schemas.microsoft.com/office/word/2003/wordml");
                 output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
@@ -94,7 +94,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
                     {
                         break;
                     }
-                    ox(runtime, styledChildren.Current);
+                    ApplyTemplates(runtime, styledChildren.Current);
                 }
                 output.WriteEndElement();
             }
@@ -102,7 +102,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
             {
                 runtime.StartRtfConstruction(@"file:///c:/BuildAgent/work/e9fb9c4ab10b3551/DistFiles/Processing/Transforms/phonology_export_view_to_Word_2003_XML.xsl", out output);
                 
-                nu( runtime,XmlILStorageConverter.NavigatorsToItems( classNodes));
+                WriteClassStyleId( runtime,XmlILStorageConverter.NavigatorsToItems( classNodes));
                 XPathNavigator styleName = runtime.EndRtfConstruction(out output);
                 output.WriteStartElement("w", "r", "http://schemas.microsoft.com/office/word/2003/wordml");
                 output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
@@ -131,7 +131,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
                     {
                         break;
                     }
-                    ox(runtime, plainChildren.Current);
+                    ApplyTemplates(runtime, plainChildren.Current);
                 }
                 output.WriteEndElement();
             }
@@ -163,7 +163,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
                 {
                     break;
                 }
-                ox(runtime, highlightedChildren.Current);
+                ApplyTemplates(runtime, highlightedChildren.Current);
             }
             output.WriteEndElement();
         }
@@ -198,7 +198,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
             {
                 break;
             }
-            ox(runtime, children.Current);
+            ApplyTemplates(runtime, children.Current);
         }
     }
 
@@ -213,7 +213,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
             {
                 break;
             }
-            ox(runtime, children.Current);
+            ApplyTemplates(runtime, children.Current);
         }
     }
 
@@ -238,7 +238,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
         output.StartElementContentUnchecked();
         output.WriteEndElementUnchecked("w", "rStyle", "http://schemas.microsoft.com/office/word/2003/wordml");
         output.WriteEndElementUnchecked("w", "rPr", "http://schemas.microsoft.com/office/word/2003/wordml");
-        nf(runtime, context);
+        WriteText(runtime, context);
         output.WriteEndElement();
     }
 
@@ -263,7 +263,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
         output.StartElementContentUnchecked();
         output.WriteEndElementUnchecked("w", "rStyle", "http://schemas.microsoft.com/office/word/2003/wordml");
         output.WriteEndElementUnchecked("w", "rPr", "http://schemas.microsoft.com/office/word/2003/wordml");
-        nf(runtime, context);
+        WriteText(runtime, context);
         output.WriteEndElement();
     }
 
@@ -278,7 +278,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
             {
                 break;
             }
-            ox(runtime, children.Current);
+            ApplyTemplates(runtime, children.Current);
         }
     }
 
@@ -293,7 +293,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
             {
                 break;
             }
-            ox(runtime, children.Current);
+            ApplyTemplates(runtime, children.Current);
         }
     }
 
@@ -426,7 +426,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
                     widthText = SyncToNavigator(widthText, columns.Current);
                     string width = widthText.MoveToAttribute( runtime.GetAtomizedName(13), runtime.GetAtomizedName(3)) ? widthText.Value : "";
                     widthLength = SyncToNavigator(widthLength, columns.Current);
-                    double fraction = XsltConvert.ToDouble( library.FormatNumberStatic( XsltConvert.ToDouble( XsltFunctions.Substring(width, 1, XsltConvert.ToDouble( (widthLength.MoveToAttribute( runtime.GetAtomizedName(13), runtime.GetAtomizedName(3)) ? widthLength.Value : "").Length) - 1)), oz(runtime)))/100;
+                    double fraction = XsltConvert.ToDouble( library.FormatNumberStatic( XsltConvert.ToDouble( XsltFunctions.Substring(width, 1, XsltConvert.ToDouble( (widthLength.MoveToAttribute( runtime.GetAtomizedName(13), runtime.GetAtomizedName(3)) ? widthLength.Value : "").Length) - 1)), DecimalFormatter(runtime)))/100;
                     parentNode = SyncToNavigator(parentNode, columns.Current);
                     bool parentHasWidth = false;
                     if (parentNode.MoveToParent())
@@ -472,7 +472,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
                             // "width: NN%;" gives w:w from the percentage, as the @width branch does.
                             XPathNavigator styleText = SyncToNavigator(null, columns.Current), styleParent = SyncToNavigator(null, columns.Current);
                             string stylePercentText = XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(styleText.MoveToAttribute( runtime.GetAtomizedName(15), runtime.GetAtomizedName(3)) ? styleText.Value : "", "width: "), "%;");
-                            double styleFraction = XsltConvert.ToDouble( runtime.XsltFunctions.FormatNumberStatic( XsltConvert.ToDouble(stylePercentText), oz(runtime)))/100;
+                            double styleFraction = XsltConvert.ToDouble( runtime.XsltFunctions.FormatNumberStatic( XsltConvert.ToDouble(stylePercentText), DecimalFormatter(runtime)))/100;
                             bool styleParentHasWidth = styleParent.MoveToParent() && styleParent.MoveToAttribute( runtime.GetAtomizedName(13), runtime.GetAtomizedName(3));
                             output.WriteStartElement("w", "gridCol", "http://schemas.microsoft.com/office/word/2003/wordml");
                             output.WriteStartAttributeUnchecked("w", "w", "http://schemas.microsoft.com/office/word/2003/wordml");
@@ -506,7 +506,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
             {
                 break;
             }
-            ox(runtime, children.Current);
+            ApplyTemplates(runtime, children.Current);
         }
         output.WriteEndElement();
     }
@@ -517,7 +517,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
         if (!runtime.IsGlobalComputed(0))
         {
             object parameter = runtime.ExternalContext.GetParameter("sectPr_type", "");
-            // Default: '', so ol writes no w:type.
+            // Default: '', so WriteFooterAndPageLayout writes no w:type.
             runtime.SetGlobalValue(0, parameter != null ? runtime.ChangeTypeXsltResult(0, parameter) : XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
         }
         return (IList<XPathItem>)runtime.GetGlobalValue(0);
@@ -646,7 +646,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
     }
 
     // The decimal formatter ProcessTable reads column percentages through, with the picture '.00' as in the CSS class.
-    private static double oz(XmlQueryRuntime runtime)
+    private static double DecimalFormatter(XmlQueryRuntime runtime)
     {
         if (!runtime.IsGlobalComputed(11))
             runtime.SetGlobalValue(11, runtime.XsltFunctions.RegisterDecimalFormatter(".00", "Infinity", "NaN", ".,%‰0#;-"));
@@ -654,10 +654,10 @@ public static partial class phonology_export_view_to_Word_2003_XML
     }
 
     /// <summary>
-    /// Writes the character style id for a class: the class itself (op writes a character style
-    /// for every class a span carries).
+    /// Writes the character style id for a class: the class itself (WriteContentStyles writes a
+    /// character style for every class a span carries).
     /// </summary>
-    private static void nu(XmlQueryRuntime runtime, IList<XPathItem> classValue)
+    private static void WriteClassStyleId(XmlQueryRuntime runtime, IList<XPathItem> classValue)
     {
         runtime.Output.WriteString(XsltConvert.ToString(classValue));
     }
@@ -665,7 +665,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
     /// <summary>
     /// Writes run text: a w:t holding the string value of the context node.
     /// </summary>
-    private static void nf(XmlQueryRuntime runtime, XPathNavigator context)
+    private static void WriteText(XmlQueryRuntime runtime, XPathNavigator context)
     {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "t", "http://schemas.microsoft.com/office/word/2003/wordml");
@@ -680,7 +680,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
     /// w:tr and w:tc, paragraphs and headings to w:p, text to runs. The head, the metadata div and
     /// columns write nothing; other elements pass their children on.
     /// </summary>
-    private static void ox(XmlQueryRuntime runtime, XPathNavigator context)
+    private static void ApplyTemplates(XmlQueryRuntime runtime, XPathNavigator context)
     {
         XmlQueryOutput output = runtime.Output;
         ContentIterator children = default(ContentIterator);
@@ -697,14 +697,14 @@ public static partial class phonology_export_view_to_Word_2003_XML
             output.WriteNamespaceDeclaration("o", "urn:schemas-microsoft-com:office:office");
             output.WriteNamespaceDeclaration("dt", "uuid:C2F41010-65B3-11d1-A29F-00AA00C14882");
             output.WriteStartElement("w", "styles", "http://schemas.microsoft.com/office/word/2003/wordml");
-            og(runtime);
+            WriteHeadingStyles(runtime);
             output.WriteEndElement();
             output.WriteStartElement("w", "body", "http://schemas.microsoft.com/office/word/2003/wordml");
             children.Create(context);
             while (children.MoveNext())
-                ox(runtime, children.Current);
+                ApplyTemplates(runtime, children.Current);
             // The section properties must be the body's last child.
-            oj(runtime, context);
+            WritePageSetup(runtime, context);
             output.WriteEndElement();
             output.WriteEndElement();
             return;
@@ -721,11 +721,11 @@ public static partial class phonology_export_view_to_Word_2003_XML
                 inParagraph = runtime.IsQNameEqual(attribute, 11, 1) || runtime.IsQNameEqual(attribute, 12, 1) || runtime.IsQNameEqual(attribute, 18, 1) || runtime.IsQNameEqual(attribute, 19, 1) || runtime.IsQNameEqual(attribute, 20, 1);
             }
             if (inRun)
-                nf(runtime, context);
+                WriteText(runtime, context);
             else if (inParagraph || context.NodeType == XPathNodeType.Text)
             {
                 output.WriteStartElement("w", "r", "http://schemas.microsoft.com/office/word/2003/wordml");
-                nf(runtime, context);
+                WriteText(runtime, context);
                 output.WriteEndElement();
             }
             return;
@@ -762,7 +762,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
             output.WriteStartElement("w", "tr", "http://schemas.microsoft.com/office/word/2003/wordml");
             children.Create(context);
             while (children.MoveNext())
-                ox(runtime, children.Current);
+                ApplyTemplates(runtime, children.Current);
             output.WriteEndElement();
             return;
         }
@@ -798,7 +798,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
         }
         children.Create(context);
         while (children.MoveNext())
-            ox(runtime, children.Current);
+            ApplyTemplates(runtime, children.Current);
     }
 
     /// <summary>
@@ -814,7 +814,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
         output.WriteEndElement();
         children.Create(context);
         while (children.MoveNext())
-            ox(runtime, children.Current);
+            ApplyTemplates(runtime, children.Current);
         output.WriteEndElement();
     }
 
@@ -842,23 +842,15 @@ public static partial class phonology_export_view_to_Word_2003_XML
         WriteValElement(output, "basedOn", basedOn);
     }
 
-    // The style chain: og, om, WriteBaseStyles, WriteNextStyles, oo, op, oq, os.
-    private static void om(XmlQueryRuntime runtime)
-    {
-        WriteBaseStyles(runtime);
-    }
-
-    private static void WriteNextStyles(XmlQueryRuntime runtime)
-    {
-        oo(runtime);
-    }
+    // The style chain: WriteHeadingStyles, WriteBaseStyles, WriteNextStyles, WriteContentStyles,
+    // WriteTableParagraphStyles, WriteTableStyles.
 
     /// <summary>
     /// Writes the styles the document uses that no other part defines: Emphasis, TableData,
-    /// TableChart (bordered, with ot's corner cell inside it) and one character style for each
-    /// class a span carries, then hands on to oq.
+    /// TableChart (bordered, with WriteCornerCellStyle's corner cell inside it) and one character
+    /// style for each class a span carries, then hands on to WriteTableParagraphStyles.
     /// </summary>
-    private static void op(XmlQueryRuntime runtime)
+    private static void WriteContentStyles(XmlQueryRuntime runtime)
     {
         XmlQueryOutput output = runtime.Output;
         DescendantIterator spans = default(DescendantIterator);
@@ -893,7 +885,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
         }
         output.WriteEndElement();
         output.WriteEndElement();
-        ot(runtime);
+        WriteCornerCellStyle(runtime);
         output.WriteEndElement();
         root = SyncToNavigator(root, runtime.ExternalContext.DefaultDataSource);
         root.MoveToRoot();
@@ -911,7 +903,7 @@ public static partial class phonology_export_view_to_Word_2003_XML
             WriteStyleStart(output, "character", style, style, "DefaultParagraphFont");
             output.WriteEndElement();
         }
-        oq(runtime);
+        WriteTableParagraphStyles(runtime);
     }
 
     static object staticData = new byte[] {
