@@ -52,14 +52,10 @@ public static partial class phonology_export_view_to_Word_2003_XML
 		output.WriteEndElementUnchecked("w", "rPr", "http://schemas.microsoft.com/office/word/2003/wordml");
 		output.WriteStartElementUnchecked("w", "t", "http://schemas.microsoft.com/office/word/2003/wordml");
 		output.StartElementContentUnchecked();
-		System.Xml.Xsl.Runtime.XmlQueryOutput fileNameOutput = output;
-		int fileNameIndex;
 		System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> fileNameNodes = fileName(runtime);
-		fileNameIndex = -1;
-		fileNameIndex++;
 		// Writes the value of the first fileName node, or an empty string if there is none. This
 		// is only the cached field result, because the field text is FILENAME.
-		fileNameOutput.WriteStringUnchecked(fileNameIndex >= fileNameNodes.Count ? "" : fileNameNodes[fileNameIndex].Value);
+		output.WriteStringUnchecked(fileNameNodes.Count == 0 ? "" : fileNameNodes[0].Value);
 		output.WriteEndElementUnchecked("w", "t", "http://schemas.microsoft.com/office/word/2003/wordml");
 		output.WriteEndElementUnchecked("w", "r", "http://schemas.microsoft.com/office/word/2003/wordml");
 		output.WriteEndElementUnchecked("w", "fldSimple", "http://schemas.microsoft.com/office/word/2003/wordml");
@@ -127,7 +123,6 @@ public static partial class phonology_export_view_to_Word_2003_XML
 		output.WriteEndElementUnchecked("w", "rPr", "http://schemas.microsoft.com/office/word/2003/wordml");
 		output.WriteStartElementUnchecked("w", "t", "http://schemas.microsoft.com/office/word/2003/wordml");
 		output.StartElementContentUnchecked();
-		System.Xml.Xsl.Runtime.XmlQueryOutput dateOutput = output;
 		int flagIndex;
 		System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> dateAndTimeNodes = dateAndTime(runtime);
 		flagIndex = -1;
@@ -154,37 +149,25 @@ public static partial class phonology_export_view_to_Word_2003_XML
 		string savedDate = "yyyy-mm-dd hh:mm";
 		if (dateAndTimeOn)
 		{
-			int dateIndex;
 			System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> dateNodes = date(runtime);
-			dateIndex = -1;
-			dateIndex++;
-			if ((dateIndex >= dateNodes.Count ? "" : dateNodes[dateIndex].Value).Length != 0)
+			if ((dateNodes.Count == 0 ? "" : dateNodes[0].Value).Length != 0)
 			{
-				int timeIndex;
 				System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> timeNodes = time(runtime);
-				timeIndex = -1;
-				timeIndex++;
-				if ((timeIndex >= timeNodes.Count ? "" : timeNodes[timeIndex].Value).Length != 0)
+				if ((timeNodes.Count == 0 ? "" : timeNodes[0].Value).Length != 0)
 				{
-					int datePartIndex;
 					System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> datePartNodes = date(runtime);
-					datePartIndex = -1;
-					datePartIndex++;
-					string datePart = datePartIndex >= datePartNodes.Count ? "" : datePartNodes[datePartIndex].Value;
+					string datePart = datePartNodes.Count == 0 ? "" : datePartNodes[0].Value;
 					string separator = " ";
-					int timePartIndex;
 					System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> timePartNodes = time(runtime);
-					timePartIndex = -1;
-					timePartIndex++;
 					// Only the first date node and the first time node are used, joined by one
 					// space. For example, "2010-05-04" and "13:07" give "2010-05-04 13:07". The
 					// result is the cached display text between the "separate" and "end" field
 					// characters.
-					savedDate = string.Concat(datePart, separator, timePartIndex >= timePartNodes.Count ? "" : timePartNodes[timePartIndex].Value);
+					savedDate = string.Concat(datePart, separator, timePartNodes.Count == 0 ? "" : timePartNodes[0].Value);
 				}
 			}
 		}
-		dateOutput.WriteStringUnchecked(savedDate);
+		output.WriteStringUnchecked(savedDate);
 		output.WriteEndElementUnchecked("w", "t", "http://schemas.microsoft.com/office/word/2003/wordml");
 		output.WriteEndElementUnchecked("w", "r", "http://schemas.microsoft.com/office/word/2003/wordml");
 		output.WriteStartElementUnchecked("w", "r", "http://schemas.microsoft.com/office/word/2003/wordml");

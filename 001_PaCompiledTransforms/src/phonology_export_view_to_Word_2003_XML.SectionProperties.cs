@@ -4,13 +4,13 @@ public static partial class phonology_export_view_to_Word_2003_XML {
     /// and a PAGE field. It then hands the page size and margins to WriteFooterAndPageLayout
     /// before closing the section.
     /// </summary>
-    private static void WriteSectionProperties(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator r, double sectPr_pgSz_w, double sectPr_pgSz_h, string sectPr_pgSz_orient, string sectPr_pgSz_code, double sectPr_pgMar_top, double sectPr_pgMar_right, double sectPr_pgMar_bottom, double sectPr_pgMar_left, double sectPr_pgMar_header, double sectPr_pgMar_footer) {
+    private static void WriteSectionProperties(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, double sectPr_pgSz_w, double sectPr_pgSz_h, string sectPr_pgSz_orient, string sectPr_pgSz_code, double sectPr_pgMar_top, double sectPr_pgMar_right, double sectPr_pgMar_bottom, double sectPr_pgMar_left, double sectPr_pgMar_header, double sectPr_pgMar_footer) {
         System.Xml.Xsl.Runtime.ElementContentIterator dataRoots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.XPath.XPathNavigator navigator = null;
         System.Xml.Xsl.Runtime.ElementContentIterator scripts = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator docNames = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.XmlQueryOutput output;
-        output = n.Output;
+        output = runtime.Output;
         output.WriteStartElement("w", "sectPr", "http://schemas.microsoft.com/office/word/2003/wordml");
         output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
         output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
@@ -57,13 +57,11 @@ public static partial class phonology_export_view_to_Word_2003_XML {
         output.WriteEndElementUnchecked("w", "rPr", "http://schemas.microsoft.com/office/word/2003/wordml");
         output.WriteStartElementUnchecked("w", "t", "http://schemas.microsoft.com/office/word/2003/wordml");
         output.StartElementContentUnchecked();
-        System.Xml.Xsl.Runtime.XmlQueryOutput textOutput;
-        textOutput = output;
-        // The search always starts from the root of r's document, not from the current context
-        // node. So the title is the same wherever this section is written.
-        navigator = SyncToNavigator(navigator, r);
+        // The search always starts from the root of the context's document, not from the context
+        // node itself. So the title is the same wherever this section is written.
+        navigator = SyncToNavigator(navigator, context);
         navigator.MoveToRoot();
-        dataRoots.Create(navigator, n.GetAtomizedName(21), n.GetAtomizedName(1));
+        dataRoots.Create(navigator, runtime.GetAtomizedName(21), runtime.GetAtomizedName(1));
         // If nothing matches, the field's cached text is an empty w:t rather than a missing
         // element.
         string docName = "";
@@ -71,9 +69,9 @@ public static partial class phonology_export_view_to_Word_2003_XML {
         // Only the first match in document order is used. `found` stops the outer loop once the
         // inner break has fired.
         while (!found && dataRoots.MoveNext()) {
-            scripts.Create(dataRoots.Current, n.GetAtomizedName(9), n.GetAtomizedName(1));
+            scripts.Create(dataRoots.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(1));
             while (scripts.MoveNext()) {
-                docNames.Create(scripts.Current, n.GetAtomizedName(10), n.GetAtomizedName(1));
+                docNames.Create(scripts.Current, runtime.GetAtomizedName(10), runtime.GetAtomizedName(1));
                 if (docNames.MoveNext()) {
                     docName = docNames.Current.Value;
                     found = true;
@@ -81,7 +79,7 @@ public static partial class phonology_export_view_to_Word_2003_XML {
                 }
             }
         }
-        textOutput.WriteStringUnchecked(docName);
+        output.WriteStringUnchecked(docName);
         output.WriteEndElementUnchecked("w", "t", "http://schemas.microsoft.com/office/word/2003/wordml");
         output.WriteEndElementUnchecked("w", "r", "http://schemas.microsoft.com/office/word/2003/wordml");
         output.WriteEndElementUnchecked("w", "fldSimple", "http://schemas.microsoft.com/office/word/2003/wordml");
@@ -93,11 +91,11 @@ public static partial class phonology_export_view_to_Word_2003_XML {
         // This test is ordinal and case-sensitive, so only "Landscape" adds tabs. Portrait always
         // gets one tab, Landscape two, and Landscape with Legal three. Legal in Portrait still
         // gets one.
-        if (string.Equals(orientation(n).Value, "Landscape")) {
+        if (string.Equals(orientation(runtime).Value, "Landscape")) {
             output.WriteStartElementUnchecked("w", "tab", "http://schemas.microsoft.com/office/word/2003/wordml");
             output.StartElementContentUnchecked();
             output.WriteEndElementUnchecked("w", "tab", "http://schemas.microsoft.com/office/word/2003/wordml");
-            if (string.Equals(paperSize(n).Value, "Legal")) {
+            if (string.Equals(paperSize(runtime).Value, "Legal")) {
                 output.WriteStartElementUnchecked("w", "tab", "http://schemas.microsoft.com/office/word/2003/wordml");
                 output.StartElementContentUnchecked();
                 output.WriteEndElementUnchecked("w", "tab", "http://schemas.microsoft.com/office/word/2003/wordml");
@@ -161,7 +159,7 @@ public static partial class phonology_export_view_to_Word_2003_XML {
         // The arguments go in the reverse of this method's parameter order (footer first, width
         // last), after two fixed leading values. Any reordering has to match the callee's
         // parameter list exactly, because the doubles would still compile if swapped.
-        WriteFooterAndPageLayout(n, 720, 0, sectPr_pgMar_footer, sectPr_pgMar_header, sectPr_pgMar_left, sectPr_pgMar_bottom, sectPr_pgMar_right, sectPr_pgMar_top, sectPr_pgSz_code, sectPr_pgSz_orient, sectPr_pgSz_h, sectPr_pgSz_w);
+        WriteFooterAndPageLayout(runtime, 720, 0, sectPr_pgMar_footer, sectPr_pgMar_header, sectPr_pgMar_left, sectPr_pgMar_bottom, sectPr_pgMar_right, sectPr_pgMar_top, sectPr_pgSz_code, sectPr_pgSz_orient, sectPr_pgSz_h, sectPr_pgSz_w);
         // This closes the w:sectPr opened at the top, so whatever the call above writes ends up
         // inside the section.
         output.WriteEndElement();
