@@ -14,18 +14,18 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		return navigatorThere.Clone();
 	}
 	static void Execute(XmlQueryRuntime runtime) {
-		ek(runtime);
+		DecimalFormat(runtime);
 		Root(runtime);
 	}
 	static void Root(XmlQueryRuntime runtime) {
 		XmlQueryOutput output = runtime.Output;
 		output.WriteStartRoot();
-		eb(runtime, runtime.ExternalContext.DefaultDataSource);
+		ApplyTemplates(runtime, runtime.ExternalContext.DefaultDataSource);
 		output.WriteEndRoot();
 		return;
 	}
-	static void dn(XmlQueryRuntime runtime, XPathNavigator current) {
-		if(!(!runtime.Output.StartCopy(current))) {
+	static void CopyIdentity(XmlQueryRuntime runtime, XPathNavigator current) {
+		if(runtime.Output.StartCopy(current)) {
 			UnionIterator union = default(UnionIterator);
 			union.Create(runtime);
 			AttributeIterator attributes = default(AttributeIterator);
@@ -48,7 +48,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 					next = content.MoveNext() ? content.Current : null;
 					break;
 				default:
-					eb(runtime, union.Current);
+					ApplyTemplates(runtime, union.Current);
 					next = null;
 					break;
 				}
@@ -56,8 +56,8 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			runtime.Output.EndCopy(current);
 		}
 	}
-	static void dp(XmlQueryRuntime runtime, XPathNavigator current) {
-		if(!(!runtime.Output.StartCopy(current))) {
+	static void CopyDescriptiveFeaturesTable(XmlQueryRuntime runtime, XPathNavigator current) {
+		if(runtime.Output.StartCopy(current)) {
 			XmlQueryNodeSequence cvTables = null;
 			XPathNavigator parent = null;
 			XPathNavigator table = null;
@@ -96,7 +96,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 							}
 						}
 					}
-					ec(runtime, item, cvTables);
+					ApplyDescriptive(runtime, item, cvTables);
 					next = null;
 					break;
 				}
@@ -105,8 +105,8 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			runtime.Output.EndCopy(current);
 		}
 	}
-	static void dq(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
-		if(!(!runtime.Output.StartCopy(current))) {
+	static void CopyIdentityDescriptive(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
+		if(runtime.Output.StartCopy(current)) {
 			UnionIterator union = default(UnionIterator);
 			union.Create(runtime);
 			AttributeIterator attributes = default(AttributeIterator);
@@ -129,7 +129,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 					next = content.MoveNext() ? content.Current : null;
 					break;
 				default:
-					ee(runtime, union.Current, tableCV);
+					ApplyDescriptiveFromCopy(runtime, union.Current, tableCV);
 					next = null;
 					break;
 				}
@@ -137,7 +137,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			runtime.Output.EndCopy(current);
 		}
 	}
-	static void dr(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
+	static void CopyDescriptiveRowIfInChart(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
 		// A row is kept when one of its segments (td/ul/li) is a segment of the CV chart ($tableCV//span).
 		IList<XPathNavigator> tables = XsltConvert.EnsureNodeSet(tableCV);
 		ElementContentIterator cells = default(ElementContentIterator);
@@ -154,7 +154,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 						spans.Create(tables[i], runtime.GetNameFilter(2), false);
 						while(spans.MoveNext()) {
 							if(string.Equals(items.Current.Value, spans.Current.Value)) {
-								dq(runtime, current, tableCV);
+								CopyIdentityDescriptive(runtime, current, tableCV);
 								return;
 							}
 						}
@@ -163,12 +163,12 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			}
 		}
 	}
-	static void ds(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
+	static void CopyToneRow(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
 		// A tone row is copied as it is.
-		dq(runtime, current, tableCV);
+		CopyIdentityDescriptive(runtime, current, tableCV);
 	}
-	static void dt(XmlQueryRuntime runtime, XPathNavigator current) {
-		if(!(!runtime.Output.StartCopy(current))) {
+	static void CopyDistinctiveFeaturesTable(XmlQueryRuntime runtime, XPathNavigator current) {
+		if(runtime.Output.StartCopy(current)) {
 			// $ancestor is the table itself.
 			XmlQueryNodeSequence ancestor = XmlQueryNodeSequence.CreateOrReuse(null, current.Clone());
 			// The picture is a run of '0' as long as the digit count of the number of rows (tbody/tr).
@@ -205,7 +205,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 					next = content.MoveNext() ? content.Current : null;
 					break;
 				default:
-					ef(runtime, union.Current, ancestor, positionKeyFormat);
+					ApplyDistinctive(runtime, union.Current, ancestor, positionKeyFormat);
 					next = null;
 					break;
 				}
@@ -213,8 +213,8 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			runtime.Output.EndCopy(current);
 		}
 	}
-	static void du(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor, string positionKeyFormat) {
-		if(!(!runtime.Output.StartCopy(current))) {
+	static void CopyIdentityDistinctive(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor, string positionKeyFormat) {
+		if(runtime.Output.StartCopy(current)) {
 			UnionIterator union = default(UnionIterator);
 			union.Create(runtime);
 			AttributeIterator attributes = default(AttributeIterator);
@@ -237,7 +237,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 					next = content.MoveNext() ? content.Current : null;
 					break;
 				default:
-					eh(runtime, union.Current, ancestor, positionKeyFormat);
+					ApplyDistinctiveFromCopy(runtime, union.Current, ancestor, positionKeyFormat);
 					next = null;
 					break;
 				}
@@ -245,11 +245,11 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			runtime.Output.EndCopy(current);
 		}
 	}
-	static void dv(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor) {
+	static void CopyUnivalentRow(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor) {
 		// A univalent row has no picture: its position is written unpadded (picture "0").
-		dw(runtime, current, ancestor, "0");
+		CopyBivalentRow(runtime, current, ancestor, "0");
 	}
-	static void dw(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor, string positionKeyFormat) {
+	static void CopyBivalentRow(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor, string positionKeyFormat) {
 		XmlQueryOutput output = runtime.Output;
 		// A key is the row's position among $ancestor/tbody/tr, the sign and the feature name (the first td).
 		double position = 0;
@@ -272,13 +272,13 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		output.WriteString(positionKey + "+");
 		cells.Create(current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
 		if(cells.MoveNext())
-			ei(runtime, cells.Current);
+			WriteTextContent(runtime, cells.Current);
 		XPathNavigator positionKeyPlus = runtime.EndRtfConstruction(out output);
 		runtime.StartRtfConstruction(current.BaseURI, out output);
 		output.WriteString(positionKey + "-");
 		cells.Create(current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
 		if(cells.MoveNext())
-			ei(runtime, cells.Current);
+			WriteTextContent(runtime, cells.Current);
 		XPathNavigator positionKeyMinus = runtime.EndRtfConstruction(out output);
 		if(output.StartCopy(current)) {
 			UnionIterator union = default(UnionIterator);
@@ -303,7 +303,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 					next = content.MoveNext() ? content.Current : null;
 					break;
 				default:
-					ej(runtime, union.Current, positionKeyPlus, positionKeyMinus);
+					ApplyTemplatesWithPositionKeys(runtime, union.Current, positionKeyPlus, positionKeyMinus);
 					next = null;
 					break;
 				}
@@ -311,7 +311,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			output.EndCopy(current);
 		}
 	}
-	static void dz(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> positionKeyPlus) {
+	static void CopyPlusCell(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> positionKeyPlus) {
 		XmlQueryOutput output = runtime.Output;
 		if(output.StartCopy(current)) {
 			output.WriteStartAttributeLocalName("title");
@@ -320,12 +320,12 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			ContentIterator content = default(ContentIterator);
 			content.Create(current);
 			while(content.MoveNext()) {
-				eb(runtime, content.Current);
+				ApplyTemplates(runtime, content.Current);
 			}
 			output.EndCopy(current);
 		}
 	}
-	static void ea(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> positionKeyMinus) {
+	static void CopyMinusCell(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> positionKeyMinus) {
 		XmlQueryOutput output = runtime.Output;
 		if(output.StartCopy(current)) {
 			output.WriteStartAttributeLocalName("title");
@@ -334,12 +334,12 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			ContentIterator content = default(ContentIterator);
 			content.Create(current);
 			while(content.MoveNext()) {
-				eb(runtime, content.Current);
+				ApplyTemplates(runtime, content.Current);
 			}
 			output.EndCopy(current);
 		}
 	}
-	static void eb(XmlQueryRuntime runtime, XPathNavigator current) {
+	static void ApplyTemplates(XmlQueryRuntime runtime, XPathNavigator current) {
 		XmlQueryOutput output = runtime.Output;
 		XPathNavigator ancestorTable = null;
 		XPathNavigator table = null;
@@ -389,28 +389,28 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
 		case 0:
 		case 1:
-			dn(runtime, current);
+			CopyIdentity(runtime, current);
 			break;
 		case 2:
-			dp(runtime, current);
+			CopyDescriptiveFeaturesTable(runtime, current);
 			break;
 		case 3:
-			dt(runtime, current);
+			CopyDistinctiveFeaturesTable(runtime, current);
 			break;
 		case 4:
 			XmlQueryItemSequence positionKeyPlus = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
-			dz(runtime, current, positionKeyPlus);
+			CopyPlusCell(runtime, current, positionKeyPlus);
 			break;
 		case 5:
 			XmlQueryItemSequence positionKeyMinus = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
-			ea(runtime, current, positionKeyMinus);
+			CopyMinusCell(runtime, current, positionKeyMinus);
 			break;
 		default:
 			if(((1 << (int)current.NodeType) & 508) == 0) {
 				ContentIterator content = default(ContentIterator);
 				content.Create(current);
 				while(content.MoveNext()) {
-					eb(runtime, content.Current);
+					ApplyTemplates(runtime, content.Current);
 				}
 			} else if(((1 << (int)current.NodeType) & 395) == 0) {
 				output.WriteString(current.Value);
@@ -418,7 +418,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			break;
 		}
 	}
-	static void ec(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> tableCV) {
+	static void ApplyDescriptive(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> tableCV) {
 		XmlQueryOutput output = runtime.Output;
 		XPathNavigator body = null;
 		XPathNavigator table = null;
@@ -458,20 +458,20 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
 		case 0:
 		case 1:
-			dq(runtime, current, XmlILStorageConverter.NavigatorsToItems(tableCV));
+			CopyIdentityDescriptive(runtime, current, XmlILStorageConverter.NavigatorsToItems(tableCV));
 			break;
 		case 2:
-			dr(runtime, current, XmlILStorageConverter.NavigatorsToItems(tableCV));
+			CopyDescriptiveRowIfInChart(runtime, current, XmlILStorageConverter.NavigatorsToItems(tableCV));
 			break;
 		case 3:
-			ds(runtime, current, XmlILStorageConverter.NavigatorsToItems(tableCV));
+			CopyToneRow(runtime, current, XmlILStorageConverter.NavigatorsToItems(tableCV));
 			break;
 		default:
 			if(((1 << (int)current.NodeType) & 508) == 0) {
 				ContentIterator content = default(ContentIterator);
 				content.Create(current);
 				while(content.MoveNext()) {
-					ed(runtime, content.Current);
+					ApplyDescriptiveDefault(runtime, content.Current);
 				}
 			} else if(((1 << (int)current.NodeType) & 395) == 0) {
 				output.WriteString(current.Value);
@@ -479,7 +479,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			break;
 		}
 	}
-	static void ed(XmlQueryRuntime runtime, XPathNavigator current) {
+	static void ApplyDescriptiveDefault(XmlQueryRuntime runtime, XPathNavigator current) {
 		XmlQueryOutput output = runtime.Output;
 		XPathNavigator body = null;
 		XPathNavigator table = null;
@@ -520,22 +520,22 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		case 0:
 		case 1:
 			XmlQueryItemSequence copyTableCV = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
-			dq(runtime, current, copyTableCV);
+			CopyIdentityDescriptive(runtime, current, copyTableCV);
 			break;
 		case 2:
 			XmlQueryItemSequence rowTableCV = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
-			dr(runtime, current, rowTableCV);
+			CopyDescriptiveRowIfInChart(runtime, current, rowTableCV);
 			break;
 		case 3:
 			XmlQueryItemSequence toneTableCV = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
-			ds(runtime, current, toneTableCV);
+			CopyToneRow(runtime, current, toneTableCV);
 			break;
 		default:
 			if(((1 << (int)current.NodeType) & 508) == 0) {
 				ContentIterator content = default(ContentIterator);
 				content.Create(current);
 				while(content.MoveNext()) {
-					ed(runtime, content.Current);
+					ApplyDescriptiveDefault(runtime, content.Current);
 				}
 			} else if(((1 << (int)current.NodeType) & 395) == 0) {
 				output.WriteString(current.Value);
@@ -543,7 +543,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			break;
 		}
 	}
-	static void ee(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
+	static void ApplyDescriptiveFromCopy(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> tableCV) {
 		XmlQueryOutput output = runtime.Output;
 		XPathNavigator body = null;
 		XPathNavigator table = null;
@@ -583,20 +583,20 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
 		case 0:
 		case 1:
-			dq(runtime, current, tableCV);
+			CopyIdentityDescriptive(runtime, current, tableCV);
 			break;
 		case 2:
-			dr(runtime, current, tableCV);
+			CopyDescriptiveRowIfInChart(runtime, current, tableCV);
 			break;
 		case 3:
-			ds(runtime, current, tableCV);
+			CopyToneRow(runtime, current, tableCV);
 			break;
 		default:
 			if(((1 << (int)current.NodeType) & 508) == 0) {
 				ContentIterator content = default(ContentIterator);
 				content.Create(current);
 				while(content.MoveNext()) {
-					ed(runtime, content.Current);
+					ApplyDescriptiveDefault(runtime, content.Current);
 				}
 			} else if(((1 << (int)current.NodeType) & 395) == 0) {
 				output.WriteString(current.Value);
@@ -604,7 +604,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			break;
 		}
 	}
-	static void ef(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> ancestor, string positionKeyFormat) {
+	static void ApplyDistinctive(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> ancestor, string positionKeyFormat) {
 		XmlQueryOutput output = runtime.Output;
 		XPathNavigator row = null;
 		XPathNavigator body = null;
@@ -645,20 +645,20 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
 		case 0:
 		case 1:
-			du(runtime, current, XmlILStorageConverter.NavigatorsToItems(ancestor), positionKeyFormat);
+			CopyIdentityDistinctive(runtime, current, XmlILStorageConverter.NavigatorsToItems(ancestor), positionKeyFormat);
 			break;
 		case 2:
-			dv(runtime, current, XmlILStorageConverter.NavigatorsToItems(ancestor));
+			CopyUnivalentRow(runtime, current, XmlILStorageConverter.NavigatorsToItems(ancestor));
 			break;
 		case 3:
-			dw(runtime, current, XmlILStorageConverter.NavigatorsToItems(ancestor), positionKeyFormat);
+			CopyBivalentRow(runtime, current, XmlILStorageConverter.NavigatorsToItems(ancestor), positionKeyFormat);
 			break;
 		default:
 			if(((1 << (int)current.NodeType) & 508) == 0) {
 				ContentIterator content = default(ContentIterator);
 				content.Create(current);
 				while(content.MoveNext()) {
-					eg(runtime, content.Current);
+					ApplyDistinctiveDefault(runtime, content.Current);
 				}
 			} else if(((1 << (int)current.NodeType) & 395) == 0) {
 				output.WriteString(current.Value);
@@ -666,7 +666,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			break;
 		}
 	}
-	static void eg(XmlQueryRuntime runtime, XPathNavigator current) {
+	static void ApplyDistinctiveDefault(XmlQueryRuntime runtime, XPathNavigator current) {
 		XmlQueryOutput output = runtime.Output;
 		XPathNavigator row = null;
 		XPathNavigator body = null;
@@ -708,22 +708,22 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		case 0:
 		case 1:
 			XmlQueryItemSequence copyAncestor = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
-			du(runtime, current, copyAncestor, "");
+			CopyIdentityDistinctive(runtime, current, copyAncestor, "");
 			break;
 		case 2:
 			XmlQueryItemSequence univalentAncestor = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
-			dv(runtime, current, univalentAncestor);
+			CopyUnivalentRow(runtime, current, univalentAncestor);
 			break;
 		case 3:
 			XmlQueryItemSequence bivalentAncestor = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 0, runtime));
-			dw(runtime, current, bivalentAncestor, "");
+			CopyBivalentRow(runtime, current, bivalentAncestor, "");
 			break;
 		default:
 			if(((1 << (int)current.NodeType) & 508) == 0) {
 				ContentIterator content = default(ContentIterator);
 				content.Create(current);
 				while(content.MoveNext()) {
-					eg(runtime, content.Current);
+					ApplyDistinctiveDefault(runtime, content.Current);
 				}
 			} else if(((1 << (int)current.NodeType) & 395) == 0) {
 				output.WriteString(current.Value);
@@ -731,7 +731,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			break;
 		}
 	}
-	static void eh(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor, string positionKeyFormat) {
+	static void ApplyDistinctiveFromCopy(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> ancestor, string positionKeyFormat) {
 		XmlQueryOutput output = runtime.Output;
 		XPathNavigator row = null;
 		XPathNavigator body = null;
@@ -772,20 +772,20 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
 		case 0:
 		case 1:
-			du(runtime, current, ancestor, positionKeyFormat);
+			CopyIdentityDistinctive(runtime, current, ancestor, positionKeyFormat);
 			break;
 		case 2:
-			dv(runtime, current, ancestor);
+			CopyUnivalentRow(runtime, current, ancestor);
 			break;
 		case 3:
-			dw(runtime, current, ancestor, positionKeyFormat);
+			CopyBivalentRow(runtime, current, ancestor, positionKeyFormat);
 			break;
 		default:
 			if(((1 << (int)current.NodeType) & 508) == 0) {
 				ContentIterator content = default(ContentIterator);
 				content.Create(current);
 				while(content.MoveNext()) {
-					eg(runtime, content.Current);
+					ApplyDistinctiveDefault(runtime, content.Current);
 				}
 			} else if(((1 << (int)current.NodeType) & 395) == 0) {
 				output.WriteString(current.Value);
@@ -793,19 +793,19 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 			break;
 		}
 	}
-	static void ei(XmlQueryRuntime runtime, XPathNavigator current) {
+	static void WriteTextContent(XmlQueryRuntime runtime, XPathNavigator current) {
 		XmlQueryOutput output = runtime.Output;
 		if(((1 << (int)current.NodeType) & 508) == 0) {
 			ContentIterator content = default(ContentIterator);
 			content.Create(current);
 			while(content.MoveNext()) {
-				ei(runtime, content.Current);
+				WriteTextContent(runtime, content.Current);
 			}
 		} else if(((1 << (int)current.NodeType) & 395) == 0) {
 			output.WriteString(current.Value);
 		}
 	}
-	static void ej(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator positionKeyPlus, XPathNavigator positionKeyMinus) {
+	static void ApplyTemplatesWithPositionKeys(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator positionKeyPlus, XPathNavigator positionKeyMinus) {
 		XmlQueryOutput output = runtime.Output;
 		XPathNavigator ancestorTable = null;
 		XPathNavigator table = null;
@@ -855,28 +855,28 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 		switch(match <= 0 ? (((1 << (int)current.NodeType) & 13) != 0 ? -1 : 0) : match) {
 		case 0:
 		case 1:
-			dn(runtime, current);
+			CopyIdentity(runtime, current);
 			break;
 		case 2:
-			dp(runtime, current);
+			CopyDescriptiveFeaturesTable(runtime, current);
 			break;
 		case 3:
-			dt(runtime, current);
+			CopyDistinctiveFeaturesTable(runtime, current);
 			break;
 		case 4:
 			XmlQueryNodeSequence plusSequence = XmlQueryNodeSequence.CreateOrReuse(null, positionKeyPlus);
-			dz(runtime, current, plusSequence);
+			CopyPlusCell(runtime, current, plusSequence);
 			break;
 		case 5:
 			XmlQueryNodeSequence minusSequence = XmlQueryNodeSequence.CreateOrReuse(null, positionKeyMinus);
-			ea(runtime, current, minusSequence);
+			CopyMinusCell(runtime, current, minusSequence);
 			break;
 		default:
 			if(((1 << (int)current.NodeType) & 508) == 0) {
 				ContentIterator content = default(ContentIterator);
 				content.Create(current);
 				while(content.MoveNext()) {
-					eb(runtime, content.Current);
+					ApplyTemplates(runtime, content.Current);
 				}
 			} else if(((1 << (int)current.NodeType) & 395) == 0) {
 				output.WriteString(current.Value);
@@ -887,7 +887,7 @@ public static partial class phonology_export_view_CV_chart_2b_features {
 	static int Init(XmlQueryRuntime runtime) {
 		return runtime.XsltFunctions.RegisterDecimalFormat(new XmlQualifiedName("", ""), "Infinity", "NaN", ".,%‰0#;-");
 	}
-	static int ek(XmlQueryRuntime runtime) {
+	static int DecimalFormat(XmlQueryRuntime runtime) {
 		if(!runtime.IsGlobalComputed(0)) {
 			runtime.SetGlobalValue(0, Init(runtime));
 		}
