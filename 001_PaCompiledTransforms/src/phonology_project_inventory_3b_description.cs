@@ -83,27 +83,24 @@ public static partial class phonology_project_inventory_3b_description
 
     static void AllConditions(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> features) {
         XmlQueryOutput q0 = runtime.Output;
-        XmlQueryRuntime ra3 = runtime;
         runtime.StartRtfConstruction("file:///c:/BuildAgent/work/e9fb9c4ab10b3551/DistFiles/Processing/Transforms/phonology_project_inventory_boolean_conditions.xsl", out q0);
         ContentIterator iter = new ContentIterator();
         for (iter.Create(node); iter.MoveNext(); ) {
             ApplyConditions(runtime, iter.Current, features);
         }
-        AndOfBooleans(ra3, runtime.EndRtfConstruction(out q0));
+        AndOfBooleans(runtime, runtime.EndRtfConstruction(out q0));
     }
 
     static void NotAnyConditions(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> features) {
         XmlQueryOutput q0 = runtime.Output;
-        XmlQueryRuntime ra3 = runtime;
         runtime.StartRtfConstruction("file:///c:/BuildAgent/work/e9fb9c4ab10b3551/DistFiles/Processing/Transforms/phonology_project_inventory_boolean_conditions.xsl", out q0);
-        XmlQueryRuntime ra0 = runtime;
         runtime.StartRtfConstruction("file:///c:/BuildAgent/work/e9fb9c4ab10b3551/DistFiles/Processing/Transforms/phonology_project_inventory_boolean_conditions.xsl", out q0);
         ContentIterator iter = new ContentIterator();
         for (iter.Create(node); iter.MoveNext(); ) {
             ApplyConditions(runtime, iter.Current, features);
         }
-        OrOfBooleans(ra0, runtime.EndRtfConstruction(out q0));
-        NotOfBoolean(ra3, runtime.EndRtfConstruction(out q0));
+        OrOfBooleans(runtime, runtime.EndRtfConstruction(out q0));
+        NotOfBoolean(runtime, runtime.EndRtfConstruction(out q0));
     }
 
     static void FeatureClassMatches(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> features) {
@@ -111,8 +108,6 @@ public static partial class phonology_project_inventory_3b_description
         ElementContentIterator iter = new ElementContentIterator();
         XPathNavigator nav1 = null, nav0 = null;
         XmlQueryOutput q0 = runtime.Output;
-        XmlQueryRuntime ra4 = runtime;
-        XmlQueryRuntime ra7 = runtime;
         seq = XmlQueryNodeSequence.CreateOrReuse(seq);
         XmlQueryNodeSequence nestedSeq0 = seq;
         int subIter0 = -1;
@@ -141,7 +136,7 @@ public static partial class phonology_project_inventory_3b_description
                 }
             }
         }
-        NonEmptyToBoolean(ra7, ra4.DocOrderDistinct(seq));
+        NonEmptyToBoolean(runtime, runtime.DocOrderDistinct(seq));
     }
 
     static void FeatureCategoryMatches(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> features) {
@@ -149,8 +144,6 @@ public static partial class phonology_project_inventory_3b_description
         ElementContentIterator iter = new ElementContentIterator();
         XPathNavigator nav1 = null, nav0 = null;
         XmlQueryOutput q0 = runtime.Output;
-        XmlQueryRuntime ra4 = runtime;
-        XmlQueryRuntime ra7 = runtime;
         seq = XmlQueryNodeSequence.CreateOrReuse(seq);
         XmlQueryNodeSequence nestedSeq0 = seq;
         int subIter0 = -1;
@@ -177,16 +170,13 @@ public static partial class phonology_project_inventory_3b_description
                 }
             }
         }
-        NonEmptyToBoolean(ra7, ra4.DocOrderDistinct(seq));
+        NonEmptyToBoolean(runtime, runtime.DocOrderDistinct(seq));
     }
 
-    static void abe(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> features, string p4) {
-        // p4 (default '') is left unused.
+    static void FeatureValueMatches(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> features) {
         XmlQueryNodeSequence seq = default;
         ElementContentIterator iter = new ElementContentIterator();
         XmlQueryOutput q0 = runtime.Output;
-        XmlQueryRuntime ra4 = runtime;
-        XmlQueryRuntime ra7 = runtime;
         seq = XmlQueryNodeSequence.CreateOrReuse(seq);
         XmlQueryNodeSequence nestedSeq0 = seq;
         int subIter0 = -1;
@@ -207,32 +197,32 @@ public static partial class phonology_project_inventory_3b_description
                 }
             }
         }
-        NonEmptyToBoolean(ra7, ra4.DocOrderDistinct(seq));
+        NonEmptyToBoolean(runtime, runtime.DocOrderDistinct(seq));
     }
 
-    static void abh(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> features) {
+    static void FeatureCategoryCountMatches(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> features) {
         ElementContentIterator iter = new ElementContentIterator();
-        XPathNavigator nav2 = null, nav1 = null, nav0 = null;
+        XPathNavigator countAttribute = null, featureCategory = null, nodeCategory = null;
         XmlQueryOutput q0 = runtime.Output;
-        int cnt0 = 0;
+        int sameCategoryCount = 0;
         int subIter0 = -1;
         IList<XPathNavigator> typedSeq0 = XsltConvert.EnsureNodeSet(features);
         while (++subIter0 < typedSeq0.Count) {
             XPathNavigator param0 = typedSeq0[subIter0];
             for (iter.Create(param0, /*feature*/runtime.GetAtomizedName(5), runtime.GetAtomizedName(1)); iter.MoveNext(); ) {
-                nav1 = SyncToNavigator(nav1, iter.Current);
-                if (nav1.MoveToAttribute(/*category*/runtime.GetAtomizedName(7), runtime.GetAtomizedName(1))) {
-                    nav0 = SyncToNavigator(nav0, node);
-                    if (nav0.MoveToAttribute(/*category*/runtime.GetAtomizedName(7), runtime.GetAtomizedName(1))) {
-                        if (String.Equals(nav1.Value, nav0.Value)) {
-                            cnt0++;
+                featureCategory = SyncToNavigator(featureCategory, iter.Current);
+                if (featureCategory.MoveToAttribute(/*category*/runtime.GetAtomizedName(7), runtime.GetAtomizedName(1))) {
+                    nodeCategory = SyncToNavigator(nodeCategory, node);
+                    if (nodeCategory.MoveToAttribute(/*category*/runtime.GetAtomizedName(7), runtime.GetAtomizedName(1))) {
+                        if (String.Equals(featureCategory.Value, nodeCategory.Value)) {
+                            sameCategoryCount++;
                         }
                     }
                 }
             }
         }
-        nav2 = SyncToNavigator(nav2, node);
-        q0.WriteString((nav2.MoveToAttribute(/*count*/runtime.GetAtomizedName(8), runtime.GetAtomizedName(1)) && (double)cnt0 == XsltConvert.ToDouble(nav2.Value)) ? "true" : "false");
+        countAttribute = SyncToNavigator(countAttribute, node);
+        q0.WriteString((countAttribute.MoveToAttribute(/*count*/runtime.GetAtomizedName(8), runtime.GetAtomizedName(1)) && sameCategoryCount == XsltConvert.ToDouble(countAttribute.Value)) ? "true" : "false");
     }
 
     static void NonEmptyToBoolean(XmlQueryRuntime runtime, IList<XPathNavigator> feature) {
@@ -320,7 +310,6 @@ public static partial class phonology_project_inventory_3b_description
                                     break;
                                 }
                                 else if (ctr1 == 1) {
-                                    XmlQueryRuntime ra5 = runtime;
                                     XPathNavigator param0 = iter2.Current;
                                     seq = XmlQueryNodeSequence.CreateOrReuse(seq);
                                     XmlQueryNodeSequence nestedSeq0 = seq;
@@ -349,7 +338,7 @@ public static partial class phonology_project_inventory_3b_description
                                             nestedSeq1 = nestedSeq;
                                         }
                                     }
-                                    ApplyHyphen(ra5, param0, features0, nestedSeq, iter1.Current);
+                                    ApplyHyphen(runtime, param0, features0, nestedSeq, iter1.Current);
                                 }
                             }
                     }
@@ -367,11 +356,9 @@ public static partial class phonology_project_inventory_3b_description
         FollowingSiblingIterator iter5 = new FollowingSiblingIterator();
         XmlQueryOutput q0 = runtime.Output;
         runtime.StartRtfConstruction("file:///c:/BuildAgent/work/e9fb9c4ab10b3551/DistFiles/Processing/Transforms/phonology_project_inventory_3b_description.xsl", out q0);
-        XmlQueryRuntime ra4 = runtime;
         runtime.StartRtfConstruction("file:///c:/BuildAgent/work/e9fb9c4ab10b3551/DistFiles/Processing/Transforms/phonology_project_inventory_3b_description.xsl", out q0);
         iter0.Create(node, /*forAnyOf*/runtime.GetAtomizedName(11), runtime.GetAtomizedName(1));
         if (iter0.MoveNext()) {
-            XmlQueryRuntime ra0 = runtime;
             runtime.StartRtfConstruction("file:///c:/BuildAgent/work/e9fb9c4ab10b3551/DistFiles/Processing/Transforms/phonology_project_inventory_3b_description.xsl", out q0);
             iter1.Create(node, /*forAnyOf*/runtime.GetAtomizedName(11), runtime.GetAtomizedName(1));
             while (iter1.MoveNext()) {
@@ -379,7 +366,7 @@ public static partial class phonology_project_inventory_3b_description
                     ApplyConditions(runtime, iter2.Current, features);
                 }
             }
-            OrOfBooleans(ra0, runtime.EndRtfConstruction(out q0));
+            OrOfBooleans(runtime, runtime.EndRtfConstruction(out q0));
         }
         int ctr0 = 0;
         iter3.Create(node, XPathNodeType.Element);
@@ -407,7 +394,7 @@ public static partial class phonology_project_inventory_3b_description
                 ApplyHyphenElement(runtime, iter4.Current, elementCurrent);
             }
         }
-        AndOfBooleans(ra4, runtime.EndRtfConstruction(out q0));
+        AndOfBooleans(runtime, runtime.EndRtfConstruction(out q0));
         XPathNavigator result0 = runtime.EndRtfConstruction(out q0);
         if (String.Equals(result0.Value, "true")) {
             q0.WriteString(result0.Value);
@@ -497,7 +484,7 @@ public static partial class phonology_project_inventory_3b_description
                 NotAnyConditions(runtime, node, features);
                 return;
             case 2:
-                abe(runtime, node, features, "");
+                FeatureValueMatches(runtime, node, features);
                 return;
             case 3:
                 FeatureClassMatches(runtime, node, features);
@@ -506,7 +493,7 @@ public static partial class phonology_project_inventory_3b_description
                 FeatureCategoryMatches(runtime, node, features);
                 return;
             case 5:
-                abh(runtime, node, features);
+                FeatureCategoryCountMatches(runtime, node, features);
                 return;
             default:
                 if (0 == ((1 << ((int)node.NodeType)) & 0x1FC)) {
@@ -535,7 +522,7 @@ public static partial class phonology_project_inventory_3b_description
                 NotAnyConditions(runtime, node, EmptyStringSequence(runtime));
                 return;
             case 2:
-                abe(runtime, node, EmptyStringSequence(runtime), "");
+                FeatureValueMatches(runtime, node, EmptyStringSequence(runtime));
                 return;
             case 3:
                 FeatureClassMatches(runtime, node, EmptyStringSequence(runtime));
@@ -544,7 +531,7 @@ public static partial class phonology_project_inventory_3b_description
                 FeatureCategoryMatches(runtime, node, EmptyStringSequence(runtime));
                 return;
             case 5:
-                abh(runtime, node, EmptyStringSequence(runtime));
+                FeatureCategoryCountMatches(runtime, node, EmptyStringSequence(runtime));
                 return;
             default:
                 if (0 == ((1 << ((int)node.NodeType)) & 0x1FC)) {
@@ -741,7 +728,6 @@ public static partial class phonology_project_inventory_3b_description
         XPathNavigator nav0 = null, nav1 = null;
         ElementContentIterator iter1 = new ElementContentIterator(), iter2 = new ElementContentIterator();
         if (!runtime.IsGlobalComputed(0)) {
-            XmlQueryRuntime ra0 = runtime;
             int globalIndex0 = 0;
             seq = XmlQueryNodeSequence.CreateOrReuse(seq);
             XmlQueryNodeSequence nestedSeq0 = seq;
@@ -758,7 +744,7 @@ public static partial class phonology_project_inventory_3b_description
                     }
                 }
             }
-            ra0.SetGlobalValue(globalIndex0, seq);
+            runtime.SetGlobalValue(globalIndex0, seq);
         }
         return (IList<XPathNavigator>)runtime.GetGlobalValue(0);
     }
