@@ -11,162 +11,149 @@ using System.Runtime;
 public static partial class phonology_export_view_to_CSS {
   static Type[] ebTypes;
 
-  static XPathNavigator SyncToNavigator(XPathNavigator n, XPathNavigator r) {
-    if (n != null && n.MoveTo(r)) return n;
-    return r.Clone();
+  static XPathNavigator SyncToNavigator(XPathNavigator navigatorThis, XPathNavigator navigatorThere) {
+    if (navigatorThis != null && navigatorThis.MoveTo(navigatorThere)) return navigatorThis;
+    return navigatorThere.Clone();
   }
 
-  static void Execute(XmlQueryRuntime n) {
-    Root(n);
+  static void Execute(XmlQueryRuntime runtime) {
+    Root(runtime);
   }
 
-  static void Root(XmlQueryRuntime n) {
-    XmlQueryOutput t = n.Output; {
-      t.WriteStartRoot();
-      ApplyTemplates(n, n.ExternalContext.DefaultDataSource);
-      t.WriteEndRoot();
+  static void Root(XmlQueryRuntime runtime) {
+    XmlQueryOutput output = runtime.Output; {
+      output.WriteStartRoot();
+      ApplyTemplates(runtime, runtime.ExternalContext.DefaultDataSource);
+      output.WriteEndRoot();
     }
   }
 
-  static void WriteHeaderComments(XmlQueryRuntime n) {
-    XmlQueryOutput t = n.Output;
-    int m = 0;
-    int j = 0;
-    IList<XPathNavigator> b = projectName(n);
-    if ((m >= b.Count ? "" : b[m].Value).Length != 0) {
-      IList<XPathNavigator> v = projectName(n);
-      t.WriteString("/* Project name: " + (j >= v.Count ? "" : v[j].Value) + " */\n");
+  static void WriteHeaderComments(XmlQueryRuntime runtime) {
+    XmlQueryOutput output = runtime.Output;
+    IList<XPathNavigator> projectNames = projectName(runtime);
+    if ((projectNames.Count == 0 ? "" : projectNames[0].Value).Length != 0) {
+      output.WriteString("/* Project name: " + projectNames[0].Value + " */\n");
     }
-    IList<XPathNavigator> s;
-    IList<XPathNavigator> p;
-    IList<XPathNavigator> l = languageName(n);
-    if ((m >= l.Count ? "" : l[m].Value).Length != 0) {
-      p = languageName(n);
-      t.WriteString("/* Language name: " + (j >= p.Count ? "" : p[j].Value) + " */\n");
+    IList<XPathNavigator> languageNames = languageName(runtime);
+    if ((languageNames.Count == 0 ? "" : languageNames[0].Value).Length != 0) {
+      output.WriteString("/* Language name: " + languageNames[0].Value + " */\n");
     }
-    IList<XPathNavigator> k = languageCode(n);
-    if ((m >= k.Count ? "" : k[m].Value).Length != 0) {
-      s = languageCode(n);
-      t.WriteString("/* ISO 639-3 code: " + (j >= s.Count ? "" : s[j].Value) + " */\n");
+    IList<XPathNavigator> languageCodes = languageCode(runtime);
+    if ((languageCodes.Count == 0 ? "" : languageCodes[0].Value).Length != 0) {
+      output.WriteString("/* ISO 639-3 code: " + languageCodes[0].Value + " */\n");
     }
-    na(n);
+    WriteCssRules(runtime);
   }
 
   // The CSS rules, one per $formatting//tr[parent::tbody]: td 1 is the class
   // selector, td 2 the font-family, td 3 the font-size in points through format-number(td[3], '.00').
-  static void na(XmlQueryRuntime n) {
-    XmlQueryOutput t = n.Output;
-    IList<XPathNavigator> f = formatting(n);
-    DescendantIterator g = default(DescendantIterator);
-    ParentIterator p = default(ParentIterator);
-    ElementContentIterator c = default(ElementContentIterator);
-    for (int i = 0; i < f.Count; i++) {
-      g.Create(f[i], n.GetNameFilter(4), false);
-      while (g.MoveNext()) {
-        p.Create(g.Current, n.GetNameFilter(5));
-        if (!p.MoveNext()) continue;
-        string[] d = { "", "", "" };
-        int j = 0;
-        c.Create(g.Current, n.GetAtomizedName(10), n.GetAtomizedName(1));
-        while (j < d.Length && c.MoveNext()) d[j++] = c.Current.Value;
-        t.WriteString("." + d[0] + " { font-family: \"" + d[1] + "\"; font-size: " + n.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(d[2]), DecimalFormatter(n)) + "pt; }\n");
+  static void WriteCssRules(XmlQueryRuntime runtime) {
+    XmlQueryOutput output = runtime.Output;
+    IList<XPathNavigator> formattingNodes = formatting(runtime);
+    DescendantIterator rows = default(DescendantIterator);
+    ParentIterator bodyParent = default(ParentIterator);
+    ElementContentIterator cells = default(ElementContentIterator);
+    for (int i = 0; i < formattingNodes.Count; i++) {
+      rows.Create(formattingNodes[i], runtime.GetNameFilter(4), false);
+      while (rows.MoveNext()) {
+        bodyParent.Create(rows.Current, runtime.GetNameFilter(5));
+        if (!bodyParent.MoveNext()) continue;
+        string[] cellValues = { "", "", "" };
+        int cellIndex = 0;
+        cells.Create(rows.Current, runtime.GetAtomizedName(10), runtime.GetAtomizedName(1));
+        while (cellIndex < cellValues.Length && cells.MoveNext()) cellValues[cellIndex++] = cells.Current.Value;
+        output.WriteString("." + cellValues[0] + " { font-family: \"" + cellValues[1] + "\"; font-size: " + runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(cellValues[2]), DecimalFormatter(runtime)) + "pt; }\n");
       }
     }
   }
 
-  static void ApplyTemplates(XmlQueryRuntime n, XPathNavigator r) {
-    XmlQueryOutput t = n.Output;
-    if (r.NodeType == XPathNodeType.Root) {
-      WriteHeaderComments(n);
+  static void ApplyTemplates(XmlQueryRuntime runtime, XPathNavigator current) {
+    XmlQueryOutput output = runtime.Output;
+    if (current.NodeType == XPathNodeType.Root) {
+      WriteHeaderComments(runtime);
       return;
     }
-    ContentIterator c = default(ContentIterator);
-    if ((1 << (int)r.NodeType & (1 << (int)XPathNodeType.Attribute | 1 << (int)XPathNodeType.Namespace | 1 << (int)XPathNodeType.Text | 1 << (int)XPathNodeType.SignificantWhitespace | 1 << (int)XPathNodeType.Whitespace | 1 << (int)XPathNodeType.ProcessingInstruction | 1 << (int)XPathNodeType.Comment)) == 0) {
-      c.Create(r);
-      while (c.MoveNext()) {
-        ApplyTemplates(n, c.Current);
+    ContentIterator content = default(ContentIterator);
+    if ((1 << (int)current.NodeType & (1 << (int)XPathNodeType.Attribute | 1 << (int)XPathNodeType.Namespace | 1 << (int)XPathNodeType.Text | 1 << (int)XPathNodeType.SignificantWhitespace | 1 << (int)XPathNodeType.Whitespace | 1 << (int)XPathNodeType.ProcessingInstruction | 1 << (int)XPathNodeType.Comment)) == 0) {
+      content.Create(current);
+      while (content.MoveNext()) {
+        ApplyTemplates(runtime, content.Current);
       }
     }
-    else if ((1 << (int)r.NodeType & (1 << (int)XPathNodeType.Root | 1 << (int)XPathNodeType.Element | 1 << (int)XPathNodeType.Namespace | 1 << (int)XPathNodeType.ProcessingInstruction | 1 << (int)XPathNodeType.Comment)) == 0) {
-      t.WriteString(r.Value);
+    else if ((1 << (int)current.NodeType & (1 << (int)XPathNodeType.Root | 1 << (int)XPathNodeType.Element | 1 << (int)XPathNodeType.Namespace | 1 << (int)XPathNodeType.ProcessingInstruction | 1 << (int)XPathNodeType.Comment)) == 0) {
+      output.WriteString(current.Value);
     }
   }
 
-  static IList<XPathNavigator> metadata(XmlQueryRuntime n) {
-    DescendantIterator g = default(DescendantIterator);
-    XmlQueryNodeSequence h = default(XmlQueryNodeSequence);
-    XPathNavigator l = null;
-    XPathNavigator o = null;
-    XPathNavigator q = null;
-    if (!n.IsGlobalComputed(0)) {
-      XmlQueryRuntime w = n; int u = 0;
-      h = XmlQueryNodeSequence.CreateOrReuse(h);
-      XmlQueryNodeSequence y = h;
-      XPathNavigator m = l;
-      o = SyncToNavigator(o, n.ExternalContext.DefaultDataSource);
-      o.MoveToRoot();
-      l = SyncToNavigator(m, o);
-      l.MoveToRoot();
-      g.Create(l, n.GetNameFilter(0), false);
-      while (g.MoveNext()) {
-        q = SyncToNavigator(q, g.Current);
-        if (q.MoveToAttribute(n.GetAtomizedName(2), n.GetAtomizedName(3))) {
-          if (String.Equals(q.Value, "metadata")) {
-            y.AddClone(g.Current);
-            y = h;
+  static IList<XPathNavigator> metadata(XmlQueryRuntime runtime) {
+    DescendantIterator divs = default(DescendantIterator);
+    XmlQueryNodeSequence metadataDivs = default(XmlQueryNodeSequence);
+    XPathNavigator root = null;
+    XPathNavigator idAttribute = null;
+    if (!runtime.IsGlobalComputed(0)) {
+      metadataDivs = XmlQueryNodeSequence.CreateOrReuse(metadataDivs);
+      root = SyncToNavigator(root, runtime.ExternalContext.DefaultDataSource);
+      root.MoveToRoot();
+      divs.Create(root, runtime.GetNameFilter(0), false);
+      while (divs.MoveNext()) {
+        idAttribute = SyncToNavigator(idAttribute, divs.Current);
+        if (idAttribute.MoveToAttribute(runtime.GetAtomizedName(2), runtime.GetAtomizedName(3))) {
+          if (String.Equals(idAttribute.Value, "metadata")) {
+            metadataDivs.AddClone(divs.Current);
           }
         }
       }
-      w.SetGlobalValue(u, h);
+      runtime.SetGlobalValue(0, metadataDivs);
     }
-    return (IList<XPathNavigator>)n.GetGlobalValue(0);
+    return (IList<XPathNavigator>)runtime.GetGlobalValue(0);
   }
 
-  static IList<XPathNavigator> details(XmlQueryRuntime n) {
-    return ClassGlobal(n, 1, metadata(n), 1, "details");
+  static IList<XPathNavigator> details(XmlQueryRuntime runtime) {
+    return ClassGlobal(runtime, 1, metadata(runtime), 1, "details");
   }
 
-  static IList<XPathNavigator> projectName(XmlQueryRuntime n) {
-    return ClassGlobal(n, 2, details(n), 2, "projectName");
+  static IList<XPathNavigator> projectName(XmlQueryRuntime runtime) {
+    return ClassGlobal(runtime, 2, details(runtime), 2, "projectName");
   }
 
-  static IList<XPathNavigator> languageName(XmlQueryRuntime n) {
-    return ClassGlobal(n, 3, details(n), 2, "languageName");
+  static IList<XPathNavigator> languageName(XmlQueryRuntime runtime) {
+    return ClassGlobal(runtime, 3, details(runtime), 2, "languageName");
   }
 
-  static IList<XPathNavigator> languageCode(XmlQueryRuntime n) {
-    return ClassGlobal(n, 4, details(n), 2, "languageCode");
+  static IList<XPathNavigator> languageCode(XmlQueryRuntime runtime) {
+    return ClassGlobal(runtime, 4, details(runtime), 2, "languageCode");
   }
 
-  static IList<XPathNavigator> formatting(XmlQueryRuntime n) {
-    return ClassGlobal(n, 5, metadata(n), 3, "formatting");
+  static IList<XPathNavigator> formatting(XmlQueryRuntime runtime) {
+    return ClassGlobal(runtime, 5, metadata(runtime), 3, "formatting");
   }
 
-  // Global k = $s//e[@class=v], e being the element of name filter f.
-  static IList<XPathNavigator> ClassGlobal(XmlQueryRuntime n, int k, IList<XPathNavigator> s, int f, string v) {
-    if (!n.IsGlobalComputed(k)) {
-      XmlQueryNodeSequence h = XmlQueryNodeSequence.CreateOrReuse(null);
-      DescendantIterator g = default(DescendantIterator);
-      XPathNavigator q = null;
-      for (int i = 0; i < s.Count; i++) {
-        g.Create(s[i], n.GetNameFilter(f), false);
-        while (g.MoveNext()) {
-          q = SyncToNavigator(q, g.Current);
-          if (q.MoveToAttribute(n.GetAtomizedName(5), n.GetAtomizedName(3)) && String.Equals(q.Value, v)) {
-            h.AddClone(g.Current);
+  // Global globalIndex = $scope//e[@class=classValue], e being the element of name filter
+  // filterIndex.
+  static IList<XPathNavigator> ClassGlobal(XmlQueryRuntime runtime, int globalIndex, IList<XPathNavigator> scope, int filterIndex, string classValue) {
+    if (!runtime.IsGlobalComputed(globalIndex)) {
+      XmlQueryNodeSequence nodes = XmlQueryNodeSequence.CreateOrReuse(null);
+      DescendantIterator descendants = default(DescendantIterator);
+      XPathNavigator classAttribute = null;
+      for (int i = 0; i < scope.Count; i++) {
+        descendants.Create(scope[i], runtime.GetNameFilter(filterIndex), false);
+        while (descendants.MoveNext()) {
+          classAttribute = SyncToNavigator(classAttribute, descendants.Current);
+          if (classAttribute.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(3)) && String.Equals(classAttribute.Value, classValue)) {
+            nodes.AddClone(descendants.Current);
           }
         }
       }
-      n.SetGlobalValue(k, h);
+      runtime.SetGlobalValue(globalIndex, nodes);
     }
-    return (IList<XPathNavigator>)n.GetGlobalValue(k);
+    return (IList<XPathNavigator>)runtime.GetGlobalValue(globalIndex);
   }
 
-  static double DecimalFormatter(XmlQueryRuntime n) {
-    if (!n.IsGlobalComputed(6)) {
-      n.SetGlobalValue(6, n.XsltFunctions.RegisterDecimalFormatter(".00", "Infinity", "NaN", ".,%‰0#;-"));
+  static double DecimalFormatter(XmlQueryRuntime runtime) {
+    if (!runtime.IsGlobalComputed(6)) {
+      runtime.SetGlobalValue(6, runtime.XsltFunctions.RegisterDecimalFormatter(".00", "Infinity", "NaN", ".,%‰0#;-"));
     }
-    return (double)n.GetGlobalValue(6);
+    return (double)runtime.GetGlobalValue(6);
   }
 
   static object staticData = new byte[]{0,233,253,0,0,0,0,1,2,13,10,255,1,2,32,32,0,0,0,1,2,0,0,0,0,1,1,10,116,101,120,116,47,112,108,97,105,110,0,0,0,1,1,0,0,0,0,11,0,0,0,3,100,105,118,28,104,116,116,112,58,47,47,119,119,
