@@ -422,11 +422,10 @@ public static partial class phonology_export_view_to_Word_2003_XML
                 }
                 if (hasPercentWidth)
                 {
-                    XsltLibrary library = runtime.XsltFunctions;
                     widthText = SyncToNavigator(widthText, columns.Current);
                     string width = widthText.MoveToAttribute( runtime.GetAtomizedName(13), runtime.GetAtomizedName(3)) ? widthText.Value : "";
                     widthLength = SyncToNavigator(widthLength, columns.Current);
-                    double fraction = XsltConvert.ToDouble( library.FormatNumberStatic( XsltConvert.ToDouble( XsltFunctions.Substring(width, 1, XsltConvert.ToDouble( (widthLength.MoveToAttribute( runtime.GetAtomizedName(13), runtime.GetAtomizedName(3)) ? widthLength.Value : "").Length) - 1)), DecimalFormatter(runtime)))/100;
+                    double fraction = XsltConvert.ToDouble( runtime.XsltFunctions.FormatNumberStatic( XsltConvert.ToDouble( XsltFunctions.Substring(width, 1, XsltConvert.ToDouble( (widthLength.MoveToAttribute( runtime.GetAtomizedName(13), runtime.GetAtomizedName(3)) ? widthLength.Value : "").Length) - 1)), DecimalFormatter(runtime)))/100;
                     parentNode = SyncToNavigator(parentNode, columns.Current);
                     bool parentHasWidth = false;
                     if (parentNode.MoveToParent())
