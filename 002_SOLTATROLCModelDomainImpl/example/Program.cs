@@ -2,9 +2,8 @@ using System;
 using SOLTATRO.LCModel;
 using SOLTATRO.LCModel.Core.Text;
 
-// The calling program's part: make a project with phonemes and natural classes, rename one in
-// a unit of work and undo it, list them, save the project to a file, load it into a new cache
-// and list them again.
+// Makes a project with phonemes and natural classes, renames one in a unit of work and undoes
+// it, lists them, saves the project to a file, loads it into a new cache and lists them again.
 static class Program
 {
 	static int Main(string[] args)

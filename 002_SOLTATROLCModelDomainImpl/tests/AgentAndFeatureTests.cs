@@ -7,7 +7,7 @@ using Xunit;
 namespace SOLTATRO.LCModel.Tests
 {
 	/// <summary>
-	/// The jobs of CmAgent, FsSymFeatVal and FsFeatDefn (through FsClosedFeature), as a caller
+	/// The behaviour of CmAgent, FsSymFeatVal and FsFeatDefn (through FsClosedFeature), as a caller
 	/// outside the assembly runs them.
 	/// </summary>
 	public class AgentAndFeatureTests : TwoAnalysisWsProjectTests

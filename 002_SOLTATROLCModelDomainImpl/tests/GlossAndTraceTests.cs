@@ -6,7 +6,7 @@ using Xunit;
 namespace SOLTATRO.LCModel.Tests
 {
 	/// <summary>
-	/// The jobs of MoGlossItem and of the derivation traces (MoInflTemplateApp, MoInflAffixSlotApp,
+	/// The behaviour of MoGlossItem and of the derivation traces (MoInflTemplateApp, MoInflAffixSlotApp,
 	/// MoPhonolRuleApp), as a caller outside the assembly runs them.
 	/// </summary>
 	public class GlossAndTraceTests : TwoAnalysisWsProjectTests

@@ -6,7 +6,7 @@ using Xunit;
 namespace SOLTATRO.LCModel.Tests
 {
 	/// <summary>
-	/// The rules every job rests on: owning, references, deletion order, setters.
+	/// The rules the domain classes rest on: owning, references, deletion order, setters.
 	/// </summary>
 	public class KernelTests
 	{

@@ -33,7 +33,7 @@ namespace SOLTATRO.LCModel.Tests
 		}
 
 		/// <summary>
-		/// Makes a project with an object of each of the 15 given classes and every kind of property set.
+		/// Makes a project with an object of each domain class and every kind of property set.
 		/// </summary>
 		private static LcmCache MakeFullProject()
 		{

@@ -1,7 +1,7 @@
 namespace SOLTATRO.LCModel.Tests
 {
 	/// <summary>
-	/// A new project whose analysis writing systems are "en" and "fr", for the tests of the jobs
+	/// A new project whose analysis writing systems are "en" and "fr", for the tests of the classes
 	/// that store strings in several writing systems.
 	/// </summary>
 	public abstract class TwoAnalysisWsProjectTests

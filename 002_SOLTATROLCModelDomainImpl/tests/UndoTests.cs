@@ -10,11 +10,11 @@ namespace SOLTATRO.LCModel.Tests
 	{
 		private readonly LcmCache m_cache = LcmCache.CreateNewProject("en", "xyz");
 
-		private T Create<T>() where T : class => m_cache.ServiceLocator.GetInstance<T>();
+		private T Factory<T>() where T : class => m_cache.ServiceLocator.GetInstance<T>();
 
 		private IPublication AddPublication()
 		{
-			var publication = Create<IPublicationFactory>().Create();
+			var publication = Factory<IPublicationFactory>().Create();
 			m_cache.LangProject.PublicationsOC.Add(publication);
 			return publication;
 		}
@@ -24,17 +24,17 @@ namespace SOLTATRO.LCModel.Tests
 		{
 			var publication = AddPublication();
 			publication.Name = "Old";
-			var division = Create<IPubDivisionFactory>().Create();
+			var division = Factory<IPubDivisionFactory>().Create();
 			publication.DivisionsOS.Add(division);
-			var oldLayout = Create<IPubPageLayoutFactory>().Create();
+			var oldLayout = Factory<IPubPageLayoutFactory>().Create();
 			division.PageLayoutOA = oldLayout;
 			oldLayout.Name = "Old layout";
 			var phonData = m_cache.LangProject.PhonologicalDataOA;
-			var oldClass = Create<IPhNaturalClassFactory>().Create();
-			var newClass = Create<IPhNaturalClassFactory>().Create();
+			var oldClass = Factory<IPhNaturalClassFactory>().Create();
+			var newClass = Factory<IPhNaturalClassFactory>().Create();
 			phonData.NaturalClassesOS.Add(oldClass);
 			phonData.NaturalClassesOS.Add(newClass);
-			var context = Create<IPhSimpleContextNCFactory>().Create();
+			var context = Factory<IPhSimpleContextNCFactory>().Create();
 			phonData.ContextsOS.Add(context);
 			context.FeatureStructureRA = oldClass;
 			int ws = m_cache.WritingSystemFactory.UserWs;
@@ -45,7 +45,7 @@ namespace SOLTATRO.LCModel.Tests
 			publication.IsLandscape = true;
 			publication.PageHeight = 11;
 			context.FeatureStructureRA = newClass;
-			var newLayout = Create<IPubPageLayoutFactory>().Create();
+			var newLayout = Factory<IPubPageLayoutFactory>().Create();
 			division.PageLayoutOA = newLayout;
 			m_cache.EndUnitOfWork();
 			Assert.False(oldLayout.IsValidObject);
@@ -73,7 +73,7 @@ namespace SOLTATRO.LCModel.Tests
 		{
 			m_cache.BeginUnitOfWork();
 			var publication = AddPublication();
-			var division = Create<IPubDivisionFactory>().Create();
+			var division = Factory<IPubDivisionFactory>().Create();
 			publication.DivisionsOS.Add(division);
 			m_cache.EndUnitOfWork();
 
@@ -87,19 +87,19 @@ namespace SOLTATRO.LCModel.Tests
 		public void DeletionIsUndoneWithOwnedObjectsAndReferences()
 		{
 			var glossItems = m_cache.LangProject.GlossItemsOC;
-			var deleted = Create<IMoGlossItemFactory>().Create();
-			var referrer = Create<IMoGlossItemFactory>().Create();
+			var deleted = Factory<IMoGlossItemFactory>().Create();
+			var referrer = Factory<IMoGlossItemFactory>().Create();
 			glossItems.Add(deleted);
 			glossItems.Add(referrer);
 			int ws = m_cache.WritingSystemFactory.UserWs;
 			deleted.Name.set_String(ws, TsStringUtils.MakeString("person", ws));
 			deleted.Type = 2;
-			var child = Create<IMoGlossItemFactory>().Create();
+			var child = Factory<IMoGlossItemFactory>().Create();
 			deleted.GlossItemsOS.Add(child);
 			child.TargetRA = referrer;
-			var fragment = Create<IFsFeatStrucFactory>().Create();
+			var fragment = Factory<IFsFeatStrucFactory>().Create();
 			deleted.FeatStructFragOA = fragment;
-			var spec = Create<IFsClosedValueFactory>().Create();
+			var spec = Factory<IFsClosedValueFactory>().Create();
 			fragment.FeatureSpecsOC.Add(spec);
 			referrer.TargetRA = deleted;
 
@@ -137,13 +137,13 @@ namespace SOLTATRO.LCModel.Tests
 		[Fact]
 		public void UndoneDeletionLeavesNoOwnerAmongTheReferrersOfWhatItOwns()
 		{
-			var division = Create<IPubDivisionFactory>().Create();
+			var division = Factory<IPubDivisionFactory>().Create();
 			AddPublication().DivisionsOS.Add(division);
-			var layout = Create<IPubPageLayoutFactory>().Create();
+			var layout = Factory<IPubPageLayoutFactory>().Create();
 			division.PageLayoutOA = layout;
-			var agent = Create<ICmAgentFactory>().Create();
+			var agent = Factory<ICmAgentFactory>().Create();
 			m_cache.LangProject.AgentsOC.Add(agent);
-			var approves = Create<ICmAgentEvaluationFactory>().Create();
+			var approves = Factory<ICmAgentEvaluationFactory>().Create();
 			agent.ApprovesOA = approves;
 
 			m_cache.BeginUnitOfWork();
@@ -159,10 +159,10 @@ namespace SOLTATRO.LCModel.Tests
 		public void VectorChangeIsUndone()
 		{
 			var phonData = m_cache.LangProject.PhonologicalDataOA;
-			var constraints = Enumerable.Range(0, 3).Select(i => Create<IPhFeatureConstraintFactory>().Create()).ToArray();
+			var constraints = Enumerable.Range(0, 3).Select(i => Factory<IPhFeatureConstraintFactory>().Create()).ToArray();
 			foreach (var constraint in constraints)
 				phonData.FeatConstraintsOS.Add(constraint);
-			var context = Create<IPhSimpleContextNCFactory>().Create();
+			var context = Factory<IPhSimpleContextNCFactory>().Create();
 			phonData.ContextsOS.Add(context);
 			context.PlusConstrRS.Add(constraints[0]);
 			context.PlusConstrRS.Add(constraints[1]);
@@ -183,7 +183,7 @@ namespace SOLTATRO.LCModel.Tests
 		[Fact]
 		public void MultiStringEditIsUndoneAndRedone()
 		{
-			var naturalClass = Create<IPhNaturalClassFactory>().Create();
+			var naturalClass = Factory<IPhNaturalClassFactory>().Create();
 			m_cache.LangProject.PhonologicalDataOA.NaturalClassesOS.Add(naturalClass);
 			int ws = m_cache.ServiceLocator.WritingSystems.DefaultAnalysisWritingSystem.Handle;
 			naturalClass.Name.set_String(ws, TsStringUtils.MakeString("Consonants", ws));
@@ -210,9 +210,9 @@ namespace SOLTATRO.LCModel.Tests
 		[Fact]
 		public void DeletingAFeatureWhoseDefaultIsOnItIsUndoneOnce()
 		{
-			var feature = Create<IFsClosedFeatureFactory>().Create();
+			var feature = Factory<IFsClosedFeatureFactory>().Create();
 			m_cache.LangProject.FeaturesOC.Add(feature);
-			var spec = Create<IFsClosedValueFactory>().Create();
+			var spec = Factory<IFsClosedValueFactory>().Create();
 			feature.DefaultOA = spec;
 			spec.FeatureRA = feature;
 

@@ -98,7 +98,7 @@ namespace SOLTATRO.LCModel
 		IMultiUnicode RightGlossSep { get; }
 		bool ShowInGloss { get; set; }
 		string CatalogSourceId { get; set; }
-		/// <summary>The abbreviation in every analysis writing system, the name in "en".</summary>
+		/// <summary>The abbreviation and the name in every analysis writing system.</summary>
 		void SimpleInit(string abbrev, string name);
 	}
 

@@ -449,7 +449,8 @@ namespace SOLTATRO.LCModel.DomainImpl
 						field.Field.SetValue(this, ReadWriteServices.LoadAtomicObjectProperty(elem.Element(SharedConstants.Objsur), loadingServices.m_objIdFactory));
 						break;
 					default:
-						// A new vector, as the given classes make, so loading again (undo) does not add to the old items.
+						// A new vector, as the classes with their own loader make, so loading again (undo) does not add
+						// to the old items.
 						field.Field.SetValue(this, null);
 						((ILcmVectorInternal)field.Property.GetValue(this)).LoadFromDataStoreInternal(elem, loadingServices.m_objIdFactory);
 						break;
