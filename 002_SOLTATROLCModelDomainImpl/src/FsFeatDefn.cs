@@ -245,11 +245,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 			else
 			{
 				// An Hvo of -2 marks a deleted object, and it cannot become the default.
-				if (newValue.Hvo == -2)
+				if (newValue.Hvo == LcmCache.kDeletedObj)
 					throw new LcmObjectDeletedException(string.Format("Using deleted object: {0}.", newValue.Guid));
 				// An Hvo of -1 is a new object not yet in the cache, so it is initialised with
 				// this as owner. Any other object is moved here from its current owner.
-				if (newValue.Hvo == -1)
+				if (newValue.Hvo == LcmCache.kNewObj)
 					((ICmObjectInternal)val).InitializeNewCmObject(Cache, this, 55004, 0);
 				else
 					((ICmObjectInternal)val).SetOwner(this, 55004, 0);
@@ -554,7 +554,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 			// The ownee is already on its way out, so only the field is cleared. Side effects run
 			// before the change is registered for undo.
 			m_DefaultOA = null;
-			((ICmObjectInternal)this).RemoveObjectSideEffects(new RemoveObjectEventArgs(removee, 55004, -2, true));
+			((ICmObjectInternal)this).RemoveObjectSideEffects(new RemoveObjectEventArgs(removee, 55004, LcmCache.kDeletedObj, true));
 			((IServiceLocatorInternal)m_cache.ServiceLocator).UnitOfWorkService.RegisterObjectAsModified(this, 55004, removee.Guid, Guid.Empty);
 		}
 

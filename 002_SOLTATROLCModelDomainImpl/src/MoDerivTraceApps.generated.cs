@@ -132,11 +132,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 				// An Hvo of -2 marks a deleted object and -1 an object that is not yet owned; both
 				// are rejected before the field changes, so a failed set leaves the old value and
 				// links untouched.
-				if (newVal.Hvo == -2)
+				if (newVal.Hvo == LcmCache.kDeletedObj)
 				{
 					throw new LcmObjectDeletedException(string.Format("Using deleted object: {0}.", newVal.Guid));
 				}
-				if (newVal.Hvo == -1)
+				if (newVal.Hvo == LcmCache.kNewObj)
 				{
 					throw new LcmObjectUninitializedException(string.Format("Using unowned object in reference property: {0}.", newVal.Guid));
 				}
@@ -190,11 +190,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 			}
 			else
 			{
-				if (newVal.Hvo == -2)
+				if (newVal.Hvo == LcmCache.kDeletedObj)
 				{
 					throw new LcmObjectDeletedException(string.Format("Using deleted object: {0}.", newVal.Guid));
 				}
-				if (newVal.Hvo == -1)
+				if (newVal.Hvo == LcmCache.kNewObj)
 				{
 					throw new LcmObjectUninitializedException(string.Format("Using unowned object in reference property: {0}.", newVal.Guid));
 				}
@@ -248,11 +248,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 			}
 			else
 			{
-				if (newVal.Hvo == -2)
+				if (newVal.Hvo == LcmCache.kDeletedObj)
 				{
 					throw new LcmObjectDeletedException(string.Format("Using deleted object: {0}.", newVal.Guid));
 				}
-				if (newVal.Hvo == -1)
+				if (newVal.Hvo == LcmCache.kNewObj)
 				{
 					throw new LcmObjectUninitializedException(string.Format("Using unowned object in reference property: {0}.", newVal.Guid));
 				}
@@ -294,8 +294,6 @@ namespace SOLTATRO.LCModel.DomainImpl
 		{
 			XElement xel;
 			ICmObjectIdFactory idFactory = loadingServices.m_objIdFactory;
-			var wsFactoryBuilder = loadingServices.m_wsf;
-			IUnitOfWorkService uowService = loadingServices.m_uowService;
 			xel = root.Element("Slot");
 			if (xel != null)
 			{
@@ -332,13 +330,13 @@ namespace SOLTATRO.LCModel.DomainImpl
 				// to get its Hvo.
 				case 5075001:
 					lock (SyncRoot)
-						return m_SlotRA == null ? 0 : SlotRA.Hvo;
+						return m_SlotRA == null ? LcmCache.kNullHvo : SlotRA.Hvo;
 				case 5075002:
 					lock (SyncRoot)
-						return m_AffixFormRA == null ? 0 : AffixFormRA.Hvo;
+						return m_AffixFormRA == null ? LcmCache.kNullHvo : AffixFormRA.Hvo;
 				case 5075003:
 					lock (SyncRoot)
-						return m_AffixMsaRA == null ? 0 : AffixMsaRA.Hvo;
+						return m_AffixMsaRA == null ? LcmCache.kNullHvo : AffixMsaRA.Hvo;
 				default:
 					return base.GetObjectPropertyInternal(flid);
 			}
@@ -606,11 +604,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 			}
 			else
 			{
-				if (newVal.Hvo == -2)
+				if (newVal.Hvo == LcmCache.kDeletedObj)
 				{
 					throw new LcmObjectDeletedException(string.Format("Using deleted object: {0}.", newVal.Guid));
 				}
-				if (newVal.Hvo == -1)
+				if (newVal.Hvo == LcmCache.kNewObj)
 				{
 					throw new LcmObjectUninitializedException(string.Format("Using unowned object in reference property: {0}.", newVal.Guid));
 				}
@@ -672,7 +670,6 @@ namespace SOLTATRO.LCModel.DomainImpl
 		{
 			XElement xel;
 			ICmObjectIdFactory idFactory = loadingServices.m_objIdFactory;
-			var wsFactoryBuilder = loadingServices.m_wsf;
 			IUnitOfWorkService uowService = loadingServices.m_uowService;
 			xel = root.Element("Template");
 			if (xel != null)
@@ -699,7 +696,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 			{
 				case 5076001:
 					lock (SyncRoot)
-						return m_TemplateRA == null ? 0 : TemplateRA.Hvo;
+						return m_TemplateRA == null ? LcmCache.kNullHvo : TemplateRA.Hvo;
 				default:
 					return base.GetObjectPropertyInternal(flid);
 			}
@@ -757,7 +754,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 			{
 				case 5076002:
 					lock (SyncRoot)
-						return m_SlotAppsOS == null ? 0 : m_SlotAppsOS[index].Hvo;
+						return m_SlotAppsOS == null ? LcmCache.kNullHvo : m_SlotAppsOS[index].Hvo;
 				default:
 					return base.GetVectorItemInternal(flid, index);
 			}
@@ -1017,11 +1014,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 			}
 			else
 			{
-				if (newVal.Hvo == -2)
+				if (newVal.Hvo == LcmCache.kDeletedObj)
 				{
 					throw new LcmObjectDeletedException(string.Format("Using deleted object: {0}.", newVal.Guid));
 				}
-				if (newVal.Hvo == -1)
+				if (newVal.Hvo == LcmCache.kNewObj)
 				{
 					throw new LcmObjectUninitializedException(string.Format("Using unowned object in reference property: {0}.", newVal.Guid));
 				}
@@ -1085,8 +1082,6 @@ namespace SOLTATRO.LCModel.DomainImpl
 		{
 			XElement xel;
 			ICmObjectIdFactory idFactory = loadingServices.m_objIdFactory;
-			var wsFactoryBuilder = loadingServices.m_wsf;
-			IUnitOfWorkService uowService = loadingServices.m_uowService;
 			xel = root.Element("VacuousApp");
 			if (xel != null)
 			{
@@ -1110,7 +1105,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 			{
 				case 5077001:
 					lock (SyncRoot)
-						return m_RuleRA == null ? 0 : RuleRA.Hvo;
+						return m_RuleRA == null ? LcmCache.kNullHvo : RuleRA.Hvo;
 				default:
 					return base.GetObjectPropertyInternal(flid);
 			}
@@ -1130,11 +1125,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 					{
 						if (useAccessor)
 						{
-							this.RuleRA = (newValue == null) ? null : (ICmObject)newValue;
+							this.RuleRA = newValue;
 						}
 						else
 						{
-							m_RuleRA = (newValue == null) ? null : (ICmObject)newValue;
+							m_RuleRA = newValue;
 						}
 						break;
 					}
@@ -1212,7 +1207,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 			if (m_RuleRA != null)
 			{
 				if (m_RuleRA is ICmObjectId)
-					m_RuleRA = (ICmObject)ConvertIdToObject((ICmObjectId)m_RuleRA);
+					m_RuleRA = ConvertIdToObject((ICmObjectId)m_RuleRA);
 				((ICmObjectInternal)m_RuleRA).AddIncomingRef(this);
 			}
 			base.RestoreIncomingRefsOnOutgoingRefsInternal();

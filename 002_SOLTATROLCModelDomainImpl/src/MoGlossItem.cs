@@ -198,12 +198,12 @@ namespace SOLTATRO.LCModel.DomainImpl
 			else
 			{
 				// An Hvo of -2 marks a deleted object, which may not be owned again.
-				if (newValue.Hvo == -2)
+				if (newValue.Hvo == LcmCache.kDeletedObj)
 					throw new LcmObjectDeletedException(string.Format("Using deleted object: {0}.", newValue.Guid));
 				// An Hvo of -1 marks an object that has never been initialised; it is initialised
 				// here with this item as owner. Any other Hvo is already live, and this moves its
 				// ownership here.
-				if (newValue.Hvo == -1)
+				if (newValue.Hvo == LcmCache.kNewObj)
 					((ICmObjectInternal)val).InitializeNewCmObject(Cache, this, 5109008, 0);
 				else
 					((ICmObjectInternal)val).SetOwner(this, 5109008, 0);
@@ -266,11 +266,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 			}
 			else
 			{
-				if (newValue.Hvo == -2)
+				if (newValue.Hvo == LcmCache.kDeletedObj)
 					throw new LcmObjectDeletedException(string.Format("Using deleted object: {0}.", newValue.Guid));
 				// A reference may only point at an object that already has an Hvo, so an
 				// uninitialised object is rejected here rather than being taken into ownership.
-				if (newValue.Hvo == -1)
+				if (newValue.Hvo == LcmCache.kNewObj)
 					throw new LcmObjectUninitializedException(string.Format("Using unowned object in reference property: {0}.", newValue.Guid));
 				newGuid = newValue.Guid;
 				m_TargetRA = newValue;
@@ -652,7 +652,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 			{
 				case 5109008:
 					m_FeatStructFragOA = null;
-					((ICmObjectInternal)this).RemoveObjectSideEffects(new RemoveObjectEventArgs(removee, 5109008, -2, true));
+					((ICmObjectInternal)this).RemoveObjectSideEffects(new RemoveObjectEventArgs(removee, 5109008, LcmCache.kDeletedObj, true));
 					((IServiceLocatorInternal)m_cache.ServiceLocator).UnitOfWorkService.RegisterObjectAsModified(this, 5109008, removee.Guid, Guid.Empty);
 					return;
 				case 5109009:

@@ -284,7 +284,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		[ModelProperty(CellarPropertyType.ReferenceAtomic, 5131001, "CmObject")]
 		public ICmObject ItemRA
 		{
-			get { return (ICmObject)GetAtomic(ref m_ItemRA); }
+			get { return GetAtomic(ref m_ItemRA); }
 			set { SetReferenceAtomic(ref m_ItemRA, value, 5131001); }
 		}
 	}

@@ -28,7 +28,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// </summary>
 		public List<string> AllPhonemes()
 		{
-			var m_allPhonemes = new List<string>();
+			var allPhonemes = new List<string>();
 			foreach (var phPhonemeSet in PhonemeSetsOS)
 			{
 				foreach (var phPhoneme in phPhonemeSet.PhonemesOC)
@@ -36,11 +36,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 					foreach (var phCode in phPhoneme.CodesOS)
 					{
 						if (!string.IsNullOrEmpty(phCode.Representation.VernacularDefaultWritingSystem.Text))
-							m_allPhonemes.Add(phCode.Representation.VernacularDefaultWritingSystem.Text);
+							allPhonemes.Add(phCode.Representation.VernacularDefaultWritingSystem.Text);
 					}
 				}
 			}
-			return m_allPhonemes;
+			return allPhonemes;
 		}
 
 		/// <summary>
@@ -48,13 +48,13 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// </summary>
 		public List<string> AllNaturalClassAbbrs()
 		{
-			var m_allNCAbbrs = new List<string>();
+			var allNCAbbrs = new List<string>();
 			foreach (var phNC in NaturalClassesOS)
 			{
 				if (!string.IsNullOrEmpty(phNC.Abbreviation.AnalysisDefaultWritingSystem.Text))
-					m_allNCAbbrs.Add(phNC.Abbreviation.AnalysisDefaultWritingSystem.Text);
+					allNCAbbrs.Add(phNC.Abbreviation.AnalysisDefaultWritingSystem.Text);
 			}
-			return m_allNCAbbrs;
+			return allNCAbbrs;
 		}
 
 		/// <summary>
@@ -63,25 +63,25 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <param name="members">natural classes; IPhNCSegments and IPhNCFeatures</param>
 		public void RebuildPhonRuleFeats(IEnumerable<ICmObject> members)
 		{
-			ICmPossibilityList m_pml = Cache.LangProject.PhonologicalDataOA.PhonRuleFeatsOA;
+			ICmPossibilityList ruleFeatList = Cache.LangProject.PhonologicalDataOA.PhonRuleFeatsOA;
 			var oldCmObjectList = new List<ICmObject>();
 			// Step 1: Remove old NCs that are not in the virtual list
-			if (m_pml.PossibilitiesOS.Count > 0)
+			if (ruleFeatList.PossibilitiesOS.Count > 0)
 			{
-				foreach (ICmPossibility p in m_pml.PossibilitiesOS)
+				foreach (ICmPossibility p in ruleFeatList.PossibilitiesOS)
 				{
 					var feat = p as IPhPhonRuleFeat;
 					if (feat.ItemRA == null) // nothing here: remove it
 					{
-						m_pml.PossibilitiesOS.Remove(feat);
+						ruleFeatList.PossibilitiesOS.Remove(feat);
 					}
 					else // get a list of old NCs
 					{
 						oldCmObjectList.Add(feat.ItemRA);
 						// Names are written in the best analysis writing system.
-						int wsEn = SOLTATRO.LCModel.DomainServices.WritingSystemServices.InterpretWsLabel(Cache, "best analysis", null, 0, 0, null);
-						feat.Name.set_String(wsEn, feat.ItemRA.ShortNameTSS);
-						feat.Abbreviation.set_String(wsEn, feat.ItemRA.ShortNameTSS);
+						int wsBestAnalysis = SOLTATRO.LCModel.DomainServices.WritingSystemServices.InterpretWsLabel(Cache, "best analysis", null, 0, 0, null);
+						feat.Name.set_String(wsBestAnalysis, feat.ItemRA.ShortNameTSS);
+						feat.Abbreviation.set_String(wsBestAnalysis, feat.ItemRA.ShortNameTSS);
 					}
 				}
 			}
@@ -93,11 +93,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 				{
 					var newRuleFeat = Cache.ServiceLocator.GetInstance<IPhPhonRuleFeatFactory>().Create();
 					// The new feature is added to the owning list before its properties are set.
-					m_pml.PossibilitiesOS.Add(newRuleFeat);
+					ruleFeatList.PossibilitiesOS.Add(newRuleFeat);
 					newRuleFeat.ItemRA = obj;
-					int wsEn = SOLTATRO.LCModel.DomainServices.WritingSystemServices.InterpretWsLabel(Cache, "best analysis", null, 0, 0, null);
-					newRuleFeat.Name.set_String(wsEn, obj.ShortNameTSS);
-					newRuleFeat.Abbreviation.set_String(wsEn, obj.ShortNameTSS);
+					int wsBestAnalysis = SOLTATRO.LCModel.DomainServices.WritingSystemServices.InterpretWsLabel(Cache, "best analysis", null, 0, 0, null);
+					newRuleFeat.Name.set_String(wsBestAnalysis, obj.ShortNameTSS);
+					newRuleFeat.Abbreviation.set_String(wsBestAnalysis, obj.ShortNameTSS);
 				}
 			}
 		}
@@ -111,16 +111,16 @@ namespace SOLTATRO.LCModel.DomainImpl
 		{
 			// Does nothing when the list is missing or no entry maps to obj; only the first
 			// matching entry is removed.
-			ICmPossibilityList m_pml = PhonRuleFeatsOA;
-			if (m_pml != null)
+			ICmPossibilityList ruleFeatList = PhonRuleFeatsOA;
+			if (ruleFeatList != null)
 			{
-				IEnumerable<IPhPhonRuleFeat> m_prf = m_pml.PossibilitiesOS.Cast<IPhPhonRuleFeat>();
-				if (m_prf != null && m_prf.Count() > 0)
+				IEnumerable<IPhPhonRuleFeat> ruleFeats = ruleFeatList.PossibilitiesOS.Cast<IPhPhonRuleFeat>();
+				if (ruleFeats != null && ruleFeats.Count() > 0)
 				{
-					if (m_prf.Where(prf => prf.ItemRA == obj).Count() > 0)
+					if (ruleFeats.Where(prf => prf.ItemRA == obj).Count() > 0)
 					{
-						var target = m_prf.First(prf => prf.ItemRA == obj);
-						m_pml.PossibilitiesOS.Remove(target);
+						var target = ruleFeats.First(prf => prf.ItemRA == obj);
+						ruleFeatList.PossibilitiesOS.Remove(target);
 					}
 				}
 			}
@@ -288,11 +288,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 			else
 			{
 				// An Hvo of -2 marks a deleted object, which cannot be given an owner.
-				if (newValue.Hvo == -2)
+				if (newValue.Hvo == LcmCache.kDeletedObj)
 					throw new LcmObjectDeletedException(string.Format("Using deleted object: {0}.", newValue.Guid));
 				// An Hvo of -1 marks an object not yet in the cache, so it is initialized with
 				// this owner; an existing object only has its owner changed.
-				if (newValue.Hvo == -1)
+				if (newValue.Hvo == LcmCache.kNewObj)
 					((ICmObjectInternal)val).InitializeNewCmObject(Cache, this, 5099006, 0);
 				else
 					((ICmObjectInternal)val).SetOwner(this, 5099006, 0);
@@ -628,7 +628,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 			{
 				case 5099006:
 					m_PhonRuleFeatsOA = null;
-					((ICmObjectInternal)this).RemoveObjectSideEffects(new RemoveObjectEventArgs(removee, 5099006, -2, true));
+					((ICmObjectInternal)this).RemoveObjectSideEffects(new RemoveObjectEventArgs(removee, 5099006, LcmCache.kDeletedObj, true));
 					uowService.RegisterObjectAsModified(this, 5099006, removee.Guid, Guid.Empty);
 					break;
 				case 5099001:

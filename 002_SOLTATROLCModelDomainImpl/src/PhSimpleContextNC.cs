@@ -99,11 +99,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 			{
 				// An Hvo of -2 marks a deleted object and -1 an unowned one; neither may be
 				// referenced, and the field is left unchanged when these throw.
-				if (val.Hvo == -2)
+				if (val.Hvo == LcmCache.kDeletedObj)
 				{
 					throw new LcmObjectDeletedException($"Using deleted object: {val.Guid}.");
 				}
-				if (val.Hvo == -1)
+				if (val.Hvo == LcmCache.kNewObj)
 				{
 					throw new LcmObjectUninitializedException($"Using unowned object in reference property: {val.Guid}.");
 				}
@@ -205,7 +205,6 @@ namespace SOLTATRO.LCModel.DomainImpl
 		protected override void LoadFromDataStoreInternal(XElement root, LoadingServices loadingServices)
 		{
 			var objIdFactory = loadingServices.m_objIdFactory;
-			var cache = loadingServices.m_wsf;
 			var uowService = loadingServices.m_uowService;
 			// Each element is removed after being read so the base class only sees elements it
 			// owns; the base load must run last.
@@ -527,8 +526,8 @@ namespace SOLTATRO.LCModel.DomainImpl
 				collector.Add(FeatureStructureRA);
 			}
 			// The getters are used, so this creates empty sequences if none exist yet.
-			collector.AddRange(PlusConstrRS.Cast<ICmObject>());
-			collector.AddRange(MinusConstrRS.Cast<ICmObject>());
+			collector.AddRange(PlusConstrRS);
+			collector.AddRange(MinusConstrRS);
 			base.AddAllReferencedObjectsInternal(collector);
 		}
 

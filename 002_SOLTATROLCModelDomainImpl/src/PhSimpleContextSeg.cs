@@ -92,11 +92,11 @@ namespace SOLTATRO.LCModel.DomainImpl
 			{
 				// Hvo -2 means a deleted object and -1 an unowned one; both throw before the field
 				// changes.
-				if (val.Hvo == -2)
+				if (val.Hvo == LcmCache.kDeletedObj)
 				{
 					throw new LcmObjectDeletedException($"Using deleted object: {val.Guid}.");
 				}
-				if (val.Hvo == -1)
+				if (val.Hvo == LcmCache.kNewObj)
 				{
 					throw new LcmObjectUninitializedException($"Using unowned object in reference property: {val.Guid}.");
 				}
@@ -146,8 +146,6 @@ namespace SOLTATRO.LCModel.DomainImpl
 		protected override void LoadFromDataStoreInternal(XElement root, LoadingServices loadingServices)
 		{
 			var objIdFactory = loadingServices.m_objIdFactory;
-			var cache = loadingServices.m_wsf;
-			var uowService = loadingServices.m_uowService;
 			// The element is removed after reading so the base class load sees only its own
 			// properties.
 			var elem = root.Element("FeatureStructure");

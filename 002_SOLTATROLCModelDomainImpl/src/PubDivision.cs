@@ -12,7 +12,7 @@ using SOLTATRO.LCModel.Utils;
 namespace SOLTATRO.LCModel.DomainImpl
 {
 	/// <summary />
-	[ModelClass(43, "IPubDivision")]
+	[ModelClass(PubDivisionTags.kClassId, "IPubDivision")]
 	internal class PubDivision : CmObject, IPubDivision
 	{
 		#region Data members
@@ -91,7 +91,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Boolean, 43001, "bool")]
+		[ModelProperty(CellarPropertyType.Boolean, PubDivisionTags.kflidDifferentFirstHF, "bool")]
 		public bool DifferentFirstHF
 		{
 			get
@@ -117,7 +117,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Boolean, 43002, "bool")]
+		[ModelProperty(CellarPropertyType.Boolean, PubDivisionTags.kflidDifferentEvenHF, "bool")]
 		public bool DifferentEvenHF
 		{
 			get
@@ -141,7 +141,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Integer, 43003, "DivisionStartOption")]
+		[ModelProperty(CellarPropertyType.Integer, PubDivisionTags.kflidStartAt, "DivisionStartOption")]
 		public DivisionStartOption StartAt
 		{
 			get
@@ -167,7 +167,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.OwningAtomic, 43004, "PubPageLayout")]
+		[ModelProperty(CellarPropertyType.OwningAtomic, PubDivisionTags.kflidPageLayout, "PubPageLayout")]
 		public IPubPageLayout PageLayoutOA
 		{
 			get
@@ -176,9 +176,9 @@ namespace SOLTATRO.LCModel.DomainImpl
 				// and overwrite the field.
 				lock (SyncRoot)
 				{
-					var converter = m_PageLayoutOA as ICmObjectId;
-					if (converter != null)
-						m_PageLayoutOA = (IPubPageLayout)ConvertIdToObject(converter);
+					var id = m_PageLayoutOA as ICmObjectId;
+					if (id != null)
+						m_PageLayoutOA = (IPubPageLayout)ConvertIdToObject(id);
 				}
 				return (IPubPageLayout)m_PageLayoutOA;
 			}
@@ -212,10 +212,10 @@ namespace SOLTATRO.LCModel.DomainImpl
 			{
 				// An hvo of -2 marks an object that has already been deleted, which must not be
 				// attached.
-				if (newVal.Hvo == -2)
+				if (newVal.Hvo == LcmCache.kDeletedObj)
 					throw new LcmObjectDeletedException(String.Format("Using deleted object: {0}.", newVal.Guid));
 				// Check that the initialization code is invoked.
-				if (newVal.Hvo == -1)
+				if (newVal.Hvo == LcmCache.kNewObj)
 				{
 					((ICmObjectInternal)newVal).InitializeNewCmObject(Cache, this, PubDivisionTags.kflidPageLayout, 0);
 				}
@@ -242,16 +242,16 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.OwningAtomic, 43005, "PubHFSet")]
+		[ModelProperty(CellarPropertyType.OwningAtomic, PubDivisionTags.kflidHFSet, "PubHFSet")]
 		public IPubHFSet HFSetOA
 		{
 			get
 			{
 				lock (SyncRoot)
 				{
-					var converter = m_HFSetOA as ICmObjectId;
-					if (converter != null)
-						m_HFSetOA = (IPubHFSet)ConvertIdToObject(converter);
+					var id = m_HFSetOA as ICmObjectId;
+					if (id != null)
+						m_HFSetOA = (IPubHFSet)ConvertIdToObject(id);
 				}
 				return (IPubHFSet)m_HFSetOA;
 			}
@@ -281,10 +281,10 @@ namespace SOLTATRO.LCModel.DomainImpl
 			}
 			else
 			{
-				if (newVal.Hvo == -2)
+				if (newVal.Hvo == LcmCache.kDeletedObj)
 					throw new LcmObjectDeletedException(String.Format("Using deleted object: {0}.", newVal.Guid));
 				// Check that the initialization code is invoked.
-				if (newVal.Hvo == -1)
+				if (newVal.Hvo == LcmCache.kNewObj)
 				{
 					((ICmObjectInternal)newVal).InitializeNewCmObject(Cache, this, PubDivisionTags.kflidHFSet, 0);
 				}
@@ -309,7 +309,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Integer, 43006, "int")]
+		[ModelProperty(CellarPropertyType.Integer, PubDivisionTags.kflidNumColumns, "int")]
 		public int NumColumns
 		{
 			get
@@ -354,10 +354,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 
 		protected override void LoadFromDataStoreInternal(XElement root, LoadingServices loadingServices)
 		{
-			// wsf and uowService are fetched but not used by this class's properties.
 			ICmObjectIdFactory coidFactory = loadingServices.m_objIdFactory;
-			ILgWritingSystemFactory wsf = loadingServices.m_wsf;
-			IUnitOfWorkService uowService = loadingServices.m_uowService;
 			XElement xel;
 			// read-write properties
 			xel = root.Element("DifferentFirstHF");
@@ -416,12 +413,12 @@ namespace SOLTATRO.LCModel.DomainImpl
 						// The null check is done on the field, so a null owns no object and gives
 						// kNullHvo without resolving anything; otherwise the getter resolves the
 						// id first.
-						return m_PageLayoutOA == null ? LcmCache.kNullHvo : ((IPubPageLayout)PageLayoutOA).Hvo;
+						return m_PageLayoutOA == null ? LcmCache.kNullHvo : PageLayoutOA.Hvo;
 					}
 				case PubDivisionTags.kflidHFSet:
 					lock (SyncRoot)
 					{
-						return m_HFSetOA == null ? LcmCache.kNullHvo : ((IPubHFSet)HFSetOA).Hvo;
+						return m_HFSetOA == null ? LcmCache.kNullHvo : HFSetOA.Hvo;
 					}
 				default:
 					return base.GetObjectPropertyInternal(flid);
@@ -567,12 +564,12 @@ namespace SOLTATRO.LCModel.DomainImpl
 		{
 			// An unresolved ICmObjectId is not an ICmObjectInternal, so the cast skips it and no
 			// incoming ref is removed.
-			var converter = m_PageLayoutOA as ICmObjectInternal;
-			if (converter != null)
-				converter.RemoveIncomingRef(this);
-			converter = m_HFSetOA as ICmObjectInternal;
-			if (converter != null)
-				converter.RemoveIncomingRef(this);
+			var ownee = m_PageLayoutOA as ICmObjectInternal;
+			if (ownee != null)
+				ownee.RemoveIncomingRef(this);
+			ownee = m_HFSetOA as ICmObjectInternal;
+			if (ownee != null)
+				ownee.RemoveIncomingRef(this);
 			base.ClearIncomingRefsOnOutgoingRefsInternal();
 		}
 		protected override void RestoreIncomingRefsOnOutgoingRefsInternal()
@@ -580,15 +577,15 @@ namespace SOLTATRO.LCModel.DomainImpl
 			if (m_PageLayoutOA != null)
 			{
 				// An owned object takes no incoming reference from its owner; its id is only resolved.
-				var converter = m_PageLayoutOA as ICmObjectId;
-				if (converter != null)
-					m_PageLayoutOA = (IPubPageLayout)ConvertIdToObject(converter);
+				var id = m_PageLayoutOA as ICmObjectId;
+				if (id != null)
+					m_PageLayoutOA = (IPubPageLayout)ConvertIdToObject(id);
 			}
 			if (m_HFSetOA != null)
 			{
-				var converter = m_HFSetOA as ICmObjectId;
-				if (converter != null)
-					m_HFSetOA = (IPubHFSet)ConvertIdToObject(converter);
+				var id = m_HFSetOA as ICmObjectId;
+				if (id != null)
+					m_HFSetOA = (IPubHFSet)ConvertIdToObject(id);
 			}
 			base.RestoreIncomingRefsOnOutgoingRefsInternal();
 		}

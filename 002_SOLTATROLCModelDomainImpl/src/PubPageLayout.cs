@@ -14,7 +14,7 @@ using SOLTATRO.LCModel.Utils;
 namespace SOLTATRO.LCModel.DomainImpl
 {
 	/// <summary />
-	[ModelClass(44, "IPubPageLayout")]
+	[ModelClass(PubPageLayoutTags.kClassId, "IPubPageLayout")]
 	internal class PubPageLayout : CmObject, IPubPageLayout
 	{
 		#region Data members
@@ -81,7 +81,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Unicode, 44001, "string")]
+		[ModelProperty(CellarPropertyType.Unicode, PubPageLayoutTags.kflidName, "string")]
 		public string Name
 		{
 			get
@@ -108,7 +108,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.String, 44002, "TsStringAccessor")]
+		[ModelProperty(CellarPropertyType.String, PubPageLayoutTags.kflidDescription, "TsStringAccessor")]
 		public ITsString Description
 		{
 			get
@@ -146,7 +146,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Integer, 44003, "int")]
+		[ModelProperty(CellarPropertyType.Integer, PubPageLayoutTags.kflidMarginTop, "int")]
 		public int MarginTop
 		{
 			get
@@ -170,7 +170,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Integer, 44004, "int")]
+		[ModelProperty(CellarPropertyType.Integer, PubPageLayoutTags.kflidMarginBottom, "int")]
 		public int MarginBottom
 		{
 			get
@@ -194,7 +194,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Integer, 44005, "int")]
+		[ModelProperty(CellarPropertyType.Integer, PubPageLayoutTags.kflidMarginInside, "int")]
 		public int MarginInside
 		{
 			get
@@ -218,7 +218,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Integer, 44006, "int")]
+		[ModelProperty(CellarPropertyType.Integer, PubPageLayoutTags.kflidMarginOutside, "int")]
 		public int MarginOutside
 		{
 			get
@@ -242,7 +242,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Integer, 44007, "int")]
+		[ModelProperty(CellarPropertyType.Integer, PubPageLayoutTags.kflidPosHeader, "int")]
 		public int PosHeader
 		{
 			get
@@ -266,7 +266,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Integer, 44008, "int")]
+		[ModelProperty(CellarPropertyType.Integer, PubPageLayoutTags.kflidPosFooter, "int")]
 		public int PosFooter
 		{
 			get
@@ -290,7 +290,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Boolean, 44010, "bool")]
+		[ModelProperty(CellarPropertyType.Boolean, PubPageLayoutTags.kflidIsBuiltIn, "bool")]
 		public bool IsBuiltIn
 		{
 			get
@@ -314,7 +314,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 		/// <remarks>
 		/// dflags: public-rw
 		/// </remarks>
-		[ModelProperty(CellarPropertyType.Boolean, 44011, "bool")]
+		[ModelProperty(CellarPropertyType.Boolean, PubPageLayoutTags.kflidIsModified, "bool")]
 		public bool IsModified
 		{
 			get
@@ -361,9 +361,7 @@ namespace SOLTATRO.LCModel.DomainImpl
 
 		protected override void LoadFromDataStoreInternal(XElement root, LoadingServices loadingServices)
 		{
-			ICmObjectIdFactory coidFactory = loadingServices.m_objIdFactory;
 			ILgWritingSystemFactory wsf = loadingServices.m_wsf;
-			IUnitOfWorkService uowService = loadingServices.m_uowService;
 			XElement xel;
 			// read-write properties
 			xel = root.Element("Name");
